@@ -1,0 +1,9 @@
+namespace DalnoMex.Gerenciadores
+{
+    class _Arquivo
+    {
+        public static void Assinar(string Arquivo)
+        {
+        }
+    }
+}
