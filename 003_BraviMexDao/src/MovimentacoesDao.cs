@@ -1,4 +1,4 @@
-using BeltavikHelper.Db;
+using MaximusHelper.Db;
 using BraviMex.Models;
 using System;
 using System.Collections.Generic;

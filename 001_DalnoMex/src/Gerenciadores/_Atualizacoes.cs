@@ -1,5 +1,5 @@
 using Soldaren.Comp.Classes;
-using BeltavikHelper.Db;
+using MaximusHelper.Db;
 using SelroVia._ClassesUtil;
 using System;
 using System.Data;

@@ -1,7 +1,7 @@
 using Soldaren.Comp.Classes.Beneficios;
-using BeltavikHelper;
-using BeltavikHelper.Db;
-using BeltavikHelper.Util;
+using MaximusHelper;
+using MaximusHelper.Db;
+using MaximusHelper.Util;
 using SelroVia._ClassesUtil;
 using SelroVia._FormsUtil;
 using System;
@@ -19,7 +19,7 @@ namespace DalnoMex.Gerenciadores
 
     public static Cliente Buscar(int Codigo)
     {
-      BeltavikHelper.Db.DataBaseHelper db = new BeltavikHelper.Db.DataBaseHelper();
+      MaximusHelper.Db.DataBaseHelper db = new MaximusHelper.Db.DataBaseHelper();
       db.LimparParametros();
 
       if (Clientes.Count == 0)

@@ -1,5 +1,5 @@
 using DalnoMex.ApiConvenioCaixa;
-using BeltavikHelper.Db;
+using MaximusHelper.Db;
 using SelroVia._ClassesUtil;
 using SelroVia._FormsReport;
 using System;

@@ -11,7 +11,7 @@ namespace DalnoMex.Gerenciadores
         {
             try
             {
-                ProdCodBeneficiosFiscais = ProdCodBeneficioFiscal.GetCodBeneficiosFiscais(BeltavikHelper.GerenciadorStatico.NumeroLoja);
+                ProdCodBeneficiosFiscais = ProdCodBeneficioFiscal.GetCodBeneficiosFiscais(MaximusHelper.GerenciadorStatico.NumeroLoja);
             }
             catch { }
         }

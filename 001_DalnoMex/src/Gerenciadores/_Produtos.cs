@@ -29,7 +29,7 @@ namespace DalnoMex.Gerenciadores
 
             // These two loads are not guarded, so an exception here propagates after lstNCM was
             // already replaced.
-            Produtos = ProdutoGeral2.Listar(BeltavikHelper.GerenciadorStatico.NumeroLoja);
+            Produtos = ProdutoGeral2.Listar(MaximusHelper.GerenciadorStatico.NumeroLoja);
             ProdCodBarras = ProdCodBarra.Buscar();
         }
 

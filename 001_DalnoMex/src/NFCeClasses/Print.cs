@@ -8,7 +8,7 @@ using Soldaren.Comp.Classes;
 using Soldaren.Comp.Classes.Config;
 using Soldaren.Comp.Classes.Formas;
 using Soldaren.Comp.Classes.Geral;
-using BeltavikHelper.Util;
+using MaximusHelper.Util;
 using MX.Common;
 using NFCe.Classes.Cupom;
 using NFCe.UtilitarioImpressao;

@@ -1,5 +1,5 @@
-using BeltavikHelper;
-using BeltavikHelper.Db;
+using MaximusHelper;
+using MaximusHelper.Db;
 using BeltavikModel;
 using BeltavikModel._Contas;
 using BeltavikModel._Util;

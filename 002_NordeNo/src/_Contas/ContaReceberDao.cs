@@ -1,7 +1,7 @@
 using BoletoNet;
 using NordeNo._Empresa;
-using BeltavikHelper;
-using BeltavikHelper.Db;
+using MaximusHelper;
+using MaximusHelper.Db;
 using BeltavikModel._Contas;
 using BeltavikModel._Empresa;
 using BeltavikModel._Util;

@@ -3,8 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using BeltavikHelper;
-using BeltavikHelper.Db;
+using MaximusHelper;
+using MaximusHelper.Db;
 
 namespace NordeNo._Empresa
 {

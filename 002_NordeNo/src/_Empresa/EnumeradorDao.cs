@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using BeltavikHelper.Db;
+using MaximusHelper.Db;
 using BeltavikModel._Empresa;
 using BeltavikModel._Util;
 

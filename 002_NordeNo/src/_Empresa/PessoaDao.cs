@@ -1,6 +1,6 @@
-using BeltavikHelper;
-using BeltavikHelper.Db;
-using BeltavikHelper.Util;
+using MaximusHelper;
+using MaximusHelper.Db;
+using MaximusHelper.Util;
 using BeltavikModel._Empresa;
 using BeltavikModel._Util;
 using System;

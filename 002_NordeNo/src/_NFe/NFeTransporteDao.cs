@@ -1,6 +1,6 @@
 using System.Data;
 using System.Text;
-using BeltavikHelper.Db;
+using MaximusHelper.Db;
 using BeltavikModel._NFe;
 
 namespace NordeNo._NFe

@@ -1,5 +1,5 @@
-using BeltavikHelper;
-using BeltavikHelper.Db;
+using MaximusHelper;
+using MaximusHelper.Db;
 using BeltavikModel._NFe;
 using BeltavikModel._Util;
 using System.Data;

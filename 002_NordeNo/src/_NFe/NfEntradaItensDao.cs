@@ -1,6 +1,6 @@
 using BeltavikModel._NFe;
 using System.Collections.Generic;
-using BeltavikHelper.Db;
+using MaximusHelper.Db;
 using System.Data;
 using System.Text;
 using System.Linq;
@@ -8,8 +8,8 @@ using System;
 using System.Data.SqlClient;
 using BeltavikModel._Util;
 using BeltavikModel._Produto._Preco;
-using BeltavikHelper;
-using BeltavikHelper.Util;
+using MaximusHelper;
+using MaximusHelper.Util;
 using BeltavikModel._Geral;
 using BeltavikModel;
 

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using BeltavikHelper;
-using BeltavikHelper.Db;
+using MaximusHelper;
+using MaximusHelper.Db;
 using BeltavikModel._NFe;
 using BeltavikModel._Util;
 

@@ -1,6 +1,6 @@
 namespace NordeNo._NFe._PortalNFE
 {
-    using BeltavikHelper.Util;
+    using MaximusHelper.Util;
     using System;
     using System.IO;
     using System.Threading;

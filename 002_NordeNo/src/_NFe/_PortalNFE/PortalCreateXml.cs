@@ -1,5 +1,5 @@
 using NordeNo._Empresa;
-using BeltavikHelper.Util;
+using MaximusHelper.Util;
 using BeltavikModel._Empresa;
 using BeltavikModel._NFe;
 using BeltavikModel._Tabelas;

@@ -1,5 +1,5 @@
-using BeltavikHelper.Db;
-using BeltavikHelper.Util;
+using MaximusHelper.Db;
+using MaximusHelper.Util;
 using BeltavikModel;
 using BeltavikModel._Util;
 using BeltavikModel._Produtos._Estoque;

@@ -1,4 +1,4 @@
-using BeltavikHelper.Db;
+using MaximusHelper.Db;
 using BeltavikModel._Produtos._Estoque;
 using System;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using NFCe.Classes.NFE.WebServices;
-using BeltavikHelper.Db;
+using MaximusHelper.Db;
 using Soldaren.Comp.Classes.Config;
 using Soldaren.Comp.Classes.AcessoDados;
 
