@@ -98,7 +98,7 @@ namespace DalnoMex
         /// <summary>Letters, digits and blanks only, accents removed.</summary>
         public static string LimparTexto(string texto)
         {
-            return new string((texto ?? string.Empty).RemoverAcentos().Where(c => char.IsLetterOrDigit(c) || c == ' ').ToArray());
+            return Soldaren.Comp.Classes.Geral.Geral.LimparTexto(texto);
         }
 
         /// <summary>The text without the symbols that printers and the fiscal XML reject.</summary>
@@ -116,8 +116,7 @@ namespace DalnoMex
         /// <summary>At most n characters.</summary>
         public static string CortarTexto(string texto, int tamanho)
         {
-            texto = texto ?? string.Empty;
-            return texto.Length > tamanho ? texto.Substring(0, tamanho) : texto;
+            return Soldaren.Comp.Classes.Geral.Geral.CortarTexto(texto, tamanho);
         }
 
         public static string FormatNumeric(object valor, int tamanho)
