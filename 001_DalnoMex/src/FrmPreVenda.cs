@@ -163,7 +163,7 @@ namespace DalnoMex
                 // the time. Daruma and EscECF printers skip this check.
                 if (DateTime.Now.ToString("dd/MM/yyyy") != UDataEcf.ACBrECF.DataHora.ToString("dd/MM/yyyy"))
                     if (UDataEcf.ACBrECF.Modelo != ACBrFramework.ECF.ModeloECF.Daruma &&
-                        UDataEcf.ACBrECF.Modelo != ACBrFramework.ECF.ModeloECF.EscECF)
+                        UDataEcf.ACBrECF.Modelo != ACBrFramework.ECF.ModeloECF.ESCEcf)
                     {
                         Mbox.Show("Data do computador diferente da data da impressora", MboxBtn.OK, MboxImg.Erro);
                         Button2_Click(Button2, null);

@@ -36,7 +36,6 @@ using Soldaren.Comp.Classes.Produtos;
 using MaximusHelper.Main;
 using DalnoMex.Gerenciadores;
 using EasyTEF;
-using EasyTEF.Classes;
 using System.Net.NetworkInformation;
 using Mbox = SelroVia._ClassesUtil.Mbox;
 using MboxImg = SelroVia._ClassesUtil.MboxImg;

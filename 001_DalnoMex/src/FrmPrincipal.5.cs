@@ -47,7 +47,6 @@ using MaximusHelper.Enums;
 using BRINOFEN.Tef;
 using DalnoMex.NFCeClasses.Impressao;
 using MX.Common.Impressao;
-using ACBrFramework.NFCe;
 using DalnoMex.ADM.ImpressoraTermica;
 using ACBrFramework.ECF;
 using Soldaren.Net.Hosting;
