@@ -13,12 +13,12 @@ namespace DalnoMex
     {
 
        [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern long ConfiguraIntSitefInterativo(StringBuilder EndSitef,
+        public static extern int ConfiguraIntSiTefInterativo(StringBuilder EndSitef,
                                                               StringBuilder IdLoja,
                                                               StringBuilder IdTerminal,
                                                               Int16 Reservado);
       [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi )]
-        public static extern long ConfiguraIntSitefInterativoEx(StringBuilder EndSitef,
+        public static extern int ConfiguraIntSiTefInterativoEx(StringBuilder EndSitef,
                                                               StringBuilder IdLoja,
                                                               StringBuilder IdTerminal,
                                                               Int16 Reservado, 
@@ -26,7 +26,7 @@ namespace DalnoMex
 
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern long IniciaFuncaSitefInterativo(Int64 Funcao, 
+        public static extern int IniciaFuncaoSiTefInterativo(int Funcao, 
                                                              StringBuilder Valor,
                                                              StringBuilder CupomFiscal,
                                                              StringBuilder DataFiscal,
@@ -35,44 +35,44 @@ namespace DalnoMex
                                                              StringBuilder ParamAdic);
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern void FinalizaTransacaoSitefInterativo(Int16 Comfirma, 
+        public static extern void FinalizaTransacaoSiTefInterativo(Int16 Comfirma, 
                                                                    StringBuilder CupomFiscal, 
                                                                    StringBuilder DataFiscal, 
                                                                    StringBuilder Horario);
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern long LeCartaoInterativo(StringBuilder Mensagem);
+        public static extern int LeCartaoInterativo(StringBuilder Mensagem);
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern long LeCartaoDiretoSeguro(StringBuilder Mensagem, StringBuilder TipoCampoTrilha1, StringBuilder Trilha1, StringBuilder TipoCampoTrilha2, StringBuilder Trilha2, Int16 TimeOut);
+        public static extern int LeCartaoDiretoSeguro(StringBuilder Mensagem, StringBuilder TipoCampoTrilha1, StringBuilder Trilha1, StringBuilder TipoCampoTrilha2, StringBuilder Trilha2, Int16 TimeOut);
  
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern long LeSenhaDireto(StringBuilder Parametros, StringBuilder Senha);
+        public static extern int LeSenhaDireto(StringBuilder Parametros, StringBuilder Senha);
 
         /// <summary>
         /// Steps an interactive transaction forward. Comando, TipoCampo and the minimum and maximum
         /// lengths come back by ref, and Buffer carries data both ways, sized by TamBuffer.
         /// </summary>
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern long ContinuaFuncaoSitefInterativo(ref Int64 Comando, ref Int64 TipoCampo, ref Int16 TamMinimo, ref Int16 TamMaximo, StringBuilder Buffer, Int64 TamBuffer, Int64 Continua);
+        public static extern int ContinuaFuncaoSiTefInterativo(ref int Comando, ref int TipoCampo, ref Int16 TamMinimo, ref Int16 TamMaximo, StringBuilder Buffer, int TamBuffer, int Continua);
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern Int64 VerificaPresencaoPinPad();
+        public static extern int VerificaPresencaPinPad();
         
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern long EscreveMensagemPermanentePinPad(StringBuilder Mensagem);
+        public static extern int EscreveMensagemPermanentePinPad(StringBuilder Mensagem);
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern Int64 LeSimNaoPinPad(StringBuilder Mensagem);
+        public static extern int LeSimNaoPinPad(StringBuilder Mensagem);
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern long ObtemQuantidadeTransacoesPendentes(StringBuilder DataFiscal, StringBuilder CupomFiscal);
+        public static extern int ObtemQuantidadeTransacoesPendentes(StringBuilder DataFiscal, StringBuilder CupomFiscal);
 
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern Int64 ObtemVersao(StringBuilder VersaoCliSitef, StringBuilder VersaoClisitefI);
+        public static extern int ObtemVersao(StringBuilder VersaoCliSitef, StringBuilder VersaoClisitefI);
    
         [DllImport("CliSitef32I.dll", CharSet = CharSet.Ansi)]
-        public static extern Int64 DescarregaMensagens();
+        public static extern int DescarregaMensagens();
     }
 }
