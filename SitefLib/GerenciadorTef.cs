@@ -73,7 +73,8 @@ namespace SitefLib
 
             var resultado = CliSitef.IniciaFuncaoSiTefInterativo(inicia.Funcao, Texto(inicia.ValorPagto), Texto(inicia.CupomFiscal),
                 Texto(inicia.DataFiscal), Texto(inicia.HoraFiscal), Texto(inicia.Operador), Texto(inicia.ParamAdic));
-            Tela.Abrir(tipoOperacao == TipoOperacaoSitef.Cancelamento ? "Cancelamento" : tipoOperacao == TipoOperacaoSitef.Reimpressao ? "Reimpressão" : "Pagamento");
+            if (resultado == Continua)
+                Tela.Abrir(tipoOperacao == TipoOperacaoSitef.Cancelamento ? "Cancelamento" : tipoOperacao == TipoOperacaoSitef.Reimpressao ? "Reimpressão" : "Pagamento");
             try
             {
                 while (resultado == Continua)
