@@ -23,7 +23,7 @@ using SelroVia;
 using SelroVia._FormsCaixa;
 using SelroVia._FormsUtil;
 using SelroVia._ClassesUtil;
-using UDataEcf;
+using static DalnoMex.UDataEcf;
 
 namespace DalnoMex
 {

@@ -29,8 +29,8 @@ using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using UDataEcf;
-using UDataTef;
+using static DalnoMex.UDataEcf;
+using static DalnoMex.UDataTef;
 
 namespace DalnoMex
 {

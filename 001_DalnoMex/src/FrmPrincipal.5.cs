@@ -18,7 +18,7 @@ using System.IO;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using UDataEcf;
+using static DalnoMex.UDataEcf;
 using UDataEntrys;
 using Message = MaximusHelper.Util.Message;
 using DalnoMex.ADM.Caixa;

@@ -1,4 +1,4 @@
-using Det.Comp.Classes.AcessoDados;
+using Soldaren.Comp.Classes.AcessoDados;
 using System.Collections.Generic;
 using System.ComponentModel;
 

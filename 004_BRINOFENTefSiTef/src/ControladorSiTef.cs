@@ -1,4 +1,4 @@
-using Det.Comp.Classes.Geral;
+using Soldaren.Comp.Classes.Geral;
 using Newtonsoft.Json;
 using SitefLib;
 using System;

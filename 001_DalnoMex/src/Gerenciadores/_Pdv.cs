@@ -28,7 +28,7 @@ using MaximusHelper.Util;
 using DalnoMex.Venda.Frm_Venda;
 using SelroVia._ClassesUtil;
 using NFCe.Classes.Cupom;
-using UDataEcf;
+using static DalnoMex.UDataEcf;
 using Util = DalnoMex.Principal.Util;
 
 namespace DalnoMex.Gerenciadores
