@@ -542,9 +542,9 @@ namespace DalnoMex
             produto.CodBarra = "7898940558827";
             DescarregarEstrutura(produto);
 
-            _ECF.GravaCupomVinculado(TipoCupom.Gerencial, Texto, "");
+            _ECF.GravaCupomVinculado(TipoCupom.Gerencial, Texto, "", 0);
             if (_Terminal.QuantVias > 1)
-                _ECF.GravaCupomVinculado(TipoCupom.Gerencial, Texto, "");
+                _ECF.GravaCupomVinculado(TipoCupom.Gerencial, Texto, "", 0);
         }
 
         public void FechouTelaCarga(int Teste)

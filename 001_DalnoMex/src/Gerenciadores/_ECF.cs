@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Soldaren.Comp.Classes;
+using Soldaren.Comp.Classes.Config;
 
 namespace DalnoMex.Gerenciadores
 {
