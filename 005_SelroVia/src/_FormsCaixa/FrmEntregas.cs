@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Det.Comp;
-using Det.Comp.Classes.Caixa;
+using Soldaren.Comp.Classes.Caixa;
 using Det.Comp.Classes.Config;
 using Det.Comp.Classes.Geral;
 using MaximusHelper.Db;

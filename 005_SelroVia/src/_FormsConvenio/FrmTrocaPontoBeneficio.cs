@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using MaximusHelper;
 using MaximusHelper.Db;
-using Det.Comp.Classes.Beneficios;
+using Soldaren.Comp.Classes.Beneficios;
 using Det.Comp.Classes.Config;
 using Det.Comp.Classes.Geral;
 using SelroVia._ClassesUtil;
