@@ -1,6 +1,6 @@
 using MaximusHelper.Db;
-using NFCeLib;
-using NFeLib.NFE;
+using WebServices = NFeLib.NFE.WebServices;
+using Processos = NFeLib.NFE.Processos;
 using NFeLib.NFE.Utils;
 using System;
 using System.Collections.Generic;

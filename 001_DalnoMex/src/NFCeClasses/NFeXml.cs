@@ -15,10 +15,8 @@ using NFeLib.NFE.BaseNF.Informacoes.Observacoes;
 using NFeLib.NFE.BaseNF.Informacoes.Totais;
 using NFeLib.NFE.BaseNF.Informacoes.TranspVolumes;
 using NFeLib.NFE.BaseNF.Informacoes.PagCobranca;
-using NFeLib.NFE.BaseNF.Informacoes.Cobranca;
 using NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao;
 using NFeLib.NFE.BaseNF.Informacoes.Emitente;
-using NFeLib.NFE.BaseNF.Informacoes.Confirmacao;
 using Det.Comp.Classes.Geral;
 using MaximusHelper;
 namespace DalnoMex.NFCeClasses

@@ -2,7 +2,7 @@ using DalnoMex.Forms;
 using DalnoMex.Gerenciadores;
 using NFCe.Classes.Config;
 using NFCe.Classes.NFE;
-using NFCe.Classes.NFE.BaseNF.Servicos.RecepcaoEvento;
+using NFeLib.NFE.BaseNF.Servicos.RecepcaoEvento;
 using NFCe.Classes.NFE.Funcoes;
 using NFeLib.NFE.Processos;
 using NFeLib.NFE.WebServices;
@@ -35,8 +35,8 @@ namespace DalnoMex.NFCeClasses
             // which are filled in just below before the XML is serialized.
             evento eventoEnv = FuncoesNFe.GerarEventoNFe(configServWeb.Versao, configServWeb.TipoAmbiente, "1", nfceCab.ChaveNFe, codUf, 
                                                          Parametros.EmpresaAtual.Cnpj, "Cancelamento", TipoEvento.NFeRecepcaoEventoCancelamento);
-            eventoEnv.infEvento.soldarenEvento.nProt = nfceCab.NumProtAut;
-            eventoEnv.infEvento.soldarenEvento.xJust = motivoCancelamento;
+            eventoEnv.infEvento.detEvento.nProt = nfceCab.NumProtAut;
+            eventoEnv.infEvento.detEvento.xJust = motivoCancelamento;
             XmlDocument xmlSemAssinar = FuncoesNFe.Serializar(eventoEnv);
             XmlElement xmlAssDig = null;
             frmProc = new FrmProcess { Text = "Cancelamento NFC-e" };

@@ -11,7 +11,7 @@ using DalnoMex.Forms;
 using DalnoMex.Gerenciadores;
 using NFCe.Classes.Config;
 using NFCe.Classes.NFE;
-using NFCe.Classes.NFE.BaseNF.Servicos.Inutilizacao;
+using NFeLib.NFE.BaseNF.Servicos.Inutilizacao;
 using NFCe.Classes.NFE.Funcoes;
 using NFeLib.NFE.Processos;
 using NFeLib.NFE.WebServices;

@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+using NFeLib.NFE.BaseNF.Protocolo;
+
+namespace NFeLib.NFE.BaseNF.Servicos.ConsSitNFe
+{
+    /// <summary>Retorno da consulta (NFeConsultaProtocolo4); protNFe vem quando a nota existe na SEFAZ.</summary>
+    [XmlType(Namespace = Ns.NFe)]
+    [XmlRoot(Namespace = Ns.NFe)]
+    public class retConsSitNFe
+    {
+        public int cStat { get; set; }
+        public string xMotivo { get; set; }
+        public string chNFe { get; set; }
+        public protNFe protNFe { get; set; }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Security.Cryptography.X509Certificates;
+using System.Xml;
+using System.Xml.Serialization;
+using NFeLib.NFE.BaseNF;
+using NFeLib.NFE.BaseNF.Servicos.Autorizacao;
+using NFeLib.NFE.WebServices;
+
+namespace NFeLib.NFE.Processos
+{
+    /// <summary>
+    /// Autorização da NFC-e (NFeAutorizacao4): envia a nota assinada num lote síncrono e guarda o
+    /// retorno. O objeto é serializado de volta ao chamador; os dados de entrada ficam de fora.
+    /// </summary>
+    public class NFeAutorizacao
+    {
+        public NFeAutorizacao()
+        {
+            GetErros = string.Empty;
+        }
+
+        [XmlIgnore]
+        public XmlDocument XmlDocAssinado { get; set; }
+        [XmlIgnore]
+        public ConfigWsUrls ConfigServico { get; set; }
+        [XmlIgnore]
+        public X509Certificate2 CertificadoDigital { get; set; }
+
+        public string GetErros { get; set; }
+        public retEnviNFe RetornoSefaz { get; set; }
+
+        public void EnviarSefaz()
+        {
+            var lote = "<enviNFe xmlns=\"" + Ns.NFe + "\" versao=\"" + ConfigServico.Versao + "\"><idLote>" + ServicoSefaz.IdLote() +
+                       "</idLote><indSinc>1</indSinc>" + XmlDocAssinado.DocumentElement.OuterXml + "</enviNFe>";
+            RetornoSefaz = ServicoSefaz.Chamar<retEnviNFe>(ConfigServico, CertificadoDigital, "NFeAutorizacao4", "nfeAutorizacaoLote",
+                lote, "retEnviNFe", out _, out var erro);
+            GetErros += erro;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System.Security.Cryptography.X509Certificates;
+using System.Xml;
+using System.Xml.Serialization;
+using NFeLib.NFE.BaseNF;
+using NFeLib.NFE.BaseNF.Servicos.RecepcaoEvento;
+using NFeLib.NFE.WebServices;
+
+namespace NFeLib.NFE.Processos
+{
+    /// <summary>Envio de um evento assinado (cancelamento) à SEFAZ (NFeRecepcaoEvento4).</summary>
+    public class NFeRecepcaoEvento
+    {
+        public NFeRecepcaoEvento()
+        {
+            GetErros = string.Empty;
+        }
+
+        /// <summary>
+        /// xmlEvento: o evento assinado; envEvento: true quando o documento já é o lote envEvento,
+        /// false quando é um evento só, que vai num lote novo.
+        /// </summary>
+        public NFeRecepcaoEvento(XmlDocument xmlEvento, bool envEvento) : this()
+        {
+            XmlEvento = xmlEvento;
+            EnvEvento = envEvento;
+        }
+
+        [XmlIgnore]
+        public XmlDocument XmlEvento { get; set; }
+        [XmlIgnore]
+        public bool EnvEvento { get; set; }
+        [XmlIgnore]
+        public ConfigWsUrls ConfigServico { get; set; }
+        [XmlIgnore]
+        public X509Certificate2 CertificadoDigital { get; set; }
+
+        public string GetErros { get; set; }
+        public retEnvEvento RetornoSefaz { get; set; }
+
+        public void EnviarSefaz()
+        {
+            var dados = EnvEvento
+                ? XmlEvento.DocumentElement.OuterXml
+                : "<envEvento xmlns=\"" + Ns.NFe + "\" versao=\"" + ConfigServico.Versao + "\"><idLote>" + ServicoSefaz.IdLote() + "</idLote>" +
+                  XmlEvento.DocumentElement.OuterXml + "</envEvento>";
+            RetornoSefaz = ServicoSefaz.Chamar<retEnvEvento>(ConfigServico, CertificadoDigital, "NFeRecepcaoEvento4", "nfeRecepcaoEvento",
+                dados, "retEnvEvento", out _, out var erro);
+            GetErros += erro;
+        }
+    }
+}

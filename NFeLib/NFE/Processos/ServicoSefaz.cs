@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+using NFeLib.NFE.BaseNF;
+using NFeLib.NFE.WebServices;
+
+namespace NFeLib.NFE.Processos
+{
+    /// <summary>Chamada SOAP 1.2 a um web service da SEFAZ (NF-e 4.00), com o certificado do cliente.</summary>
+    internal static class ServicoSefaz
+    {
+        private const string Soap12 = "http://www.w3.org/2003/05/soap-envelope";
+
+        /// <summary>
+        /// Envia dados (o XML da mensagem) ao servico/metodo do WSDL da NF-e no endereço de config e
+        /// lê do retorno o elemento elementoRetorno. Sem resposta do servidor (conexão recusada,
+        /// tempo esgotado, erro HTTP) devolve null e deixa erro vazio: o chamador trata como falha
+        /// de comunicação. Resposta sem o elemento esperado devolve null com o motivo em erro.
+        /// </summary>
+        internal static T Chamar<T>(ConfigWsUrls config, X509Certificate2 certificado, string servico, string metodo, string dados,
+            string elementoRetorno, out XmlElement xmlRetorno, out string erro) where T : class
+        {
+            xmlRetorno = null;
+            erro = string.Empty;
+            var wsdl = "http://www.portalfiscal.inf.br/nfe/wsdl/" + servico;
+            var envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:soap12=\"" + Soap12 + "\"><soap12:Body>" +
+                           "<nfeDadosMsg xmlns=\"" + wsdl + "\">" + dados + "</nfeDadosMsg></soap12:Body></soap12:Envelope>";
+
+            ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
+            var requisicao = (HttpWebRequest)WebRequest.Create(config.Url);
+            requisicao.Method = "POST";
+            requisicao.ContentType = "application/soap+xml; charset=utf-8; action=\"" + wsdl + "/" + metodo + "\"";
+            if (config.TimeoutWS > 0)
+                requisicao.Timeout = requisicao.ReadWriteTimeout = config.TimeoutWS;
+            if (certificado != null)
+                requisicao.ClientCertificates.Add(certificado);
+
+            var resposta = new XmlDocument();
+            try
+            {
+                var corpo = Encoding.UTF8.GetBytes(envelope);
+                using (var saida = requisicao.GetRequestStream())
+                    saida.Write(corpo, 0, corpo.Length);
+                using (var retorno = requisicao.GetResponse())
+                using (var entrada = retorno.GetResponseStream())
+                    resposta.Load(entrada);
+            }
+            catch (WebException)
+            {
+                return null;
+            }
+
+            xmlRetorno = resposta.GetElementsByTagName(elementoRetorno, Ns.NFe)[0] as XmlElement;
+            if (xmlRetorno == null)
+            {
+                erro = "Retorno da SEFAZ sem " + elementoRetorno + ": " + resposta.OuterXml;
+                return null;
+            }
+            using (var leitor = new StringReader(xmlRetorno.OuterXml))
+                return (T)new XmlSerializer(typeof(T)).Deserialize(leitor);
+        }
+
+        /// <summary>Número do lote: data e hora até os milésimos (15 dígitos).</summary>
+        internal static string IdLote()
+        {
+            return DateTime.Now.ToString("yyMMddHHmmssfff");
+        }
+    }
+}
