@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Soldaren.Comp.Classes.Config;
 using NFCe.Classes.Cupom;
-using NFCeLib.Enums;
 
 namespace DalnoMex.Gerenciadores
 {

@@ -6,8 +6,6 @@ using System.Text;
 using MaximusHelper.Db;
 using SelroVia._ClassesUtil;
 using NFCe.Classes.Cupom;
-using NFCeLib.Enums;
-using NFCeLib.Respostas;
 using System.Threading;
 using System.Windows.Forms;
 using Soldaren.Comp.Classes.Config;
