@@ -60,12 +60,12 @@ namespace TestesNFe
 
         private static string _pasta;
 
-        /// <summary>Certificado A1 (.pfx, senha 1234) criado uma vez com o openssl, com o CNPJ no CN como nos e-CNPJ.</summary>
+        /// <summary>Certificado A1 (.pfx, senha 1234) criado uma vez por execução com o openssl (na pasta temporária nfe-teste), com o CNPJ no CN como nos e-CNPJ.</summary>
         internal static string ArquivoCertificado()
         {
             if (_pasta != null)
                 return Path.Combine(_pasta, "a1.pfx");
-            var pasta = Path.Combine(Path.GetTempPath(), "nfe-teste-" + Guid.NewGuid().ToString("N"));
+            var pasta = Path.Combine(Path.GetTempPath(), "nfe-teste");
             Directory.CreateDirectory(pasta);
             OpenSsl(pasta, "req -x509 -newkey rsa:2048 -nodes -days 2 -keyout chave.pem -out cert.pem -subj /CN=FARMACIA_TESTE:12345678000195");
             // PBE-SHA1-3DES e MAC SHA-1: a cifra de PKCS#12 que o Mono e o .NET Framework leem.
