@@ -40,6 +40,7 @@ using DalnoMex.Forms.NFCe;
 using MaximusHelper.Util;
 using MX.Common.Helper;
 using SelroVia;
+using SelroVia._ClassesUtil;
 using NFeLib.Classes.Conversor;
 using NFeLib.Classes.NFE;
 using NFeLib.ObjetoConversor;
