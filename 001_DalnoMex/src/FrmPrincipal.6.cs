@@ -37,6 +37,7 @@ using DalnoMex.Forms.NFCe;
 using MaximusHelper.Util;
 using MX.Common.Helper;
 using SelroVia;
+using SelroVia._ClassesUtil;
 using DalnoMex.Forms.NFCe.RelacionarChaveReferenciada;
 using Soldaren.FrenteLoja.Forms.Frente;
 using Soldaren.Comp.Classes.Geral;
