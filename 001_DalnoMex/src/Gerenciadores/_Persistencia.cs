@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using DalnoMex.ApiWsPbm;
 using DalnoMex.ApiWsPbmCaixa;
 using MaximusHelper.Db;
 using MaximusHelper.Util;

@@ -160,7 +160,7 @@ namespace DalnoMex.NFCeClasses
                         vVFCP,
                         vVBCFCP;
 
-            List<Det.Comp.Classes.Produtos.ProdCodBeneficioFiscal> prodCodBeneficiosFiscais = _ProdCodBeneficioFiscal.ProdCodBeneficiosFiscais;
+            List<Soldaren.Comp.Classes.Produtos.ProdCodBeneficioFiscal> prodCodBeneficiosFiscais = _ProdCodBeneficioFiscal.ProdCodBeneficiosFiscais;
 
             // Items are written in SeqItem order, so nItem values rise along the det list.
             foreach (var itemNF in nfceBase.NFCeItens.OrderBy(l => l.SeqItem).ToList())

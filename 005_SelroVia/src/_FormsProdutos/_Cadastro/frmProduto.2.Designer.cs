@@ -222,7 +222,7 @@ namespace SelroVia._FormsProdutos._Cadastro
             // 
             // prodPrecificacaoBindingSource
             // 
-            this.prodPrecificacaoBindingSource.DataSource = typeof(Det.Comp.Classes.Produtos.ProdPrecificacao);
+            this.prodPrecificacaoBindingSource.DataSource = typeof(Soldaren.Comp.Classes.Produtos.ProdPrecificacao);
             // 
             // checkFracionado
             // 
@@ -338,7 +338,7 @@ namespace SelroVia._FormsProdutos._Cadastro
             // 
             // prodCESTBindingSource
             // 
-            this.prodCESTBindingSource.DataSource = typeof(Det.Comp.Classes.Produtos.ProdCEST);
+            this.prodCESTBindingSource.DataSource = typeof(Soldaren.Comp.Classes.Produtos.ProdCEST);
             // 
             // txtDescricaoProduto
             // 

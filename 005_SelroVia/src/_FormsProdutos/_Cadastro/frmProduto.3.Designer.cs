@@ -640,7 +640,7 @@ namespace SelroVia._FormsProdutos._Cadastro
             // 
             // produtoBaseBindingSource
             // 
-            this.produtoBaseBindingSource.DataSource = typeof(Det.Comp.Classes.Produtos.ProdutoBase);
+            this.produtoBaseBindingSource.DataSource = typeof(Soldaren.Comp.Classes.Produtos.ProdutoBase);
             this.produtoBaseBindingSource.CurrentChanged += new System.EventHandler(this.produtoBaseBindingSource_CurrentChanged);
             // 
             // dgvProdutoLoja

@@ -220,7 +220,7 @@ namespace SelroVia._FormsProdutos._Cadastro
             this.cbbZonaPreco.Size = new System.Drawing.Size(355, 20);
             this.cbbZonaPreco.StyleController = this.layoutControl2;
             this.cbbZonaPreco.TabIndex = 381;
-            this.zonaPrecoBindingSource.DataSource = typeof(Det.Comp.Classes.Produtos.ZonaPreco);
+            this.zonaPrecoBindingSource.DataSource = typeof(Soldaren.Comp.Classes.Produtos.ZonaPreco);
             // 
             // cmbStatusLoja
             // 

@@ -573,7 +573,7 @@ namespace SelroVia._FormsProdutos._Cadastro
             this.txtQuantEmbFP.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtQuantEmbFP_KeyPress);
             this.txtQuantEmbFP.Leave += new System.EventHandler(this.txtQuantEmbFP_Leave);
 
-            this.prodFpopularBindingSource.DataSource = typeof(Det.Comp.Classes.Produtos.ProdFpopular);
+            this.prodFpopularBindingSource.DataSource = typeof(Soldaren.Comp.Classes.Produtos.ProdFpopular);
             this.prodFpopularBindingSource.CurrentChanged += new System.EventHandler(this.prodFpopularBindingSource_CurrentChanged);
 
             this.label31.AutoSize = true;

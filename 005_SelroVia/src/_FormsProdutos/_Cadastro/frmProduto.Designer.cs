@@ -515,7 +515,7 @@ namespace SelroVia._FormsProdutos._Cadastro {
             xtpDemostrativoCompra.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)emptySpaceItem3).BeginInit();
             SuspendLayout();
-            bindingSourceCodBarra.DataSource=typeof(Det.Comp.Classes.Produtos.ProdCodBarra);
+            bindingSourceCodBarra.DataSource=typeof(Soldaren.Comp.Classes.Produtos.ProdCodBarra);
             colValorNovo.Caption="V. NOVO";
             colValorNovo.FieldName="ValorNovo";
             colValorNovo.Name="colValorNovo";

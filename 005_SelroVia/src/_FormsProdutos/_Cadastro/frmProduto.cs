@@ -3,7 +3,7 @@ using DevExpress.XtraEditors;
 using Det.Comp.Classes.Bomaq;
 using Det.Comp.Classes.Financeiro;
 using Det.Comp.Classes.Pagamentos;
-using Det.Comp.Classes.Produtos;
+using Soldaren.Comp.Classes.Produtos;
 using Det.Comp.Classes.Usuario;
 using Det.Comp.Classes.Util;
 using Det.Comp.Classes.Vendas;
@@ -181,7 +181,7 @@ namespace SelroVia._FormsProdutos._Cadastro
             // 
             // prodNCMBindingSource
             // 
-            this.prodNCMBindingSource.DataSource = typeof(Det.Comp.Classes.Produtos.ProdNCM);
+            this.prodNCMBindingSource.DataSource = typeof(Soldaren.Comp.Classes.Produtos.ProdNCM);
             // 
             // textEdit1
             // 
@@ -740,7 +740,7 @@ namespace SelroVia._FormsProdutos._Cadastro
             // 
             // alteracoesProdBindingSource
             // 
-            this.alteracoesProdBindingSource.DataSource = typeof(Det.Comp.Classes.Produtos.AlteracoesProd);
+            this.alteracoesProdBindingSource.DataSource = typeof(Soldaren.Comp.Classes.Produtos.AlteracoesProd);
             // 
             // dgvAlteracaoProduto
             // 
