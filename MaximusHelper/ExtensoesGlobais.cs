@@ -210,4 +210,20 @@ public static class ExtensoesGlobais
         foreach (var item in lista.Where(filtro))
             acao(item);
     }
+
+    /// <summary>Removes the first item that matches; false when none does.</summary>
+    public static bool Remove<T>(this List<T> lista, Predicate<T> filtro)
+    {
+        var i = lista.FindIndex(filtro);
+        if (i < 0)
+            return false;
+        lista.RemoveAt(i);
+        return true;
+    }
+
+    /// <summary>The index of the first item that matches, or -1.</summary>
+    public static int FindIndex<T>(this T[] itens, Predicate<T> filtro)
+    {
+        return Array.FindIndex(itens, filtro);
+    }
 }

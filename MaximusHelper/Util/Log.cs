@@ -6,7 +6,7 @@ namespace MaximusHelper.Util
     /// <summary>Writes errors to Log\yyyyMMdd.txt under the program's folder.</summary>
     public static class Log
     {
-        public static void GerarLog(Exception ex, string origem, string acao)
+        public static void GerarLog(this Exception ex, string origem, string acao)
         {
             try
             {

@@ -1,0 +1,92 @@
+using System;
+using System.Configuration;
+using System.Drawing;
+using System.Windows.Forms;
+using DalnoMex.Gerenciadores;
+using MaximusHelper;
+using SelroVia._ClassesUtil;
+
+namespace DalnoMex
+{
+    /// <summary>
+    /// The start screen: reads the terminal's settings (appSettings NumTerminal, NumLoja, VersaoAtual of the
+    /// program's .config), connects to the database, loads the terminal and the caches the sale uses, and
+    /// logs the operator in. It closes with Geral.UsrValido set when the main screen may open.
+    /// </summary>
+    public class FrmInicial : Form
+    {
+        private readonly Label lblMensagem;
+
+        public FrmInicial()
+        {
+            Name = "FrmInicial";
+            Text = "PDV";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            ControlBox = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = new Size(420, 90);
+            lblMensagem = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
+            Controls.Add(lblMensagem);
+        }
+
+        private void Mensagem(string texto)
+        {
+            lblMensagem.Text = texto;
+            lblMensagem.Refresh();
+        }
+
+        private static int Config(string chave)
+        {
+            return ConfigurationManager.AppSettings[chave].ToInt32();
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            Geral.UsrValido = false;
+            try
+            {
+                _Terminal.NumTerminal = Config("NumTerminal");
+                _Terminal.NumLoja = Config("NumLoja");
+                _Terminal.VersaoAtual = Config("VersaoAtual");
+                GerenciadorStatico.NumeroLoja = _Terminal.NumLoja;
+
+                Mensagem("Conectando ao servidor...");
+                _Persistencia.Conectar();
+
+                Mensagem("Carregando o terminal...");
+                _Terminal.Carregar();
+                Geral.obj = new Objeto();
+                Geral.bema = new Bemafi32();
+                Geral.NumSerieECF = _Terminal.Nfce ? "NFCE0" + _Terminal.NumTerminal : _Terminal.Dados.NroECF;
+
+                Mensagem("Carregando produtos e formas de pagamento...");
+                _Produtos.Carregar();
+                _FormaPagto.Carregar();
+                _ProdCodBeneficioFiscal.Carregar();
+                _Vendedor.Carregar();
+                _PBM.Carregar();
+            }
+            catch (Exception ex)
+            {
+                Mbox.Show("Não foi possível iniciar o sistema: " + ex.Message, MboxBtn.OK, MboxImg.Erro);
+                Close();
+                return;
+            }
+
+            Mensagem("Aguardando o login do operador...");
+            Geral.obj.ParametroLogin = "";
+            using (var login = new FrmLogin())
+            {
+                login.ShowDialog(this);
+                if (Geral.obj.ValidarUsuario)
+                {
+                    Geral.operador = Geral.obj.Operador.ToInt32();
+                    Geral.NomeOperador = _Operador.BuscaNomeUsr(login.Login);
+                    Geral.UsrValido = true;
+                }
+            }
+            Close();
+        }
+    }
+}
