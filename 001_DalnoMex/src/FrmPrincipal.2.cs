@@ -33,16 +33,11 @@ namespace DalnoMex
         public EasyTEFDiscado EasyTEF;
 
         private int CodCCusto = 0;
-        private int Quantidade =0;
-        private bool cancelar = false;
 
         internal System.Windows.Forms.ToolStripMenuItem MenuVenda;
         private System.Windows.Forms.Timer TmMensagem;
-        private DevExpress.XtraEditors.ListBoxControl ListBox1;
         private System.Windows.Forms.Timer tmrRecarga;
-        public DevExpress.XtraEditors.LabelControl Label3;
         public DevExpress.XtraEditors.LabelControl lblRelogio;
-        public string NumeroCupom = "";
         private DevExpress.XtraEditors.LabelControl lblContigencia;
 
         private void RecebimentoConv_Click(object sender, EventArgs e)
