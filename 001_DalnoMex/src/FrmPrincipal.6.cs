@@ -162,7 +162,7 @@ namespace DalnoMex
                     var sql = $"select Produto.CodProduto,DescricaoProduto,Aliquotaicms,Precovenda from produto inner join Prodtributacao on Prodtributacao.CodProduto = Produto.CodProduto and Prodtributacao.CodEmpresa = {_Terminal.Dados.CodEmpresa} inner join ProdPreco on ProdPreco.CodProduto = Produto.CodProduto and ProdPreco.CodEmpresa = ProdTributacao.CodEmpresa ";
                     var tabela = db.GetDataTable(sql, false, CommandType.Text);
                     var consulta = new FrmConsultaSql { _DataSource = tabela, SourceMember = "DescricaoProduto" };
-                    consulta.Show();
+                    consulta.ShowDialog();
 
                     // No selection means nothing is added.
                     if (consulta.Retorno == null) return;
