@@ -10,7 +10,6 @@ using BeltavikModel._Util;
 using BeltavikModel._Produto._Preco;
 using BeltavikHelper;
 using BeltavikHelper.Util;
-using BeltavikModel._Geral;
 using BeltavikModel;
 
 namespace NordeNo._NFe

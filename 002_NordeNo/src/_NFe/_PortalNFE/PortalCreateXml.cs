@@ -2,7 +2,6 @@ using NordeNo._Empresa;
 using BeltavikHelper.Util;
 using BeltavikModel._Empresa;
 using BeltavikModel._NFe;
-using BeltavikModel._Tabelas;
 using BeltavikModel._Util;
 using System;
 using System.Collections.Generic;
