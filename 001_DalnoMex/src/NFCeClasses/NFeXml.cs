@@ -15,10 +15,8 @@ using NFeLib.NFE.BaseNF.Informacoes.Observacoes;
 using NFeLib.NFE.BaseNF.Informacoes.Totais;
 using NFeLib.NFE.BaseNF.Informacoes.TranspVolumes;
 using NFeLib.NFE.BaseNF.Informacoes.PagCobranca;
-using NFeLib.NFE.BaseNF.Informacoes.Cobranca;
 using NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao;
 using NFeLib.NFE.BaseNF.Informacoes.Emitente;
-using NFeLib.NFE.BaseNF.Informacoes.Confirmacao;
 using Det.Comp.Classes.Geral;
 using MaximusHelper;
 namespace DalnoMex.NFCeClasses
@@ -160,7 +158,7 @@ namespace DalnoMex.NFCeClasses
                         vVFCP,
                         vVBCFCP;
 
-            List<Det.Comp.Classes.Produtos.ProdCodBeneficioFiscal> prodCodBeneficiosFiscais = _ProdCodBeneficioFiscal.ProdCodBeneficiosFiscais;
+            List<Soldaren.Comp.Classes.Produtos.ProdCodBeneficioFiscal> prodCodBeneficiosFiscais = _ProdCodBeneficioFiscal.ProdCodBeneficiosFiscais;
 
             // Items are written in SeqItem order, so nItem values rise along the det list.
             foreach (var itemNF in nfceBase.NFCeItens.OrderBy(l => l.SeqItem).ToList())
