@@ -10,7 +10,6 @@ using BeltavikModel._Util;
 using BeltavikModel._Produto._Preco;
 using MaximusHelper;
 using MaximusHelper.Util;
-using BeltavikModel._Geral;
 using BeltavikModel;
 
 namespace NordeNo._NFe
