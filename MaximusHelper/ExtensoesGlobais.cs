@@ -114,6 +114,12 @@ public static class ExtensoesGlobais
         return new string((texto ?? string.Empty).Where(char.IsDigit).ToArray());
     }
 
+    /// <summary>The digits only (a CPF, CNPJ or phone without its punctuation).</summary>
+    public static string LimparCaracteres(this string texto)
+    {
+        return texto.ValuesNumeric();
+    }
+
     public static bool IsNumeric(this string texto)
     {
         return !string.IsNullOrWhiteSpace(texto) && decimal.TryParse(texto, NumberStyles.Number, CultureInfo.CurrentCulture, out _);

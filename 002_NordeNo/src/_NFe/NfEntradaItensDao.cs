@@ -10,6 +10,7 @@ using BeltavikModel._Util;
 using BeltavikModel._Produto._Preco;
 using MaximusHelper;
 using MaximusHelper.Util;
+using Soldaren.Comp.Classes.Produtos;
 using BeltavikModel;
 
 namespace NordeNo._NFe

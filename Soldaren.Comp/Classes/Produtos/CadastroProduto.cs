@@ -1,4 +1,5 @@
 using System;
+using MaximusHelper.Db;
 
 // The rows the product register (frmProduto) binds its lists and look-ups to.
 namespace Soldaren.Comp.Classes.Produtos
@@ -16,11 +17,29 @@ namespace Soldaren.Comp.Classes.Produtos
         public string CodCEST { get; set; }
     }
 
-    /// <summary>A price zone: stores that share prices.</summary>
+    /// <summary>A price zone: stores that share prices (the zone of a store is DETNEW..EmpresaNF.CodZona).</summary>
     public class ZonaPreco
     {
         public int CodZona { get; set; }
         public string Descricao { get; set; }
+
+        /// <summary>Whether any store is in a price zone.</summary>
+        public static bool TemZonas()
+        {
+            return new DbHelper().ExecuteScalar(DbHelper.CriarComando(
+                "SELECT COUNT(*) FROM DETNEW..EmpresaNF WHERE COALESCE(CodZona, 0) > 0")).ToInt32() > 0;
+        }
+
+        /// <summary>The stores of a price zone.</summary>
+        public static System.Collections.Generic.List<int> BuscaEmpZona(int codZona)
+        {
+            var cmd = DbHelper.CriarComando("SELECT CodEmpresa FROM DETNEW..EmpresaNF WHERE CodZona = @zona")
+                                         .AddParametro("@zona", codZona);
+            var lojas = new System.Collections.Generic.List<int>();
+            foreach (System.Data.DataRow row in new DbHelper().GetDataTable(cmd).Rows)
+                lojas.Add(row[0].ToInt32());
+            return lojas;
+        }
     }
 
     /// <summary>The popular-pharmacy programme data of a product in a store (DETNEW..ProdFpopular).</summary>
