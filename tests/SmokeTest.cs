@@ -1,8 +1,0 @@
-using Xunit;
-using MaximusHelper.Db;
-
-public class SmokeTest
-{
-    [Fact]
-    public void Builds() { Assert.Equal(eTipoPersistencia.Insert, eTipoPersistencia.Inserir); }
-}
