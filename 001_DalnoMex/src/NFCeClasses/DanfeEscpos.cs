@@ -1,4 +1,4 @@
-using Det.Comp.Classes.Config;
+using Soldaren.Comp.Classes.Config;
 using DetControls;
 using NFCe.UtilitarioImpressao.DllFabricante;
 using NFCe.UtilitarioImpressao.EscPosBemaComandos;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NFCe.Classes.NFE;
-using Det.Comp.Classes.Config;
+using Soldaren.Comp.Classes.Config;
 using MaximusHelper.Util;
 using DalnoMex.Gerenciadores;
 using DalnoMex.Servicos;
@@ -17,7 +17,7 @@ using NFeLib.NFE.BaseNF.Informacoes.TranspVolumes;
 using NFeLib.NFE.BaseNF.Informacoes.PagCobranca;
 using NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao;
 using NFeLib.NFE.BaseNF.Informacoes.Emitente;
-using Det.Comp.Classes.Geral;
+using Soldaren.Comp.Classes.Geral;
 using MaximusHelper;
 namespace DalnoMex.NFCeClasses
 {

@@ -1,15 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Det.Comp.Classes.Geral;
+using Soldaren.Comp.Classes.Geral;
 using MaximusHelper.Db;
-using Det.Comp;
+using Soldaren.Comp;
 using SelroVia._ClassesUtil;
 using SelroVia._FormsUtil;
 using SelroVia._FormsCaixa.ClassesAuxiliares;
 using System.Collections.Generic;
 using MaximusHelper.Util;
-using Det.Comp.Classes.Config;
+using Soldaren.Comp.Classes.Config;
 namespace SelroVia._FormsCaixa
 {
     partial class FrmEntregas

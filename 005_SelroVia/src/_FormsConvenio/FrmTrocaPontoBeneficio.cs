@@ -5,8 +5,8 @@ using System.Data;
 using MaximusHelper;
 using MaximusHelper.Db;
 using Soldaren.Comp.Classes.Beneficios;
-using Det.Comp.Classes.Config;
-using Det.Comp.Classes.Geral;
+using Soldaren.Comp.Classes.Config;
+using Soldaren.Comp.Classes.Geral;
 using SelroVia._ClassesUtil;
 namespace SelroVia._FormsConvenio
 {
