@@ -1,0 +1,87 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using DalnoMex.Gerenciadores;
+
+namespace DalnoMex
+{
+    /// <summary>
+    /// The operator reports of a day (till that opens and closes once a day): the closing of an operator's
+    /// shift on that day, reopened in FrmFechamentoOperador for viewing and reprint, and the sales by
+    /// salesperson, shown on screen with the option to print.
+    /// </summary>
+    public class FrmRelatorios : Form
+    {
+        private readonly ComboBox cmbOperador = new ComboBox { Location = new Point(80, 10), Width = 250, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly DateTimePicker dtData = new DateTimePicker { Location = new Point(80, 40), Width = 110, Format = DateTimePickerFormat.Short };
+
+        public FrmRelatorios()
+        {
+            Text = "RELATÓRIOS DO OPERADOR";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = new Size(345, 145);
+            var fechamento = new Button { Text = "&Fechamento do operador", Location = new Point(10, 75), Size = new Size(160, 25) };
+            var vendas = new Button { Text = "&Vendas por vendedor", Location = new Point(175, 75), Size = new Size(160, 25) };
+            var sair = new Button { Text = "&Sair", Location = new Point(255, 110), Size = new Size(80, 25) };
+            Controls.AddRange(new Control[]
+            {
+                new Label { Text = "Operador", Location = new Point(10, 14), AutoSize = true }, cmbOperador,
+                new Label { Text = "Data", Location = new Point(10, 44), AutoSize = true }, dtData,
+                fechamento, vendas, sair
+            });
+            CancelButton = sair;
+            sair.Click += (s, e) => Close();
+            fechamento.Click += (s, e) =>
+            {
+                if (cmbOperador.SelectedValue == null) return;
+                new FrmFechamentoOperador(Convert.ToInt32(cmbOperador.SelectedValue), dtData.Value.Date) { Icon = Icon }.ShowDialog();
+            };
+            vendas.Click += (s, e) =>
+            {
+                var data = dtData.Value.ToString("dd/MM/yyyy");
+                MostrarVendas(_Pdv.VendaPorVendedor(data, data), data, this);
+            };
+            Load += (s, e) =>
+            {
+                cmbOperador.DisplayMember = "Nome_usr";
+                cmbOperador.ValueMember = "Codigo_usr";
+                cmbOperador.DataSource = _Operador.Listar();
+                cmbOperador.SelectedValue = Geral.operador;
+            };
+        }
+
+        /// <summary>
+        /// Lists the sales by salesperson (name, value, coupons, units) as a printer report and shows it in
+        /// FrmImpressoes, which can print it.
+        /// </summary>
+        internal static void MostrarVendas(IDataReader dados, string periodo, Form dono)
+        {
+            var relatorio = new StringBuilder();
+            relatorio.AppendLine("<n><ce> Vendas por Vendedor </ce></n>");
+            relatorio.AppendLine();
+            relatorio.AppendLine("Período .: " + periodo);
+            relatorio.AppendLine("DataEmissão .: " + DateTime.Now.ToString("dd/MM/yyyy HH:mm"));
+            relatorio.AppendLine();
+            relatorio.AppendLine("Vendedor              Valor  Cup   Qtd");
+            decimal total = 0;
+            while (dados.Read())
+            {
+                var valor = Convert.ToDecimal(dados.GetValue(1) == DBNull.Value ? 0 : dados.GetValue(1));
+                total += valor;
+                relatorio.AppendLine(Geral.CortarTexto(Convert.ToString(dados.GetValue(0)), 16).PadRight(16)
+                                     + valor.ToString("0.00").PadLeft(11)
+                                     + Convert.ToString(dados.GetValue(2)).PadLeft(5)
+                                     + Convert.ToDecimal(dados.GetValue(3) == DBNull.Value ? 0 : dados.GetValue(3)).ToString("0").PadLeft(6));
+            }
+            dados.Close();
+            relatorio.AppendLine();
+            relatorio.AppendLine("Total .: " + total.ToString("C"));
+            Geral.obj.TextoImprimirTela = relatorio.ToString();
+            new FrmImpressoes { Icon = dono.Icon }.ShowDialog(dono);
+        }
+    }
+}
