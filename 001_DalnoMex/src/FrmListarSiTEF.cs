@@ -60,7 +60,8 @@ namespace DalnoMex
             foreach (DataRow linha in tabela.Rows)
                 linha["Descricao"] = bandeiras.FirstOrDefault(b => b.Codigo == Convert.ToString(linha["Bandeira"]))?.Descricao?.Trim() ?? string.Empty;
             dgvTransacoes.DataSource = tabela;
-            dgvTransacoes.Columns["Id"].Visible = false;
+            if (dgvTransacoes.Columns.Contains("Id"))
+                dgvTransacoes.Columns["Id"].Visible = false;
         }
 
         private void Reimprimir(Func<string, int, string> comprovante)

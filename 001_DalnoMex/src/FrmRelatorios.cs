@@ -49,8 +49,9 @@ namespace DalnoMex
             {
                 cmbOperador.DisplayMember = "Nome_usr";
                 cmbOperador.ValueMember = "Codigo_usr";
-                cmbOperador.DataSource = _Operador.Listar();
-                cmbOperador.SelectedValue = Geral.operador;
+                var operadores = _Operador.Listar();
+                cmbOperador.DataSource = operadores;
+                cmbOperador.SelectedValue = Convert.ChangeType(Geral.operador, operadores.Columns["Codigo_usr"].DataType);
             };
         }
 
