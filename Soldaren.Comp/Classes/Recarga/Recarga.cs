@@ -87,6 +87,28 @@ namespace Soldaren.Comp.Classes.Recarga
         {
             return (cellcardRelatorio)Invoke("Relvendas", new object[] { data })[0];
         }
+
+        /// <summary>The carriers and the top-up products (face values) each sells.</summary>
+        [SoapDocumentMethod(Ns + "ConsultaOperadoras", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public cellcardOperadora[] ConsultaOperadoras()
+        {
+            return (cellcardOperadora[])Invoke("ConsultaOperadoras", new object[0])[0];
+        }
+
+        /// <summary>Tops up a phone; the transaction stays pending until ConfirmCanc confirms or undoes it.</summary>
+        [SoapDocumentMethod(Ns + "Recarregar", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public cellcardRecarga Recarregar(int terminal, int operador, string operadora, string produto, string ddd, string fone, decimal valor)
+        {
+            return (cellcardRecarga)Invoke("Recarregar", new object[] { terminal, operador, operadora, produto, ddd, fone, valor })[0];
+        }
+    }
+
+    /// <summary>The answer to a top-up: the transaction (0 when refused), the provider's message and the receipt.</summary>
+    public class cellcardRecarga
+    {
+        public int codigoTransacao { get; set; }
+        public string mensagem { get; set; }
+        public string comprovante { get; set; }
     }
 
     /// <summary>A slip (boleto) that pays the provider for credit; valor is text with the provider's separators.</summary>
