@@ -11,7 +11,6 @@ using DevExpress.XtraReports.UI;
 using MaximusHelper.Db;
 using DevExpress.XtraEditors;
 using System.Xml.Schema;
-using DevExpress.XtraReports.UserDesigner;
 using SelroVia._ClassesUtil;
 using MX.Common;
 using Soldaren.Comp.Classes;

@@ -60,7 +60,6 @@ using Polly;
 using SelroVia._ClassesSis;
 using Newtonsoft.Json;
 using DevExpress.Utils;
-using DevExpress.Data.Extensions;
 
 namespace DalnoMex
 {

@@ -1,6 +1,5 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using Soldaren.Comp.Classes.Caixa;
 using Soldaren.Comp.Classes.Config;

@@ -1,8 +1,5 @@
-using DevExpress.Map.Kml.Model;
 using DevExpress.Utils;
-using DevExpress.Utils.Controls;
 using DevExpress.Utils.Menu;
-using DevExpress.Utils.Serializing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -25,7 +22,6 @@ using Soldaren.Comp.Data.Geral;
 using Soldaren.Comp.Data.Produto;
 using Soldaren.Comp.Data.Produto.Tributacao;
 using Soldaren.Comp.Data.Sngpc;
-using DevComponents.DotNetBar.Layout;
 using DevComponents.Editors;
 using Maximus;
 using System;
