@@ -38,6 +38,9 @@ namespace DevComponents.DotNetBar
 
     public class OfficeForm : Form
     {
+        /// <summary>Glass frame; the form keeps its plain frame.</summary>
+        public bool EnableGlass { get; set; }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData) =>
             Atalhos.Processar(this, keyData) || base.ProcessCmdKey(ref msg, keyData);
     }

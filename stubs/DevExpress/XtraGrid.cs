@@ -108,7 +108,13 @@ namespace DevExpress.XtraGrid
                 lista = filtrada;
             }
             fonte.DataSource = lista;
-            if (iniciando == 0) Tabela.AutoGenerateColumns = (mainView as GridView)?.Columns.Count == 0;
+            if (iniciando == 0 && ((mainView as GridView)?.Columns.Count ?? 0) == 0)
+            {
+                // A view without columns shows a column per field of the new source.
+                Tabela.AutoGenerateColumns = true;
+                Tabela.DataSource = null;
+                Tabela.DataSource = fonte;
+            }
             Somar();
         }
 
