@@ -324,16 +324,7 @@ namespace DevComponents.DotNetBar
 
     public class SuperTooltipInfo
     {
-        public SuperTooltipInfo(string headerText, string bodyText, string footerText, Image bodyImage, Image footerImage, eTooltipColor color)
-        {
-            HeaderText = headerText;
-            BodyText = bodyText;
-            FooterText = footerText;
-        }
-
-        public string HeaderText { get; set; }
-        public string BodyText { get; set; }
-        public string FooterText { get; set; }
+        public SuperTooltipInfo(string headerText, string bodyText, string footerText, Image bodyImage, Image footerImage, eTooltipColor color) { }
     }
 
     /// <summary>The form's tool tip provider; no control is given a tool tip through it.</summary>

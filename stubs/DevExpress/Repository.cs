@@ -95,15 +95,11 @@ namespace DevExpress.XtraEditors.Controls
             bool visible, HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder, DefaultBoolean allowSort)
             : this(fieldName, caption)
         {
-            Width = width;
-            FormatString = formatString;
             Visible = visible;
         }
 
         public string FieldName { get; set; }
         public string Caption { get; set; }
-        public int Width { get; set; }
-        public string FormatString { get; set; }
         public bool Visible { get; set; } = true;
     }
 

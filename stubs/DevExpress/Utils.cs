@@ -15,7 +15,7 @@ namespace DevExpress.Utils
     public enum EditorShowMode { Default, MouseDown }
     public enum FormatType { None, Numeric, DateTime }
     public enum GroupStyle { Normal, Title }
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum HorzAlignment { Default, Center, Far }
     public enum VertAlignment { Default, Center }
     public enum Locations { Default, Top }
     public enum ToolTipIconType { None }
@@ -157,16 +157,13 @@ namespace DevExpress.Utils.Menu
 
 namespace DevExpress.Data
 {
-    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum ColumnSortOrder { None, Ascending }
     public enum SummaryItemType { None, Sum }
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
-        public CollectionChangeAction Action { get; }
-        public int ControllerRow { get; }
     }
 }
 

@@ -152,18 +152,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CriarPropriedades() => new RepositoryItemComboBox();
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
 
-        public int SelectedIndex
-        {
-            get => Properties.Items.IndexOf(EditValue);
-            set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null;
-        }
-
-        public object SelectedItem
-        {
-            get => SelectedIndex >= 0 ? EditValue : null;
-            set => EditValue = value;
-        }
-
         protected override void AbrirPopup()
         {
             var lista = new ListBox { IntegralHeight = false, Width = Width };

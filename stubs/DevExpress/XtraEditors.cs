@@ -240,6 +240,13 @@ namespace DevExpress.XtraEditors
 
         public new bool Focus() => Editor != null ? Editor.Focus() : base.Focus();
 
+        /// <summary>Focus given to the editor (e.g. as a form's ActiveControl) goes to the control it hosts.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            Editor?.Focus();
+        }
+
         protected void Hospedar(Control c)
         {
             Editor = c;
@@ -394,11 +401,6 @@ namespace DevExpress.XtraEditors
             set => base.EditValue = Converter(value);
         }
 
-        public decimal Value
-        {
-            get => Convert.ToDecimal(EditValue ?? 0m);
-            set => EditValue = value;
-        }
 
         private object Converter(object v)
         {
@@ -425,7 +427,7 @@ namespace DevExpress.XtraEditors
 
         private void Passo(int passo)
         {
-            if (!Properties.ReadOnly) EditValue = Value + passo;
+            if (!Properties.ReadOnly) EditValue = Convert.ToDecimal(EditValue ?? 0m) + passo;
         }
     }
 
@@ -518,11 +520,7 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CriarPropriedades() => new RepositoryItemCheckEdit();
         public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
 
-        public bool Checked
-        {
-            get => caixa.Checked;
-            set => EditValue = value;
-        }
+        internal bool Checked => caixa.Checked;
 
         protected override void MostrarValor() => caixa.Checked = EditValue is bool b && b;
 
@@ -592,7 +590,6 @@ namespace DevExpress.XtraEditors
     {
         public string Caption { get; set; }
         public string Prompt { get; set; }
-        public object DefaultResponse { get; set; }
         public int DefaultButtonIndex { get; set; }
         public BaseEdit Editor { get; set; }
     }
@@ -602,7 +599,7 @@ namespace DevExpress.XtraEditors
     {
         public static object Show(XtraInputBoxArgs args)
         {
-            var editor = args.Editor ?? new TextEdit { EditValue = args.DefaultResponse };
+            var editor = args.Editor ?? new TextEdit();
             using (var form = new Form { Text = args.Caption, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false, ClientSize = new Size(380, 120) })
             {
                 var prompt = new Label { Text = args.Prompt, Location = new Point(12, 10), Size = new Size(356, 30) };

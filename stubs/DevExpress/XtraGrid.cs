@@ -225,7 +225,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit
         {
             get => allowEdit;
-            set { allowEdit = value; coluna.Mudou(); }
+            set { allowEdit = value; coluna.Mudou(false); }
         }
     }
 
@@ -255,13 +255,18 @@ namespace DevExpress.XtraGrid.Columns
         public FixedStyle Fixed { get; set; }
         public string ToolTip { get; set; }
 
-        public string FieldName { get => fieldName; set { fieldName = value ?? ""; Mudou(); } }
-        public string Caption { get => caption; set { caption = value; Mudou(); } }
-        public bool Visible { get => visible; set { visible = value; Mudou(); } }
-        public int VisibleIndex { get => visibleIndex; set { visibleIndex = value; visible = value >= 0; Mudou(); } }
-        public int Width { get => width; set { width = value; Mudou(); } }
+        public string FieldName { get => fieldName; set { fieldName = value ?? ""; Mudou(true); } }
+        public string Caption { get => caption; set { caption = value; Mudou(false); } }
+        public bool Visible { get => visible; set { visible = value; Mudou(true); } }
+        public int VisibleIndex { get => visibleIndex; set { visibleIndex = value; visible = value >= 0; Mudou(true); } }
+        public int Width { get => width; set { width = value; Mudou(false); } }
 
-        internal void Mudou() => View?.Montar();
+        /// <summary>Shows a change: a new field or column order rebuilds the grid's columns.</summary>
+        internal void Mudou(bool estrutura)
+        {
+            if (estrutura) View?.Montar();
+            else View?.Atualizar(this);
+        }
     }
 
     public class GridColumnCollection : Collection<GridColumn>
@@ -361,7 +366,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable
         {
             get => editable;
-            set { editable = value; View.Montar(); }
+            set { editable = value; View.Opcoes(); }
         }
 
         public DefaultBoolean AllowDeleteRows { get; set; }
@@ -406,7 +411,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool MultiSelect
         {
             get => multiSelect;
-            set { multiSelect = value; View.Montar(); }
+            set { multiSelect = value; View.Opcoes(); }
         }
 
         public GridMultiSelectMode MultiSelectMode { get; set; }
@@ -428,7 +433,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ColumnAutoWidth
         {
             get => columnAutoWidth;
-            set { columnAutoWidth = value; View.Montar(); }
+            set { columnAutoWidth = value; View.Opcoes(); }
         }
 
         public bool ShowGroupPanel { get; set; } = true;
@@ -585,9 +590,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void Montar()
         {
             if (tabela == null || Iniciando > 0) return;
-            tabela.ReadOnly = !OptionsBehavior.Editable;
-            tabela.MultiSelect = OptionsSelection.MultiSelect;
-            tabela.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            Opcoes();
             if (Columns.Count == 0) return;
             tabela.AutoGenerateColumns = false;
             tabela.Columns.Clear();
@@ -595,15 +598,33 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 DataGridViewColumn coluna = c.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
                 coluna.Name = c.Name;
-                coluna.HeaderText = string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption;
                 coluna.DataPropertyName = c.FieldName.Contains(".") ? "" : c.FieldName;
-                coluna.ReadOnly = !c.OptionsColumn.AllowEdit || !OptionsBehavior.Editable || coluna.DataPropertyName == "";
                 coluna.MinimumWidth = Math.Max(2, c.MinWidth);
-                if (c.Width > 0) { coluna.Width = c.Width; coluna.FillWeight = c.Width; }
                 coluna.Tag = c;
                 tabela.Columns.Add(coluna);
+                Atualizar(c);
             }
             GridControl?.Somar();
+        }
+
+        /// <summary>The grid-wide options: editable, multi-select, columns filling the width.</summary>
+        internal void Opcoes()
+        {
+            if (tabela == null || Iniciando > 0) return;
+            tabela.ReadOnly = !OptionsBehavior.Editable;
+            tabela.MultiSelect = OptionsSelection.MultiSelect;
+            tabela.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            foreach (var c in Columns) Atualizar(c);
+        }
+
+        /// <summary>A column's caption, width and whether it can be edited.</summary>
+        internal void Atualizar(GridColumn c)
+        {
+            var coluna = tabela?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(d => d.Tag == c);
+            if (coluna == null) return;
+            coluna.HeaderText = string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption;
+            coluna.ReadOnly = !c.OptionsColumn.AllowEdit || !OptionsBehavior.Editable || coluna.DataPropertyName == "";
+            if (c.Width > 0) { coluna.Width = c.Width; coluna.FillWeight = c.Width; }
         }
 
         protected override void Ligar(DataGridView t)
@@ -614,7 +635,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             t.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
             t.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
             t.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
-            t.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1));
+            t.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
             t.CurrentCellChanged += (s, e) =>
             {
                 var atual = t.CurrentCell?.RowIndex ?? -1;

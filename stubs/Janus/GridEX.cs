@@ -25,8 +25,7 @@ namespace Janus.Windows.Common.Layouts
 {
     public class JanusLayoutReference
     {
-        public JanusLayoutReference(string key) { Key = key; }
-        public string Key { get; }
+        public JanusLayoutReference(string key) { }
         public object Instance { get; set; }
     }
 }
