@@ -78,6 +78,9 @@ namespace DevExpress.XtraBars
 
         public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
 
+        /// <summary>What the item's shortcut does: a click.</summary>
+        internal virtual void Acionar() => PerformClick();
+
         /// <summary>The item as shown in a tool bar.</summary>
         internal ToolStripItem Vista()
         {
@@ -123,18 +126,27 @@ namespace DevExpress.XtraBars
         public bool ActAsDropDown { get; set; }
         public PopupMenu DropDownControl { get; set; }
 
-        /// <summary>With a drop-down menu, the button opens it.</summary>
+        private ToolStripDropDownButton menu;
+
+        /// <summary>With a drop-down menu, the button (or its shortcut) clicks the item and then opens the menu.</summary>
         protected override ToolStripItem CriarVista()
         {
             if (DropDownControl == null || (!ActAsDropDown && ButtonStyle != BarButtonStyle.DropDown)) return base.CriarVista();
-            var b = new ToolStripDropDownButton { TextImageRelation = TextImageRelation.ImageAboveText };
+            var b = menu = new ToolStripDropDownButton { TextImageRelation = TextImageRelation.ImageAboveText };
             b.DropDownItems.Add(new ToolStripSeparator());
             b.DropDownOpening += (s, e) =>
             {
+                PerformClick();
                 b.DropDownItems.Clear();
                 b.DropDownItems.AddRange(DropDownControl.Itens());
             };
             return b;
+        }
+
+        internal override void Acionar()
+        {
+            if (menu != null) menu.ShowDropDown();
+            else base.Acionar();
         }
     }
 
@@ -326,7 +338,7 @@ namespace DevExpress.XtraBars
         bool Atalhos.IAtalhos.Processar(Keys tecla)
         {
             var item = Items.FirstOrDefault(i => i.ItemShortcut != null && i.ItemShortcut.Key == tecla && i.Ativo);
-            item?.PerformClick();
+            item?.Acionar();
             return item != null;
         }
     }

@@ -434,6 +434,11 @@ namespace DevExpress.XtraEditors
     /// <summary>An editor whose button (or F4, Alt+Down) opens a drop-down; Popup is raised when it opens.</summary>
     public abstract class PopupBaseEdit : ButtonEdit
     {
+        protected PopupBaseEdit()
+        {
+            Caixa.MouseUp += (s, e) => { if (Properties.TextEditStyle == TextEditStyles.DisableTextEditor) AbrirPopup(); };
+        }
+
         public event EventHandler Popup;
 
         protected override void ClicarBotao(EditorButton botao)
