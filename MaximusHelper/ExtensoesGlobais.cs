@@ -145,6 +145,63 @@ public static class ExtensoesGlobais
         return (valor ?? string.Empty).Replace(",", ".");
     }
 
+    /// <summary>The first n characters (the whole text when shorter).</summary>
+    public static string Left(this string texto, int tamanho)
+    {
+        texto = texto ?? string.Empty;
+        return texto.Length <= tamanho ? texto : texto.Substring(0, tamanho);
+    }
+
+    public static bool IsDate(this string texto)
+    {
+        return DateTime.TryParse(texto, CultureInfo.CurrentCulture, DateTimeStyles.None, out _);
+    }
+
+    public static bool IsInteger(this string texto)
+    {
+        return long.TryParse(texto, out _);
+    }
+
+    /// <summary>Whether the GTIN (EAN-8, UPC-12, EAN-13 or DUN-14) ends with its check digit.</summary>
+    public static bool ValidadeCodeEan(this string codigo)
+    {
+        if (string.IsNullOrEmpty(codigo) || !(codigo.Length == 8 || codigo.Length >= 12 && codigo.Length <= 14) || !codigo.All(char.IsDigit))
+            return false;
+        int soma = 0;
+        for (int i = codigo.Length - 2, peso = 3; i >= 0; i--, peso = 4 - peso)
+            soma += (codigo[i] - '0') * peso;
+        return (10 - soma % 10) % 10 == codigo[codigo.Length - 1] - '0';
+    }
+
+    /// <summary>Whether the text is a CNPJ with its two check digits (modulo 11, weights 2..9 from the right).</summary>
+    public static bool ValidadeCnpj(this string cnpj)
+    {
+        cnpj = cnpj.ValuesNumeric();
+        return cnpj.Length == 14 && cnpj.Distinct().Count() > 1 && cnpj.EndsWith(DigitosVerificadores(cnpj.Substring(0, 12), true));
+    }
+
+    /// <summary>The two check digits of a CPF (cnpj false: weights 10..2 then 11..2) or a CNPJ.</summary>
+    internal static string DigitosVerificadores(string numero, bool cnpj)
+    {
+        var d1 = DigitoCpfCnpj(numero, cnpj);
+        return d1.ToString() + DigitoCpfCnpj(numero + d1, cnpj);
+    }
+
+    private static int DigitoCpfCnpj(string numero, bool cnpj)
+    {
+        int soma = 0, n = numero.Length;
+        for (int i = 0; i < n; i++)
+            soma += (numero[i] - '0') * (cnpj ? 2 + (n - 1 - i) % 8 : n + 1 - i);
+        int resto = soma % 11;
+        return resto < 2 ? 0 : 11 - resto;
+    }
+
+    /// <summary>The file the assembly was loaded from.</summary>
+    public static string GetAssemblyPath(this System.Reflection.Assembly assembly)
+    {
+        return assembly.Location;
+    }
+
     /// <summary>The last n characters (the whole text when shorter).</summary>
     public static string Right(this string texto, int tamanho)
     {

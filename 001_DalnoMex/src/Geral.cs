@@ -128,29 +128,12 @@ namespace DalnoMex
         public static bool ValidarCpf(string cpf)
         {
             cpf = LimparCaracteres(cpf);
-            return cpf.Length == 11 && cpf.Distinct().Count() > 1 && cpf.EndsWith(DigitosVerificadores(cpf.Substring(0, 9), false));
+            return cpf.Length == 11 && cpf.Distinct().Count() > 1 && cpf.EndsWith(ExtensoesGlobais.DigitosVerificadores(cpf.Substring(0, 9), false));
         }
 
-        /// <summary>A CNPJ's two check digits (modulo 11, weights 2..9 from the right).</summary>
         public static bool ValidadeCnpj(string cnpj)
         {
-            cnpj = LimparCaracteres(cnpj);
-            return cnpj.Length == 14 && cnpj.Distinct().Count() > 1 && cnpj.EndsWith(DigitosVerificadores(cnpj.Substring(0, 12), true));
-        }
-
-        private static string DigitosVerificadores(string numero, bool cnpj)
-        {
-            var d1 = Digito(numero, cnpj);
-            return d1.ToString() + Digito(numero + d1, cnpj);
-        }
-
-        private static int Digito(string numero, bool cnpj)
-        {
-            int soma = 0, n = numero.Length;
-            for (int i = 0; i < n; i++)
-                soma += (numero[i] - '0') * (cnpj ? 2 + (n - 1 - i) % 8 : n + 1 - i);
-            int resto = soma % 11;
-            return resto < 2 ? 0 : 11 - resto;
+            return cnpj.ValidadeCnpj();
         }
     }
 }
