@@ -12,7 +12,6 @@ using Soldaren.Comp.Classes.Config;
 using DalnoMex.ApiWsPbmCaixa;
 using DalnoMex.Base;
 using DalnoMex.Gerenciadores;
-using DalnoMex.Util;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MaximusHelper.Util;

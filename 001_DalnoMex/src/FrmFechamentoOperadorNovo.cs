@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DalnoMex.Classes;
 using DalnoMex.Gerenciadores;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports.UI;
@@ -12,7 +11,6 @@ using MaximusHelper.Db;
 using DevExpress.XtraEditors;
 using System.Xml.Schema;
 using SelroVia._ClassesUtil;
-using MX.Common;
 using Soldaren.Comp.Classes;
 using Soldaren.Comp.Classes.Config;
 

@@ -1,5 +1,4 @@
 using Soldaren.Comp.Classes.Config;
-using Soldaren.Comp.Classes.EasyPharma;
 using Soldaren.Comp.Classes.Geral;
 using Soldaren.Comp.Forms;
 using DalnoMex.ApiWsPbmCaixa;
@@ -14,7 +13,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using SelroVia.Forms;
 using SelroVia._ClassesUtil;
 
 

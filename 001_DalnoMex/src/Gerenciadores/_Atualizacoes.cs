@@ -4,7 +4,6 @@ using SelroVia._ClassesUtil;
 using System;
 using System.Data;
 using System.Linq;
-using MX.Common;
 
 namespace DalnoMex.Gerenciadores
 {

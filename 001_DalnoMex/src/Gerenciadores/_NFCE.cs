@@ -1,10 +1,6 @@
-using Soldaren.Comp.Classes.ACBr;
 using Soldaren.Comp.Classes.Config;
-using Soldaren.Comp.Classes.Maquinas;
-using Soldaren.Comp.Classes.NFCe;
 using Soldaren.Comp.Classes.Produtos;
 using DalnoMex;
-using DalnoMex.Classes;
 using DalnoMex.Forms;
 using DalnoMex.NFCeClasses;
 using MaximusHelper.Db;

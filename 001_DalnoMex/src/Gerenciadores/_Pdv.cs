@@ -6,30 +6,16 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using DalnoMex.ApiWsPbmCaixa;
-using DalnoMex.Correios;
-using DalnoMex.DefinicaoDeCaixa;
-using DalnoMex.ECF;
-using DalnoMex.Medicamentos;
-using DalnoMex.Pbm;
-using DalnoMex.Principal;
-using DalnoMex.Venda;
-using DalnoMex.VendaMedicamento;
 using Soldaren.Comp.Classes;
 using Soldaren.Comp.Classes.Config;
-using Soldaren.Comp.Classes.Enum;
 using Soldaren.Comp.Classes.Geral;
 using Soldaren.Comp.Classes.Produtos;
-using Soldaren.Comp.Classes.Venda.Financeiro;
-using DalnoMex.Gerenciadores.Models;
 using MaximusHelper;
 using MaximusHelper.Db;
-using MaximusHelper.Entidades;
 using MaximusHelper.Util;
-using DalnoMex.Venda.Frm_Venda;
 using SelroVia._ClassesUtil;
 using NFCe.Classes.Cupom;
 using static DalnoMex.UDataEcf;
-using Util = DalnoMex.Principal.Util;
 
 namespace DalnoMex.Gerenciadores
 {

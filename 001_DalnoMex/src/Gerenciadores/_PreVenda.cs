@@ -1,5 +1,4 @@
 using Soldaren.Comp.Classes.Caixa;
-using Soldaren.Comp.Classes.Cliente;
 using Soldaren.Comp.Classes.Config;
 using Soldaren.Comp.Classes.Produtos;
 using DalnoMex.ApiWsPbmCaixa;
@@ -14,7 +13,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
-using _Terminal = DalnoMex_Recursos._Terminal;
 
 namespace DalnoMex.Gerenciadores
 {
@@ -99,7 +97,7 @@ namespace DalnoMex.Gerenciadores
         public static void RemoveLista(long numero)
         {
             PreVendaAtual.RemoveAll(i => i.Numero == numero);
-            Geral.NumeroVenda.Replace(";" + numero, string.Empty);
+            Geral.NumeroVenda = Geral.NumeroVenda.Replace(";" + numero, string.Empty);
         }
 
         public static Autorizacao ConsultaAutor(long numero)

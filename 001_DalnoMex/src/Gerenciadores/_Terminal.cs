@@ -7,6 +7,7 @@ using Selbefen.DETPAF.Impressora;
 using MaximusHelper.Db;
 using MaximusHelper.Util;
 using NFCe.Classes.NFE;
+using DalnoMex.NFCeClasses;
 namespace DalnoMex.Gerenciadores
 {
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using MaximusHelper.Db;
 using MaximusHelper.Util;
+using Soldaren.Comp.Classes.Geral;
 namespace DalnoMex.Gerenciadores
 {
     /// <summary>

@@ -8,8 +8,6 @@ using Soldaren.Comp.Classes.AcessoDados;
 using Soldaren.Comp.Classes.Config;
 using Soldaren.Comp.Classes.Geral;
 using DalnoMex.Gerenciadores;
-using DalnoMex.Login;
-using DalnoMex.XML.TransmitidaComplemento;
 using MaximusHelper.Db;
 using SelroVia._ClassesUtil;
 using NFCe.Classes;

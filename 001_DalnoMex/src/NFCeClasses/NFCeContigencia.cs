@@ -9,7 +9,6 @@ using System.Threading;
 using System.Xml;
 using DaData = Soldaren.Comp.Classes.AcessoDados.DAL;
 using ExtSoldaren = Soldaren.Comp.Classes.Config.Extension;
-using Funcoes = Soldaren.Comp.Classes.Geral.Funcoes;
 
 
 namespace DalnoMex.NFCeClasses

@@ -6,10 +6,8 @@ using System.Text;
 
 using Soldaren.Comp.Classes;
 using Soldaren.Comp.Classes.Config;
-using Soldaren.Comp.Classes.Formas;
 using Soldaren.Comp.Classes.Geral;
 using MaximusHelper.Util;
-using MX.Common;
 using NFCe.Classes.Cupom;
 using NFCe.UtilitarioImpressao;
 using NFCe.UtilitarioImpressao.Enums;

@@ -8,7 +8,6 @@ using NFCe.Classes.NFE.Funcoes;
 using NFeLib.NFE.WebServices;
 using NFeLib.NFE.BaseNF.Servicos.Inutilizacao;
 using NFeLib.NFE.Utils;
-using Soldaren.Comp.Classes.Notas.NFE;
 using static DalnoMex.Gerenciadores._Terminal;
 
 using MaximusHelper;

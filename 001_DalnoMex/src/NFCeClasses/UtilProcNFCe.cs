@@ -1,7 +1,6 @@
 using Soldaren.Comp.Classes.Config;
 using DalnoMex.Forms;
 using DalnoMex.Gerenciadores;
-using MaximusHelper.Cript;
 using MaximusHelper.Db;
 using NFCe.Classes.NFE;
 using NFCe.Classes.NFE.Funcoes;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Soldaren.Comp.Classes.Config;
 using Soldaren.Comp.Classes.Geral;
-using DalnoMex.Cotroles;
 using DalnoMex.Gerenciadores;
 using DalnoMex.NFCeClasses;
 using SelroVia._ClassesUtil;
