@@ -7,7 +7,7 @@ namespace Soldaren.Comp
     /// <summary>The audit log HISTORICO..LogSistema: who did what, where, on which document.</summary>
     public static class LogSistema
     {
-        public static void GravaLog(string chave, string usuario, string local, string obs, long numDocumento = 0)
+        public static void GravaLog(string chave, string usuario, string local, string obs, double numDocumento = 0)
         {
             var cmd = DbHelper.CriarComando("INSERT INTO HISTORICO..LogSistema (CodEmpresa, Chave, Local, NumDocumento, Data, Usuario, Obs) " +
                                             "VALUES (@loja, @chave, @local, @num, GETDATE(), @usuario, @obs)")

@@ -20,5 +20,12 @@ namespace Soldaren.Comp.Classes.Config
         public static decimal RoundDecimal(decimal valor, int casas) { return valor.RoundDecimal(casas); }
 
         public static string LimparTexto(string texto) { return Geral.Geral.LimparTexto(texto); }
+
+        /// <summary>Letters, digits and (unless removerEspacos) blanks only, accents removed.</summary>
+        public static string LimparTexto(string texto, bool removerEspacos)
+        {
+            var limpo = Geral.Geral.LimparTexto(texto);
+            return removerEspacos ? limpo.Replace(" ", string.Empty) : limpo;
+        }
     }
 }
