@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using MaximusHelper.Db;
+
+namespace NFCe.Classes.NFE.WebServices
+{
+    /// <summary>Linha de CAIXA..SefazXmlWsdl: o texto do WSDL de uma classe e método de serviço.</summary>
+    [DataBase(NOME = "CAIXA..")]
+    public class SefazXmlWsdl
+    {
+        [Coluna(CHAVE_PRIMARIA = true)]
+        public long Id { get; set; }
+
+        public string NomeClasse { get; set; }
+
+        public string NomeMetodo { get; set; }
+
+        public string Wsdl { get; set; }
+
+        public static List<SefazXmlWsdl> ListaServico()
+        {
+            return DbHelper.SelectTable<SefazXmlWsdl>();
+        }
+
+        public static void Delete(long id)
+        {
+            new DbHelper().ExecuteNonQueryObjeto(new SefazXmlWsdl { Id = id }, eTipoPersistencia.Excluir, eTipoReplicacao.Replicar);
+        }
+    }
+}
