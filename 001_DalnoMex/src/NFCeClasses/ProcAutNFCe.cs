@@ -1,0 +1,286 @@
+using System;
+using System.Threading;
+using System.Xml;
+using DalnoMex.Forms;
+using DalnoMex.Gerenciadores;
+using NFCe.Classes.NFE;
+using NFCe.Classes.NFE.Funcoes;
+using NFeLib.NFE.BaseNF;
+using NFeLib.NFE.BaseNF.Protocolo;
+using NFeLib.NFE.Processos;
+using NFeLib.NFE.Utils;
+using NFeLib.NFE.WebServices;
+using Soldaren.Comp.Classes.Config;
+
+namespace DalnoMex.NFCeClasses
+{
+    /// <summary>
+    /// Autorização de uma NFC-e (_nfceBase) na SEFAZ, mostrada numa janela de andamento: monta o XML,
+    /// assina e valida, envia e grava o retorno. Autorizada (100/150) a nota guarda o protocolo e o
+    /// DigestValue; nas rejeições que UtilProcNFCe trata a nota é corrigida e reenviada (778 NCM,
+    /// 882 GTIN, 562/613 número já usado) ou consultada (204/539 duplicidade); sem resposta da SEFAZ
+    /// a nota passa para a contingência off-line (tpEmis 9), que o robô de NFCeContigencia reenvia.
+    /// ProcessoConcluido diz se a venda pode seguir: autorizada ou emitida em contingência.
+    /// </summary>
+    public class ProcAutNFCe
+    {
+        public NFCeBase _nfceBase;
+
+        /// <summary>Assinatura e chamadas à SEFAZ, também do cancelamento e da inutilização.</summary>
+        public ProcWsNFCe _wsProcNFCe;
+
+        /// <summary>Troco da venda, como quem chama o informa (a DANFE o recebe de quem a imprime).</summary>
+        public double ValorTroco { get; set; }
+
+        public bool ProcessoConcluido { get; private set; }
+
+        private FrmProcess _frmProc;
+        private UtilProcNFCe _utilProcNFCe;
+
+        public ProcAutNFCe()
+        {
+            _wsProcNFCe = new ProcWsNFCe(_Terminal.NumLoja, _Terminal.NumTerminal, _Terminal.Nfce);
+        }
+
+        public void Autorizacao()
+        {
+            ProcessoConcluido = false;
+            _frmProc = new FrmProcess { Text = "Autorização NFC-e" };
+            _frmProc.lblTituloFrm.Text = "Processo Envio Sefaz";
+            _utilProcNFCe = new UtilProcNFCe(_nfceBase, _frmProc);
+            // Como no cancelamento, o trabalho roda no Shown: a janela já está na tela e cada passo aparece.
+            _frmProc.Shown += (sender, args) =>
+            {
+                try
+                {
+                    Processar();
+                }
+                catch (Exception ex)
+                {
+                    ErroAplicacao(ex.Message);
+                }
+
+                if (ProcessoConcluido)
+                {
+                    Thread.Sleep(500);
+                    _frmProc.Close();
+                    return;
+                }
+                _frmProc.btnSair.Enabled = true;
+                _frmProc.Refresh();
+            };
+            _frmProc.ShowDialog();
+        }
+
+        private void Processar()
+        {
+            var cab = _nfceBase.NFCeCab;
+            var configServWebAut = ConfigWsUrls.ConfigServico("1", _nfceBase.Emitente.UF, NFCeConfig.TipoAmbiente, "65", TipoServico.Autorizacao);
+            configServWebAut.TimeoutWS = NFCeConfig.TimeoutWS;
+
+            // Cada reenvio vem de uma correção de um item (NCM ou GTIN) ou de uma renumeração; dois por
+            // item e mais um bastam, e uma rejeição que volta depois disso para o processo.
+            var envios = 0;
+            var reenviar = true;
+            while (reenviar && envios < _nfceBase.NFCeItens.Count * 2 + 1)
+            {
+                envios++;
+                reenviar = false;
+                cab.ChaveNFe = NFCeCab.MontarChaveNFCe(cab, _nfceBase.Emitente, cab.HoraEmissao.ToDateTime());
+
+                Escrever(envios == 1 ? "VALIDANDO/ASSINANDO NFC-e" : "VALIDANDO/ASSINANDO NFC-e (REENVIO)");
+                var xmlAssinado = Assinar(configServWebAut);
+                if (xmlAssinado == null)
+                    return;
+
+                Escrever("PROCESSO ENVIO SEFAZ...");
+                var retorno = _wsProcNFCe.NFCeAutorizacao(configServWebAut, xmlAssinado, cab.CodEmpresa, _Terminal.NumTerminal);
+                // O ProcWsNFCe devolve a exceção como texto "ERRO Exceção ..." em vez do processo serializado.
+                if (retorno.Contains("ERRO Exceção"))
+                {
+                    ErroAplicacao(retorno);
+                    return;
+                }
+
+                var autorizacao = retorno.DeserializeXml<NFeAutorizacao>();
+                if (autorizacao.GetErros.Length > 0)
+                {
+                    ErroAplicacao(autorizacao.GetErros);
+                    return;
+                }
+                if (autorizacao.RetornoSefaz == null)
+                {
+                    SemRespostaSefaz(configServWebAut);
+                    return;
+                }
+
+                var retEnvio = autorizacao.RetornoSefaz;
+                if (retEnvio.protNFe?.infProt == null)
+                {
+                    Rejeitada(retEnvio.cStat, retEnvio.xMotivo);
+                    return;
+                }
+
+                var infProt = retEnvio.protNFe.infProt;
+                switch (infProt.cStat)
+                {
+                    case 100:
+                    case 150:
+                        AtualizarRetornosEnvio(retEnvio.protNFe);
+                        return;
+                    case 204:
+                    case 539:
+                        // A nota pode já estar na SEFAZ: vale o protocolo da consulta.
+                        Escrever(infProt.cStat + " - " + infProt.xMotivo);
+                        ConcluirConsulta(_utilProcNFCe.ProcessaStatus204e539Duplicidade(infProt.cStat));
+                        return;
+                    case 778:
+                        _utilProcNFCe.ProcessaStatus778NcmIncorreto(infProt.xMotivo);
+                        reenviar = true;
+                        break;
+                    case 882:
+                        _utilProcNFCe.ProcessaStatus882GtimInvalido(infProt.xMotivo);
+                        reenviar = true;
+                        break;
+                    case 562:
+                    case 613:
+                        // Com a chave informada já autorizada, a nota foi renumerada e vai de novo.
+                        var consulta = _utilProcNFCe.ProcessaStatus562e613CodNumInfChaveDifCodNum(infProt.xMotivo);
+                        reenviar = consulta.GetErros.Length == 0 && consulta.RetornoSefaz != null && consulta.RetornoSefaz.cStat == 100;
+                        if (!reenviar)
+                        {
+                            Rejeitada(infProt.cStat, infProt.xMotivo);
+                            return;
+                        }
+                        break;
+                    default:
+                        Rejeitada(infProt.cStat, infProt.xMotivo);
+                        return;
+                }
+
+                if (reenviar && envios >= _nfceBase.NFCeItens.Count * 2 + 1)
+                    Rejeitada(infProt.cStat, infProt.xMotivo);
+            }
+        }
+
+        /// <summary>XML da nota assinado e validado, com o DigestValue da assinatura no cabeçalho; null se falhou.</summary>
+        private XmlDocument Assinar(ConfigWsUrls configServWebAut)
+        {
+            var cab = _nfceBase.NFCeCab;
+            var xmlSemAssinar = FuncoesNFe.Serializar(NFeXml.GerarNFe(_nfceBase, configServWebAut.Versao));
+            var xmlAssinado = _wsProcNFCe.ValidarShemaAssinarXml(xmlSemAssinar, out XmlElement xmlAssDig, 1, out string msg, cab.CodEmpresa, _Terminal.NumTerminal);
+            if (xmlAssinado == null || msg.Length > 0)
+            {
+                var erro = msg.Length > 0 ? msg : "Certificado digital não encontrado.";
+                Escrever(erro);
+                UtilProcNFCe.GravarLogErros(_nfceBase, erro, 0);
+                return null;
+            }
+
+            cab.DigestValue = xmlAssDig.GetElementsByTagName("DigestValue", Ns.DSig)[0].InnerText;
+            Escrever("ARQUIVO VALIDADO/ASSINADO COM SUCESSO!!!");
+            Escrever(new string('═', 88));
+            return xmlAssinado;
+        }
+
+        /// <summary>
+        /// A nota emitida normalmente passa para a contingência off-line: tpEmis 9, a justificativa da
+        /// configuração e a hora de agora, que é também a de entrada em contingência (dhCont); a chave
+        /// muda com o tipo de emissão e o XML é assinado de novo, pois a DANFE leva o QR Code com o
+        /// DigestValue dele. Uma nota que já estava em contingência continua como está.
+        /// </summary>
+        private void SemRespostaSefaz(ConfigWsUrls configServWebAut)
+        {
+            var cab = _nfceBase.NFCeCab;
+            Escrever("Problemas Comunicação com Sefaz!!! Tente mais Tarde.");
+            if (cab.TipoEmissao != "1")
+                return;
+
+            Escrever(new string('═', 88));
+            Escrever("EMITINDO NFC-e EM CONTINGÊNCIA OFF-LINE...");
+            var horaEmissao = cab.HoraEmissao;
+            cab.TipoEmissao = "9";
+            cab.JustContigencia = NFCeConfig.JustContigencia;
+            cab.HoraEmissao = Parametrizacao.DataFormatoUTCServidor();
+            cab.ChaveNFe = NFCeCab.MontarChaveNFCe(cab, _nfceBase.Emitente, cab.HoraEmissao.ToDateTime());
+            if (Assinar(configServWebAut) == null)
+            {
+                cab.TipoEmissao = "1";
+                cab.HoraEmissao = horaEmissao;
+                return;
+            }
+
+            NFCeCab.AtualizarHoraEmissaoNFCe(cab.CodEmpresa, cab.NumLanc, cab.NumNF, cab.HoraEmissao);
+            NFCeCab.AtualizarContigenciaNFCe(cab.CodEmpresa, cab.NumLanc, cab.NumNF, cab.JustContigencia);
+            NFCeCab.AtualizarDigestValue(cab.CodEmpresa, cab.NumLanc, cab.NumNF, cab.DigestValue);
+            cab.StatusNFCe = "I";
+            _wsProcNFCe.AtivarRoboContigencia(cab.CodEmpresa, _Terminal.NumTerminal);
+
+            Escrever("Chave..............: " + cab.ChaveNFe);
+            Escrever("NFC-e EMITIDA EM CONTINGÊNCIA. SERÁ ENVIADA À SEFAZ AUTOMATICAMENTE.");
+            ProcessoConcluido = true;
+        }
+
+        /// <summary>Resultado da consulta de uma duplicidade: autorizada, grava o protocolo dela.</summary>
+        private void ConcluirConsulta(NFeConsultaProtocolo consulta)
+        {
+            if (consulta.GetErros.Length > 0)
+            {
+                Escrever(consulta.GetErros);
+                UtilProcNFCe.GravarLogErros(_nfceBase, consulta.GetErros, 0);
+            }
+            else if (consulta.RetornoSefaz.cStat == 100)
+                AtualizarRetornosEnvio(consulta.RetornoSefaz.protNFe);
+            else
+                Rejeitada(consulta.RetornoSefaz.cStat, "Consulta Protocolo - " + consulta.RetornoSefaz.xMotivo);
+        }
+
+        /// <summary>
+        /// Grava a autorização: o protNFe inteiro (sem a declaração XML), o número do protocolo, a
+        /// hora do recebimento e o DigestValue da nota autorizada (o do protocolo, que numa
+        /// duplicidade é o da nota que a SEFAZ tem), com que a DANFE monta o QR Code.
+        /// </summary>
+        private void AtualizarRetornosEnvio(protNFe protocolo)
+        {
+            var cab = _nfceBase.NFCeCab;
+            var protNFCe = FuncoesNFe.Serializar(protocolo);
+            protNFCe.RemoveChild(protNFCe.FirstChild);
+
+            cab.InfProtAut = protNFCe.OuterXml;
+            cab.NumProtAut = protocolo.infProt.nProt;
+            cab.DataHoraRecAut = protocolo.infProt.dhRecbto;
+            cab.StatusNFCe = "F";
+            if (!string.IsNullOrEmpty(protocolo.infProt.digVal))
+                cab.DigestValue = protocolo.infProt.digVal;
+            NFCeCab.AtualizarRetornosEnvioNFCe(cab);
+            NFCeCab.AtualizarDigestValue(cab.CodEmpresa, cab.NumLanc, cab.NumNF, cab.DigestValue);
+
+            Escrever("Chave..............: " + cab.ChaveNFe);
+            Escrever("Protocolo..........: " + cab.NumProtAut);
+            Escrever("Status.............: " + protocolo.infProt.cStat);
+            Escrever("Motivo.............: " + protocolo.infProt.xMotivo);
+            ProcessoConcluido = true;
+        }
+
+        private void Rejeitada(int cStat, string xMotivo)
+        {
+            Escrever("Status.............: " + cStat);
+            Escrever("Motivo.............: " + xMotivo);
+            UtilProcNFCe.GravarLogErros(_nfceBase, "Autorização Status " + cStat + " - " + xMotivo, cStat);
+        }
+
+        private void ErroAplicacao(string erro)
+        {
+            Escrever(new string('═', 88));
+            Escrever("Erro na Aplicação Comunique o erro com o Suporte Técnico.");
+            Escrever(erro);
+            UtilProcNFCe.GravarLogErros(_nfceBase, erro, 0);
+        }
+
+        private void Escrever(string texto)
+        {
+            _frmProc.txtMsg.Text += (_frmProc.txtMsg.Text.Length > 0 ? Environment.NewLine : string.Empty) + texto;
+            _frmProc.Refresh();
+        }
+    }
+}
