@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using DalnoMex.NFCeClasses;
+using MaximusHelper.Db;
+using Xunit;
+
+namespace TestesNFCe
+{
+    public class NFCeItensTests
+    {
+        // As colunas de CAIXA..NFCeItens, como a consulta da NFC-e do 002 (NFSaidaItensDao.ConsultaNFCe) as lê.
+        private static readonly string[] ColunasTabela =
+        {
+            "CodEmpresa", "NumLanc", "NumNF", "SeqItem", "CodProduto", "CodBarra", "DescricaoProduto", "CodNCM", "CFOP", "Quantidade",
+            "ValorUnitario", "ValorDesconto", "ValorProd", "TotalItem", "Origem", "CST", "ModBCIcms", "PercRedBCIcms", "ValorBCIcms",
+            "AliquotaIcms", "ValorIcms", "ModBCST", "ValorBCSubstTrib", "AliquotaIcmsSubstTrib", "ValorIcmsSubstTrib", "ValorOutro",
+            "IpiCST", "IpiBaseCalculo", "IpiAliquota", "IpiValor", "PisCST", "PisBaseCalculo", "PisAliquota", "PisValor", "CofinsCST",
+            "CofinsBaseCalculo", "CofinsAliquota", "CofinsValor", "CodVendedor", "ValorFrete", "ValorSeguro", "ValorTotTributo",
+            "UniComer", "CEST", "SerieNF", "AliquotaFCP", "ValorFCP"
+        };
+
+        [Fact]
+        public void ItemDaVendaVaiParaATabelaSoComAsColunasDela()
+        {
+            // PrecoMaximo e Desco são da venda em memória, não colunas.
+            var item = new NFCeItens { CodEmpresa = 1, NumLanc = 10, NumNF = "25", SeqItem = 2, CodNCM = "30049099", PrecoMaximo = 9.9m, Desco = 1m };
+
+            // Como GravaItnesNFCe grava a lista.
+            var inserir = Assert.Single(new List<NFCeItens> { item }.GerarListaComandos(eTipoPersistencia.Inserir));
+
+            Assert.StartsWith("INSERT INTO Caixa..NFCeItens (", inserir.CommandText);
+            var colunas = inserir.Parameters.Cast<SqlParameter>().Select(p => p.ParameterName.Substring(1)).ToList();
+            Assert.Equal(ColunasTabela.OrderBy(c => c), colunas.OrderBy(c => c));
+            Assert.Equal("30049099", ((SqlParameter)inserir.Parameters["@CodNCM"]).Value);
+        }
+    }
+}
