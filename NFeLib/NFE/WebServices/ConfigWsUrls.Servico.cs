@@ -4,8 +4,6 @@ using NFeLib.NFE.Utils;
 
 namespace NFeLib.NFE.WebServices
 {
-    // Fora do build até as classes das tabelas SefazUFs e SefazWSUrls (NFCe.Classes.NFE.WebServices)
-    // existirem: DalnoMex.csproj remove este arquivo do glob de NFeLib.
     public partial class ConfigWsUrls
     {
         /// <summary>
