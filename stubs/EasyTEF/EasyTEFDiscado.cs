@@ -1,10 +1,10 @@
 // Stand-in for the EasyTEF COM client (EasyTEF.EasyTEFDiscado and its event interface
 // IEasyTEFDiscadoEvents), which cannot be had here and has no COM to run on. It answers as a
-// dial-up TEF terminal with no card reader: a card payment asks the program for a request
-// identification, sends the request, reads back a declined reply and reports the refusal; no
-// transaction is ever approved. Events reach the program through the connection-point pattern it
-// uses (IConnectionPointContainer.FindConnectionPoint, then IConnectionPoint.Advise), kept
-// in-process. Only the members the program calls are here.
+// dial-up TEF terminal with no card or cheque reader: a card payment or a cheque query asks the
+// program for a request identification, sends the request, reads back a declined reply (its lines)
+// and reports the refusal; no transaction is ever approved. Events reach the program through the
+// connection-point pattern it uses (IConnectionPointContainer.FindConnectionPoint, then
+// IConnectionPoint.Advise), kept in-process. Only the members the program calls are here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -99,15 +99,27 @@ namespace EasyTEF
         /// </summary>
         public void PagarNoCartao(double Valor, TipoMoeda Moeda, string Documento, bool PrimeiroCartao, bool UltimoCartao, string FormaPgto)
         {
-            OperacaoTEFAtual = TipoTEF.ttCartao;
+            Requisitar("CRT", TipoTEF.ttCartao, Valor, Documento, "CARTAO NAO LIDO");
+        }
+
+        /// <summary>A cheque query for the amount (request CHQ); declined, since there is no cheque to read.</summary>
+        public void ConsultarCheque(double Valor, string Documento, string FormaPgto)
+        {
+            Requisitar("CHQ", TipoTEF.ttCheque, Valor, Documento, "CHEQUE NAO LIDO");
+        }
+
+        private void Requisitar(string operacao, TipoTEF tipo, double Valor, string Documento, string motivo)
+        {
+            OperacaoTEFAtual = tipo;
             TransacaoAprovada = false;
             int id = 0;
             eventos.Enviar(s => s.OnGerarIdentificacao(ref id));
-            string cab = "000-000 = CRT\r\n001-000 = " + id + "\r\n";
+            string cab = "000-000 = " + operacao + "\r\n001-000 = " + id + "\r\n";
             string req = cab + "002-000 = " + Documento + "\r\n003-000 = "
                 + Math.Round(Valor * 100).ToString(CultureInfo.InvariantCulture) + "\r\n999-999 = 0\r\n";
             eventos.Enviar(s => s.OnAntesEnviarRequisicao(req));
-            string resp = cab + "009-000 = FF\r\n030-000 = TRANSACAO NAO APROVADA: CARTAO NAO LIDO\r\n999-999 = 0\r\n";
+            // The reply reaches the program as its lines, "field = value" each.
+            object[] resp = { "000-000 = " + operacao, "001-000 = " + id, "009-000 = FF", "030-000 = TRANSACAO NAO APROVADA: " + motivo, "999-999 = 0" };
             eventos.Enviar(s => s.OnAposLerRespostaRequisicao(resp));
             eventos.Enviar(s => s.OnAposTransacaoNegada(true));
         }
