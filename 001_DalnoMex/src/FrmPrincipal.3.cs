@@ -2,8 +2,6 @@ using Soldaren.Comp;
 using Soldaren.Comp.Classes.Config;
 using Soldaren.Comp.Classes.Geral;
 using Soldaren.Comp.Classes.Produtos;
-using Soldaren.Comp.Classes.PBM;
-using Soldaren.Comp.Controles;
 using Soldaren.Comp.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -14,8 +12,6 @@ using DalnoMex.ApiWsPbmCaixa;
 using DalnoMex.Gerenciadores;
 using MaximusHelper;
 using MaximusHelper.Util;
-using MX;
-using MX1;
 using BRINOFEN.Tef;
 using BRINOFEN.Tef.SiTef;
 using SelroVia._ClassesUtil;
@@ -179,10 +175,10 @@ namespace DalnoMex
 
                 if (TxtQuantidade.EditValue.ToString().Contains("*"))
                     Quantidade = TxtQuantidade.EditValue.ToString().Substring(0, TxtQuantidade.EditValue.ToString().IndexOf('*')).ToInt32();
-
-                // This parse of the full text overrides the value taken before the "*", and
-                // anything that is not a plain integer falls back to 1.
-                Quantidade = int.TryParse(TxtQuantidade.Text, out var quant) ? Convert.ToInt32(quant) : 1;
+                // Without a "*" the full text is the quantity, and anything that is not a plain
+                // integer falls back to 1.
+                else
+                    Quantidade = int.TryParse(TxtQuantidade.Text, out var quant) ? Convert.ToInt32(quant) : 1;
 
                 var devebloq = false;
 
