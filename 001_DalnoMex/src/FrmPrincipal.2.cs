@@ -16,7 +16,6 @@ using Soldaren.Comp.Classes.Convenio;
 using Soldaren.Comp.Classes.Produtos;
 using DalnoMex.Gerenciadores;
 using DalnoMex.Model;
-using SoldarenControls.DevEx.CntrlControls;
 using EasyTEF;
 using MaximusHelper.Db;
 using SelroVia;

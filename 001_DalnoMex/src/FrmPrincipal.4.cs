@@ -21,7 +21,6 @@ using Soldaren.Comp.Classes.Notas.NFE;
 using Soldaren.Comp.Classes.Notas.NFE.Barramentos;
 using Soldaren.Comp.Classes.Notas.NFE.Function;
 using Soldaren.Comp.Classes.Notas.Nota;
-using SoldarenControls.Class;
 using MaximusHelper.Db;
 using MaximusHelper.DIC;
 using MaximusHelper.Util;

@@ -1,5 +1,4 @@
 using Soldaren.Comp.Classes.Config;
-using DetControls;
 using NFCe.UtilitarioImpressao.DllFabricante;
 using NFCe.UtilitarioImpressao.EscPosBemaComandos;
 using NFCe.UtilitarioImpressao.Enums;
