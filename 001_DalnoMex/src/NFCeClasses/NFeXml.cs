@@ -5,7 +5,6 @@ using NFCe.Classes.NFE;
 using Soldaren.Comp.Classes.Config;
 using MaximusHelper.Util;
 using DalnoMex.Gerenciadores;
-using DalnoMex.Servicos;
 using NFeLib.NFE.BaseNF;
 using NFeLib.NFE.BaseNF.Informacoes;
 using NFeLib.NFE.BaseNF.Informacoes.Identificacao;
