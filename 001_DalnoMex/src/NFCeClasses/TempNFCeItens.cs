@@ -5,6 +5,7 @@ using System.Linq;
 using Soldaren.Comp.Classes.Config;
 using Soldaren.Comp.Classes.Geral;
 using Soldaren.Comp.Classes.Produtos;
+using Soldaren.Comp.Classes.Notas;
 using NFCe.Classes.NFE.Funcoes;
 using NFCe.Classes.Config;
 using MaximusHelper.Util;
