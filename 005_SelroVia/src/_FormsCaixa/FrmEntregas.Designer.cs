@@ -843,7 +843,6 @@ namespace SelroVia._FormsCaixa
             this.grpNovaEntr.CanvasColor = System.Drawing.SystemColors.Control;
             this.grpNovaEntr.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.grpNovaEntr.Controls.Add(this.buttonX3);
-            this.grpNovaEntr.Controls.Add(this.pnTotOp);
             this.grpNovaEntr.Controls.Add(this.buttonX4);
             this.grpNovaEntr.Controls.Add(this.txtTelefone);
             this.grpNovaEntr.Controls.Add(this.label34);
@@ -912,7 +911,7 @@ namespace SelroVia._FormsCaixa
             this.pnTotOp.Controls.Add(this.txtTotOperador);
             this.pnTotOp.Controls.Add(this.label11);
             this.pnTotOp.DisabledBackColor = System.Drawing.Color.Empty;
-            this.pnTotOp.Location = new System.Drawing.Point(38, 108);
+            this.pnTotOp.Location = new System.Drawing.Point(275, 310);
             this.pnTotOp.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.pnTotOp.Name = "pnTotOp";
             this.pnTotOp.Size = new System.Drawing.Size(451, 143);
@@ -1509,6 +1508,7 @@ namespace SelroVia._FormsCaixa
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1175, 758);
             this.Controls.Add(this.pnTransf);
+            this.Controls.Add(this.pnTotOp);
             this.Controls.Add(this.lblTotSel);
             this.Controls.Add(this.label10);
             this.Controls.Add(this.gbExtra);
