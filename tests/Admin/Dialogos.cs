@@ -20,6 +20,8 @@ namespace Tests
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         /// <summary>The buttons to click, in the order the windows open.</summary>
         public readonly Queue<string> Respostas;
+        /// <summary>What to do, inside its message loop, with the next window opened (before any answer).</summary>
+        public readonly Queue<Action<Form>> Acoes = new Queue<Action<Form>>();
         readonly HashSet<Form> vistas = new HashSet<Form>();
         readonly Thread thread = Thread.CurrentThread;
         readonly CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
@@ -64,20 +66,19 @@ namespace Tests
             catch (InvalidOperationException) { return; } // another thread opened or closed a form meanwhile
             if (janela == null) return;
             vistas.Add(janela);
-            Textos.Add(string.Join("\n", new[] { janela.Text }.Concat(Controles(janela).Where(c => c is Label || c is TextBoxBase).Select(c => c.Text)).Where(t => t.Length > 0)));
+            var texto = new[] { janela.Text, janela.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(janela) as string } // Mono's MessageBox draws its text
+                .Concat(Privado.Todos(janela).Where(c => c is Label || c is TextBoxBase).Select(c => c.Text));
+            Textos.Add(string.Join("\n", texto.Where(t => !string.IsNullOrEmpty(t))));
+            if (Acoes.Count > 0)
+            {
+                try { Acoes.Dequeue()(janela); }
+                catch (Exception erro) { Erros.Add(erro); janela.Close(); }
+                return;
+            }
             var resposta = Respostas.Count > 0 ? Respostas.Dequeue() : null;
-            var botao = (IButtonControl)Controles(janela).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == resposta) ?? janela.CancelButton;
+            var botao = (IButtonControl)Privado.Todos(janela).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == resposta) ?? janela.CancelButton;
             if (botao != null) botao.PerformClick();
             else janela.Close();
-        }
-
-        static IEnumerable<Control> Controles(Control pai)
-        {
-            foreach (Control c in pai.Controls)
-            {
-                yield return c;
-                foreach (var filho in Controles(c)) yield return filho;
-            }
         }
 
         public void Dispose()
@@ -102,6 +103,17 @@ namespace Tests
             }
             throw new MissingFieldException(o.GetType().Name, nome);
         }
+
+        /// <summary>The button of a form with that caption (the forms built in code keep theirs in locals).</summary>
+        public static Button Botao(this Control form, string texto)
+        {
+            return Todos(form).OfType<Button>().First(b => b.Text.Replace("&", "") == texto);
+        }
+
+        internal static IEnumerable<Control> Todos(Control pai) => pai.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Todos(c)));
+
+        /// <summary>Clicks a DotNetBar bar item where the user does: its tool strip item.</summary>
+        public static void Clicar(this DevComponents.DotNetBar.BaseItem item) => item.Campo<ToolStripItem>("Vista").PerformClick();
 
         /// <summary>Raises a control's event as the user's action would (OnKeyDown, OnDoubleClick…).</summary>
         public static void Disparar(this Control c, string metodo, EventArgs e)

@@ -1,0 +1,180 @@
+using System;
+using System.Data;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using BRINOFEN.Tef.SiTef;
+using DalnoMex;
+using DevExpress.XtraGrid;
+using Soldaren.Comp.Classes.Caixa;
+using Soldaren.Comp.Forms.CAIXA;
+using Xunit;
+
+namespace Tests.Admin
+{
+    /// <summary>
+    /// The till's administration and report dialogs (the main screen's menus open them). With no SQL Server
+    /// each one stops in its Load with the data layer's message; the rules they apply before reaching the
+    /// server are checked on the open form.
+    /// </summary>
+    [Collection("Formularios")]
+    public class FormulariosCaixaTests
+    {
+        const string SemBanco = "Conexão com o banco de dados não configurada.";
+
+        static Form Criar(string nome)
+        {
+            switch (nome)
+            {
+                case "FrmMovimentacao": return new FrmMovimentacao(false);
+                case "FrmRelatorios": return new FrmRelatorios();
+                case "FrmRelatoriosNovo": return new FrmRelatoriosNovo();
+                case "FrmRelBalcao": return new FrmRelBalcao();
+                case "FrmListarSiTEF": return new FrmListarSiTEF();
+                case "FrmAssociacaoFormaPagamento": return new FrmAssociacaoFormaPagamento();
+                case "FrmMudaVendedor": return new FrmMudaVendedor();
+                case "FrmAlterarMoeda": return new FrmAlterarMoeda();
+                case "FrmFechamentoOperador": return new FrmFechamentoOperador();
+                default: return new FrmFechamentoOperadorNovo(new AbertFechamentoCaixa { DataAbertura = DateTime.Today }, false);
+            }
+        }
+
+        [Theory]
+        [InlineData("FrmMovimentacao")]            // cash movements: the kinds and the day's list
+        [InlineData("FrmRelatorios")]              // operator reports: the operators
+        [InlineData("FrmRelatoriosNovo")]          // 24-hour till reports: the closed shifts
+        [InlineData("FrmRelBalcao")]               // prints left by the counter
+        [InlineData("FrmListarSiTEF")]             // the day's SiTef transactions
+        [InlineData("FrmAssociacaoFormaPagamento")] // SiTef brands and payment methods
+        [InlineData("FrmMudaVendedor")]            // the salespeople
+        [InlineData("FrmAlterarMoeda")]            // today's card sales of the operator
+        [InlineData("FrmFechamentoOperador")]      // the shift's closing
+        [InlineData("FrmFechamentoOperadorNovo")]  // the 24-hour shift's closing
+        public void Abrir_para_sem_banco(string nome)
+        {
+            using (var form = Criar(nome))
+            using (var dialogos = new Dialogos())
+            {
+                form.Show();
+                Assert.Equal(SemBanco, Assert.Single(dialogos.Erros).Message);
+            }
+        }
+
+        [Fact]
+        public void Movimentacao_sem_tipo_e_valor_nao_grava()
+        {
+            using (var form = new FrmMovimentacao(false))
+            using (var dialogos = new Dialogos())
+            {
+                form.Show();
+                form.Botao("Gravar").PerformClick();
+                Assert.Equal("INFORME O TIPO E O VALOR DA MOVIMENTAÇÃO.", dialogos.Ultimo);
+            }
+        }
+
+        [Fact]
+        public void Muda_vendedor_confirma_o_codigo_escolhido_e_sem_codigo_fica()
+        {
+            var vendedor = Geral.Vendedor;
+            using (var form = new FrmMudaVendedor())
+            using (new Dialogos())
+            {
+                form.Show();
+                var codigo = form.Campo<TextBox>("txtCodVend");
+                codigo.Text = "";
+                form.Campo<Button>("cmdConfirma").PerformClick();
+                Assert.True(form.Visible);
+                Assert.Equal(vendedor, Geral.Vendedor);
+
+                codigo.Text = "12"; // as the salesperson combo fills it
+                form.Campo<Button>("cmdConfirma").PerformClick();
+                Assert.Equal(12, Geral.Vendedor);
+                Assert.False(form.Visible);
+            }
+            Geral.Vendedor = vendedor;
+        }
+
+        [Fact]
+        public void Associacao_nova_bandeira_valida_o_codigo_e_a_descricao()
+        {
+            using (var form = new FrmAssociacaoFormaPagamento())
+            using (var dialogos = new Dialogos())
+            {
+                form.Show();
+                var codigo = form.Campo<TextBox>("txtCodigo");
+                codigo.Text = "12";
+                form.Botao("Incluir").PerformClick();
+                Assert.Equal("Código: O Campo deve conter 5 caracteries.\nDescrição: Não pode ser nulo ou em branco.", dialogos.Ultimo.Replace("\r", ""));
+
+                codigo.Text = "12345";
+                form.Campo<TextBox>("txtDescricao").Text = "cartao da loja";
+                Assert.Equal(SemBanco, Assert.Throws<InvalidOperationException>(() => form.Botao("Incluir").PerformClick()).Message);
+            }
+        }
+
+        [Fact]
+        public void Devolucoes_pesquisar_para_sem_banco_e_a_escolhida_volta_pelo_numero()
+        {
+            using (var form = new FrmConsultarFormaPagtosDev())
+            using (var dialogos = new Dialogos())
+            {
+                dialogos.Acoes.Enqueue(f =>
+                {
+                    Assert.Throws<InvalidOperationException>(() => form.Campo<Button>("btnPesquisar").PerformClick());
+                    Assert.Equal(0, form.NumCupom);
+                    Escolher(form);
+                });
+                form.ShowDialog(); // as a caller waits for its NumCupom
+                Assert.Equal(102, form.NumCupom);
+            }
+        }
+
+        static void Escolher(FrmConsultarFormaPagtosDev form)
+        {
+            var devolucoes = new DataTable();
+            devolucoes.Columns.Add("NumCupomFormaPagtoDev", typeof(long));
+            devolucoes.Columns.Add("DescricaoFormaPagtoDev");
+            devolucoes.Columns.Add("DataFormaPagtoDev", typeof(DateTime));
+            devolucoes.Rows.Add(101L, "DINHEIRO", DateTime.Today);
+            devolucoes.Rows.Add(102L, "Não identificado", DateTime.Today);
+            var grade = form.Campo<GridControl>("dgcFormaPagto");
+            grade.DataSource = devolucoes;
+            form.Campo<DevExpress.XtraGrid.Views.Grid.GridView>("dgvFormaPagto").FocusedRowHandle = 1;
+            grade.Controls[0].Disparar("OnDoubleClick", EventArgs.Empty);
+        }
+
+        [Fact]
+        public void Devolucoes_por_forma_pesquisar_para_sem_banco()
+        {
+            using (var form = new FrmExibirFormaPagtoDev())
+            using (new Dialogos())
+            {
+                form.Show();
+                Assert.Throws<InvalidOperationException>(() => form.Campo<Button>("btnPesquisar").PerformClick());
+            }
+        }
+
+        [Fact]
+        public void Recarga_sem_o_provedor_avisa_e_enquanto_aberta_bloqueia_o_fechamento()
+        {
+            // The main screen reads the settings in its constructor, so without a server it cannot be built:
+            // the screen stands here unbuilt, as the receiver of FechouTelaCarga.
+            var principal = (FrmPrincipal)FormatterServices.GetUninitializedObject(typeof(FrmPrincipal));
+            GC.SuppressFinalize(principal);
+            principal.TelaRecargaAberta = true;
+            using (var form = new FrmRecargaCelular(principal, 1, 5))
+            using (var dialogos = new Dialogos())
+            {
+                form.Show();
+                Assert.StartsWith("Não foi possível consultar as operadoras de recarga - ", dialogos.Ultimo);
+                Assert.True(FrmRecargaCelular.TelaRecargaAberta);
+
+                form.Botao("Recarregar").PerformClick();
+                Assert.Equal("Informe a operadora, o valor, o DDD e o número do celular.", dialogos.Ultimo);
+
+                form.Close();
+                Assert.False(FrmRecargaCelular.TelaRecargaAberta);
+                Assert.False(principal.TelaRecargaAberta);
+            }
+        }
+    }
+}
