@@ -43,10 +43,10 @@ public static class ExtensoesGlobais
         return valor is float f ? f : (float)valor.ToDecimal();
     }
 
-    /// <summary>Whole numbers; a value with decimals is truncated.</summary>
+    /// <summary>Whole numbers; a value with decimals is truncated, text that is no number is 0.</summary>
     public static int ToInt32(this object valor)
     {
-        if (Vazio(valor))
+        if (Vazio(valor) || (valor is string t && !Numero(t)))
             return 0;
         if (valor is string s && int.TryParse(s.Trim(), out var i))
             return i;
@@ -55,11 +55,17 @@ public static class ExtensoesGlobais
 
     public static long ToInt64(this object valor)
     {
-        if (Vazio(valor))
+        if (Vazio(valor) || (valor is string t && !Numero(t)))
             return 0;
         if (valor is string s && long.TryParse(s.Trim(), out var l))
             return l;
         return (long)decimal.Truncate(valor.ToDecimal());
+    }
+
+    private static bool Numero(string s)
+    {
+        return decimal.TryParse(s.Trim(), NumberStyles.Number, CultureInfo.CurrentCulture, out _)
+               || decimal.TryParse(s.Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out _);
     }
 
     /// <summary>True for true, a non-zero number, "1", "S" or "true".</summary>

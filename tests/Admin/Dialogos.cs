@@ -118,7 +118,7 @@ namespace Tests
         /// <summary>Raises a control's event as the user's action would (OnKeyDown, OnDoubleClick…).</summary>
         public static void Disparar(this Control c, string metodo, EventArgs e)
         {
-            typeof(Control).GetMethod(metodo, Instancia).Invoke(c, new object[] { e });
+            c.GetType().GetMethod(metodo, Instancia).Invoke(c, new object[] { e });
         }
     }
 
