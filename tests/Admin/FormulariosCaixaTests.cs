@@ -34,6 +34,7 @@ namespace Tests.Admin
                 case "FrmMudaVendedor": return new FrmMudaVendedor();
                 case "FrmAlterarMoeda": return new FrmAlterarMoeda();
                 case "FrmFechamentoOperador": return new FrmFechamentoOperador();
+                case "FrmNFCeInutilizacao": return new FrmNFCeInutilizacao();
                 default: return new FrmFechamentoOperadorNovo(new AbertFechamentoCaixa { DataAbertura = DateTime.Today }, false);
             }
         }
@@ -49,6 +50,7 @@ namespace Tests.Admin
         [InlineData("FrmAlterarMoeda")]            // today's card sales of the operator
         [InlineData("FrmFechamentoOperador")]      // the shift's closing
         [InlineData("FrmFechamentoOperadorNovo")]  // the 24-hour shift's closing
+        [InlineData("FrmNFCeInutilizacao")]        // the numbers voided in the period
         public void Abrir_para_sem_banco(string nome)
         {
             using (var form = Criar(nome))
@@ -174,6 +176,119 @@ namespace Tests.Admin
                 form.Close();
                 Assert.False(FrmRecargaCelular.TelaRecargaAberta);
                 Assert.False(principal.TelaRecargaAberta);
+            }
+        }
+
+        [Theory]
+        [InlineData("", 1, 1, "NUMERACAO PULADA NO SISTEMA", "Informe a série e a faixa de números.")]
+        [InlineData("1", 5, 7, "PULADA", "A justificativa deve ter de 15 a 255 caracteres.")]
+        [InlineData("1", 5, 7, "NUMERACAO PULADA NO SISTEMA", "Inutilizar os números 5 a 7 da série 1?")]
+        public void Inutilizar_confere_serie_faixa_e_justificativa_e_pergunta(string serie, int inicial, int final, string justificativa, string aviso)
+        {
+            using (var form = new FrmNFCeInutilizacao())
+            using (var dialogos = new Dialogos("Não"))
+            {
+                form.Show();
+                form.Campo<TextBox>("txtSerie").Text = serie;
+                form.Campo<NumericUpDown>("numInicial").Value = inicial;
+                form.Campo<NumericUpDown>("numFinal").Value = final;
+                form.Campo<TextBox>("txtJustificativa").Text = justificativa;
+                form.Botao("Inutilizar").PerformClick();
+                Assert.Equal(aviso, dialogos.Ultimo);
+            }
+        }
+
+        [Fact]
+        public void Inutilizar_faixa_final_acompanha_a_inicial()
+        {
+            using (var form = new FrmNFCeInutilizacao())
+            using (new Dialogos())
+            {
+                form.Show();
+                form.Campo<NumericUpDown>("numInicial").Value = 40;
+                Assert.Equal(40, form.Campo<NumericUpDown>("numFinal").Value);
+            }
+        }
+
+        [Fact]
+        public void Gerenciar_pbm_sem_o_servico_avisa_ao_pesquisar()
+        {
+            using (var form = new FrmGerPbm())
+            using (var dialogos = new Dialogos())
+            {
+                form.Show();
+                dialogos.Esperar(() => dialogos.Textos.Count > 0);
+                Assert.StartsWith("Erro ao pesquisar as pré-vendas - ", dialogos.Ultimo);
+            }
+        }
+
+        [Fact]
+        public void Orcamento_pesquisar_para_sem_banco_e_sem_escolha_nao_imprime()
+        {
+            using (var form = new FrmPrintOrcamento())
+            using (new Dialogos())
+            {
+                form.Show();
+                Assert.Equal(SemBanco, Assert.Throws<InvalidOperationException>(() => form.Botao("Pesquisar").PerformClick()).Message);
+                form.Botao("Imprimir").PerformClick();
+                Assert.False(form._imprimir);
+                Assert.Null(form._orcamento);
+            }
+        }
+
+        [Fact]
+        public void Alterar_forma_da_devolucao_pelo_numero_para_sem_banco()
+        {
+            using (var form = new FrmAlterarFormaPagtoDev())
+            using (new Dialogos())
+            {
+                form.Show();
+                var numero = form.Campo<TextBox>("txtNumCupom");
+                numero.Text = "345";
+                var erro = Assert.Throws<System.Reflection.TargetInvocationException>(() => numero.Disparar("OnKeyDown", new KeyEventArgs(Keys.Enter)));
+                Assert.Equal(SemBanco, erro.InnerException.Message);
+            }
+        }
+
+        [Fact]
+        public void Parametros_abrem_cada_pagina_ao_escolher_a_aba()
+        {
+            using (var form = new FrmParametros())
+            using (var dialogos = new Dialogos())
+            {
+                form.Show();
+                var abas = form.Campo<TabControl>("tabPaginas");
+                Assert.IsType<NFCe.Forms.FrmNFeConfig>(Assert.Single(abas.TabPages[0].Controls));
+                Assert.Equal("Atenção\nErro Conexão com o banco de dados não configurada.", dialogos.Ultimo);
+                Assert.Empty(abas.TabPages[3].Controls);
+                abas.SelectedIndex = 3;
+                Assert.IsType<DalnoMex.Forms.ConfigSefaz.FrmSefazUFs>(Assert.Single(abas.TabPages[3].Controls));
+            }
+        }
+
+        [Fact]
+        public void Menu_fiscal_leitura_x_pergunta_a_saida_e_vai_ao_ecf()
+        {
+            var ecf = UDataEcf.ACBrECF;
+            var ativo = ecf.Ativo;
+            ecf.Desativar(); // no fiscal printer on this terminal
+            try
+            {
+                using (var form = new FrmMenuFiscal())
+                using (var dialogos = new Dialogos())
+                {
+                    form.Show();
+                    form.Campo<Button>("btLeiturax").PerformClick(); // Esc on the output choice
+                    Assert.Equal("SAÍDA DO RELATÓRIO", dialogos.Ultimo);
+
+                    dialogos.Respostas.Enqueue("Confirma");
+                    var erro = Assert.Throws<Exception>(() => form.Campo<Button>("btLeiturax").PerformClick());
+                    Assert.Equal("ACBrECF não está Ativo", erro.Message);
+                }
+            }
+            finally
+            {
+                if (ativo) ecf.Ativar();
             }
         }
     }
