@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using BRINOFEN.Tef.SiTef;
 using DalnoMex;
 using DevExpress.XtraGrid;
 using Soldaren.Comp.Classes.Caixa;
@@ -156,7 +155,7 @@ namespace Tests.Admin
         }
 
         [Fact]
-        public void Recarga_sem_o_provedor_avisa_e_enquanto_aberta_bloqueia_o_fechamento()
+        public void Recarga_sem_o_provedor_avisa_e_fica_marcada_aberta_ate_fechar()
         {
             // The main screen reads the settings in its constructor, so without a server it cannot be built:
             // the screen stands here unbuilt, as the receiver of FechouTelaCarga.
