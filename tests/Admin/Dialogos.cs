@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// While a test runs, on its thread: answers the modal windows that open (keeps their texts, clicks the
+    /// button named by the next answer, else the window's Cancel button, as Esc would), keeps the errors that
+    /// reach the message loop (Application.ThreadException: a form's Load, a timer), and runs under the
+    /// program's culture (pt-BR, set by Program.Main).
+    /// </summary>
+    public sealed class Dialogos : IDisposable
+    {
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        /// <summary>The buttons to click, in the order the windows open.</summary>
+        public readonly Queue<string> Respostas;
+        /// <summary>What to do, inside its message loop, with the next window opened (before any answer).</summary>
+        public readonly Queue<Action<Form>> Acoes = new Queue<Action<Form>>();
+        readonly HashSet<Form> vistas = new HashSet<Form>();
+        readonly Thread thread = Thread.CurrentThread;
+        readonly CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+        public readonly List<string> Textos = new List<string>();
+        public readonly List<Exception> Erros = new List<Exception>();
+
+        public Dialogos(params string[] respostas)
+        {
+            Respostas = new Queue<string>(respostas);
+            Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("pt-BR");
+            Application.ThreadException += Erro;
+            timer.Tick += Responder;
+            timer.Start();
+        }
+
+        public string Ultimo => Textos.LastOrDefault();
+
+        /// <summary>Pumps the thread's messages until the condition holds or the time runs out; an error out of the loop is kept.</summary>
+        public void Esperar(Func<bool> condicao, int ms = 5000)
+        {
+            var fim = DateTime.Now.AddMilliseconds(ms);
+            while (!condicao() && DateTime.Now < fim)
+            {
+                try { Application.DoEvents(); }
+                catch (Exception e) { Erros.Add(e); }
+                Thread.Sleep(20);
+            }
+        }
+
+        void Erro(object s, ThreadExceptionEventArgs e)
+        {
+            if (Thread.CurrentThread == thread) Erros.Add(e.Exception);
+        }
+
+        void Responder(object s, EventArgs e)
+        {
+            Form janela;
+            try
+            {
+                janela = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !f.InvokeRequired && !vistas.Contains(f));
+            }
+            catch (InvalidOperationException) { return; } // another thread opened or closed a form meanwhile
+            if (janela == null) return;
+            vistas.Add(janela);
+            var texto = new[] { janela.Text, janela.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(janela) as string } // Mono's MessageBox draws its text
+                .Concat(Privado.Todos(janela).Where(c => c is Label || c is TextBoxBase).Select(c => c.Text));
+            Textos.Add(string.Join("\n", texto.Where(t => !string.IsNullOrEmpty(t))));
+            if (Acoes.Count > 0)
+            {
+                try { Acoes.Dequeue()(janela); }
+                catch (Exception erro) { Erros.Add(erro); janela.Close(); }
+                return;
+            }
+            var resposta = Respostas.Count > 0 ? Respostas.Dequeue() : null;
+            var botao = (IButtonControl)Privado.Todos(janela).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == resposta) ?? janela.CancelButton;
+            if (botao != null) botao.PerformClick();
+            else janela.Close();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+            Application.ThreadException -= Erro;
+            Thread.CurrentThread.CurrentCulture = cultura;
+        }
+    }
+
+    /// <summary>The forms' own controls and handlers are private: the tests reach them by name.</summary>
+    public static class Privado
+    {
+        const BindingFlags Instancia = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Campo<T>(this object o, string nome)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var campo = t.GetField(nome, Instancia);
+                if (campo != null) return (T)campo.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, nome);
+        }
+
+        /// <summary>The button of a form with that caption (the forms built in code keep theirs in locals).</summary>
+        public static Button Botao(this Control form, string texto)
+        {
+            return Todos(form).OfType<Button>().First(b => b.Text.Replace("&", "") == texto);
+        }
+
+        internal static IEnumerable<Control> Todos(Control pai) => pai.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Todos(c)));
+
+        /// <summary>Clicks a DotNetBar bar item where the user does: its tool strip item.</summary>
+        public static void Clicar(this DevComponents.DotNetBar.BaseItem item) => item.Campo<ToolStripItem>("Vista").PerformClick();
+
+        /// <summary>Raises a control's event as the user's action would (OnKeyDown, OnDoubleClick…).</summary>
+        public static void Disparar(this Control c, string metodo, EventArgs e)
+        {
+            c.GetType().GetMethod(metodo, Instancia).Invoke(c, new object[] { e });
+        }
+    }
+
+    /// <summary>Form tests share the message loop's error event, the open forms and the program's statics.</summary>
+    [CollectionDefinition("Formularios", DisableParallelization = true)]
+    public class ColecaoFormularios { }
+}
