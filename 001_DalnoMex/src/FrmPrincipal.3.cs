@@ -534,6 +534,7 @@ namespace DalnoMex
             produto.TipoPreco = 0;
             produto.PisCofins = "N";
             produto.CodBarra = "7898940558827";
+            Geral.obj.AddProdutoCupom(produto);
             DescarregarEstrutura(produto);
 
             _ECF.GravaCupomVinculado(TipoCupom.Gerencial, Texto, "", 0);

@@ -173,8 +173,9 @@ namespace DalnoMex.NFCeClasses
         }
 
         /// <summary>
-        /// Maps the configured printer brand to the enum the ESC/POS printer takes. Every brand,
-        /// and any unknown string, gives EPSON.
+        /// Maps the configured printer brand to the enum the ESC/POS printer takes. Bematech, whose
+        /// command set DanfeEscPos has, gives Bematech; every other brand, and any unknown string,
+        /// gives EPSON.
         /// </summary>
         private static EnumMarcaImpressora RetornaModelo(string Marca)
         {
@@ -183,7 +184,7 @@ namespace DalnoMex.NFCeClasses
                 case "Epson":
                     return EnumMarcaImpressora.EPSON;
                 case "Bematech":
-                    return EnumMarcaImpressora.EPSON;
+                    return EnumMarcaImpressora.Bematech;
                 case "Daruma":
                     return EnumMarcaImpressora.EPSON;
                 case "Sweda":
