@@ -116,13 +116,16 @@ namespace DalnoMex
             try
             {
                 // The form is disabled while confirming so a second click or Enter cannot start
-                // the flow twice. The finally block re-enables it even after an exception.
+                // the flow twice. The finally block re-enables it even after an exception, and
+                // closes a confirmed sale: Mono takes no Close from a disabled form.
                 base.Enabled = false;
                 this.ValidarTipoVenda();
             }
             finally
             {
                 base.Enabled = true;
+                if (this.Confirmado)
+                    base.Close();
             }
         }
 

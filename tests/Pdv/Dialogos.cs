@@ -63,7 +63,7 @@ namespace Tests.Pdv
             tela.SetApartmentState(ApartmentState.STA);
             tela.Start();
             if (!tela.Join(TimeSpan.FromMinutes(1)))
-                throw new TimeoutException("Janela sem resposta: " + string.Join(" | ", Textos));
+                throw new TimeoutException("Janela sem resposta: " + string.Join(" | ", Textos) + " ERROS " + string.Join(" | ", Erros));
             if (erro != null)
                 ExceptionDispatchInfo.Capture(erro).Throw();
         }
