@@ -629,6 +629,38 @@ namespace Tests.Pdv
             Assert.Equal(gnf + 1, int.Parse(ecf.NumGNF));
         }
 
+        [Theory]
+        [InlineData(0, 1, false)]
+        [InlineData(1, 0, true)]
+        public void Menu_fiscal_memoria_fiscal_vai_para_a_saida_escolhida(int saida, int documentos, bool arquivo)
+        {
+            var ecf = Caixa.Ecf();
+            var gnf = int.Parse(ecf.NumGNF);
+            var lmfc = Path.Combine(Application.StartupPath, "LMFC_Completa.txt");
+            File.Delete(lmfc);
+            var dialogos = new Dialogos().Responder<FrmTipoSaidaMF>(f =>
+            {
+                Dialogos.Todos(f).OfType<RadioButton>().ElementAt(saida).Checked = true;
+                f.AcceptButton.PerformClick();
+            });
+            try
+            {
+                NaTela(dialogos, tela =>
+                {
+                    Caixa.Clicar(tela, "menuFiscal");
+                    var menuFiscal = Application.OpenForms.OfType<FrmMenuFiscal>().Single();
+                    ((Button)menuFiscal.Controls.Find("btLMFC", true)[0]).PerformClick();
+                });
+
+                Assert.Equal(gnf + documentos, int.Parse(ecf.NumGNF));
+                Assert.Equal(arquivo, File.Exists(lmfc));
+            }
+            finally
+            {
+                File.Delete(lmfc);
+            }
+        }
+
         [Fact]
         public void Gerador_Sintegra_grava_o_arquivo_com_os_registros_da_loja()
         {

@@ -153,7 +153,7 @@ namespace DalnoMex.Gerenciadores
             }
             if (msgErro.Length > 0)
             {
-                Mbox.Show("Houve Erros na Gravação da Venda !!! Comunique o Suporte Técnico. " + Environment.NewLine + "Mensagem de Erro " + NFCEATUAL.Erros);
+                Mbox.Show("Houve Erros na Gravação da Venda !!! Comunique o Suporte Técnico. " + Environment.NewLine + "Mensagem de Erro " + msgErro);
                 return false;
             }
             return true;
