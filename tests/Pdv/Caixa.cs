@@ -38,6 +38,7 @@ namespace Tests.Pdv
             Geral.GerenciadorTef = GerenciadorTef.EasyTef;
 
             _Terminal.NumTerminal = _Terminal.NumLoja = 1;
+            MaximusHelper.GerenciadorStatico.NumeroLoja = 0;
             _Terminal.Dados = new Terminal { Numero = "1", CodEmpresa = 1, MensagemPadrao = "" };
             _Terminal.Nfce = _Terminal.NPVendaDireta = _Terminal.UsaVendaDireta = _Terminal.CaixaVinteQuatroHoras = false;
             _Terminal.PDVEscravo = _Terminal.UsarTEF = _Terminal.UsaCheckout = false;

@@ -12,15 +12,15 @@ namespace Tests.Pdv
 {
     /// <summary>
     /// Runs a job on its own STA thread, as the program's screen thread, and answers the modal windows
-    /// that open meanwhile (the program's messages, its dialogs, the unhandled-error window): each one's
-    /// type and text are kept (Janelas, Textos), then it is answered by the handler given for its type, or else by the
-    /// next button of Botoes, or else closed with Cancel.
+    /// that open meanwhile (the program's messages and dialogs): each one's type and text are kept
+    /// (Janelas, Textos), then it is answered by the handler given for its type, or else by the next
+    /// button of Botoes, or else closed with Cancel.
     /// </summary>
     internal sealed class Dialogos
     {
         public readonly List<string> Textos = new List<string>();
         public readonly List<Type> Janelas = new List<Type>();
-        /// <summary>What an answer's clicks threw (the program shows it in the unhandled-error window); the window is then closed.</summary>
+        /// <summary>What an answer's clicks threw (the program would show it in its unhandled-error window); the window is then closed.</summary>
         public readonly List<Exception> Erros = new List<Exception>();
         public readonly Queue<DialogResult> Botoes = new Queue<DialogResult>();
         private readonly Dictionary<Type, Action<Form>> respostas = new Dictionary<Type, Action<Form>>();
@@ -63,7 +63,7 @@ namespace Tests.Pdv
             tela.SetApartmentState(ApartmentState.STA);
             tela.Start();
             if (!tela.Join(TimeSpan.FromMinutes(1)))
-                throw new TimeoutException("Janela sem resposta: " + string.Join(" | ", Textos) + " ERROS " + string.Join(" | ", Erros));
+                throw new TimeoutException("Janela sem resposta: " + string.Join(" | ", Textos) + "; erros: " + string.Join(" | ", Erros));
             if (erro != null)
                 ExceptionDispatchInfo.Capture(erro).Throw();
         }

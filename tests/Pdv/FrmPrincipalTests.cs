@@ -589,9 +589,10 @@ namespace Tests.Pdv
 
             NaTela(dialogos, tela => erro = Record.Exception(() => Caixa.Clicar(tela, item)));
 
-            // Shut the shift, reprint the SiTef receipt, parameters: the exception; number voiding and cache reload: their message.
+            // Shut the shift, reprint the SiTef receipt, parameters: the exception, no window; number voiding and cache reload: their message.
             Assert.Equal(prefixo + SemBanco, erro?.Message ?? Assert.Single(dialogos.Textos));
-            Assert.Empty(dialogos.Janelas.Skip(erro == null ? 1 : 0));
+            if (erro != null)
+                Assert.Empty(dialogos.Janelas);
         }
 
         [Fact]
