@@ -379,6 +379,7 @@ namespace DevComponents.DotNetBar.Controls
         public CircularProgress()
         {
             DoubleBuffered = true;
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             relogio.Tick += (s, e) => { angulo = (angulo + 30) % 360; Invalidate(); };
         }
 
