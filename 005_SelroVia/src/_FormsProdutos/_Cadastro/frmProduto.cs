@@ -1,15 +1,6 @@
 using DevComponents.DotNetBar.Validator;
 using DevExpress.XtraEditors;
-using Det.Comp.Classes.Bomaq;
-using Det.Comp.Classes.Financeiro;
-using Det.Comp.Classes.Pagamentos;
 using Soldaren.Comp.Classes.Produtos;
-using Det.Comp.Classes.Usuario;
-using Det.Comp.Classes.Util;
-using Det.Comp.Classes.Vendas;
-using Det.Imagens;
-using Log.TratamentoException;
-using SelroVia.BeltavikImagens.Carregar_Imagem;
 using System;
 using System.Collections.Generic;
 using System.Data;
