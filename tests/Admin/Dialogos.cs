@@ -35,6 +35,7 @@ namespace Tests
             Application.ThreadException += Erro;
             timer.Tick += Responder;
             timer.Start();
+            Application.DoEvents(); // drops a quit message left in this thread's queue, which would end the next modal loop at once
         }
 
         public string Ultimo => Textos.LastOrDefault();
