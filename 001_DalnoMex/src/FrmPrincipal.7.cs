@@ -269,6 +269,24 @@ namespace DalnoMex
             }
         }
 
+        /// <summary>Changes the payment form of the open operator's card sales of the day (before the shift closes).</summary>
+        private void alterarFormaDePagamentoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new FrmAlterarMoeda { Icon = Icon }.ShowDialog();
+        }
+
+        /// <summary>The day's returns, counted and summed by payment form.</summary>
+        private void formasPagamentoDevolucoesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new FrmExibirFormaPagtoDev { Icon = Icon }.ShowDialog();
+        }
+
+        /// <summary>The top-up provider's administration: balance, slips, pending top-ups and reports.</summary>
+        private void administracaoRecargasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new FrmAdmRecargas { Icon = Icon }.ShowDialog();
+        }
+
         /// <summary>Reloads the caches the sale reads: products, payment forms, salespeople, PBM closings, tax-benefit codes.</summary>
         public void AtualizarCadastros_Click(object sender, EventArgs e)
         {

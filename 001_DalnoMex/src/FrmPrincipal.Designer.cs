@@ -30,6 +30,9 @@ namespace DalnoMex
             this.gerenciarPBMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.impressoesPendetesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.alterarFormaDePagamentoDevoluçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.alterarFormaDePagamentoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.formasPagamentoDevolucoesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.administracaoRecargasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuECF = new System.Windows.Forms.ToolStripMenuItem();
             this.ECFLeituraX = new System.Windows.Forms.ToolStripMenuItem();
             this.ECFReducaoZ = new System.Windows.Forms.ToolStripMenuItem();
@@ -180,9 +183,12 @@ namespace DalnoMex
             this.MenuUtilitarios.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.RecebimentoConv,
             this.recargaCelularToolStripMenuItem,
+            this.administracaoRecargasToolStripMenuItem,
             this.gerenciarPBMToolStripMenuItem,
             this.impressoesPendetesToolStripMenuItem,
-            this.alterarFormaDePagamentoDevoluçãoToolStripMenuItem});
+            this.alterarFormaDePagamentoToolStripMenuItem,
+            this.alterarFormaDePagamentoDevoluçãoToolStripMenuItem,
+            this.formasPagamentoDevolucoesToolStripMenuItem});
             this.MenuUtilitarios.Name = "MenuUtilitarios";
             this.MenuUtilitarios.Text = "&Utilitários";
             this.RecebimentoConv.Name = "RecebimentoConv";
@@ -200,6 +206,15 @@ namespace DalnoMex
             this.alterarFormaDePagamentoDevoluçãoToolStripMenuItem.Name = "alterarFormaDePagamentoDevoluçãoToolStripMenuItem";
             this.alterarFormaDePagamentoDevoluçãoToolStripMenuItem.Text = "Alterar forma de pagamento da devolução";
             this.alterarFormaDePagamentoDevoluçãoToolStripMenuItem.Click += new System.EventHandler(this.alterarFormaDePagamentoDevoluçãoToolStripMenuItem_Click);
+            this.alterarFormaDePagamentoToolStripMenuItem.Name = "alterarFormaDePagamentoToolStripMenuItem";
+            this.alterarFormaDePagamentoToolStripMenuItem.Text = "Alterar forma de pagamento";
+            this.alterarFormaDePagamentoToolStripMenuItem.Click += new System.EventHandler(this.alterarFormaDePagamentoToolStripMenuItem_Click);
+            this.formasPagamentoDevolucoesToolStripMenuItem.Name = "formasPagamentoDevolucoesToolStripMenuItem";
+            this.formasPagamentoDevolucoesToolStripMenuItem.Text = "Formas de pagamento das devoluções";
+            this.formasPagamentoDevolucoesToolStripMenuItem.Click += new System.EventHandler(this.formasPagamentoDevolucoesToolStripMenuItem_Click);
+            this.administracaoRecargasToolStripMenuItem.Name = "administracaoRecargasToolStripMenuItem";
+            this.administracaoRecargasToolStripMenuItem.Text = "Administração de recargas";
+            this.administracaoRecargasToolStripMenuItem.Click += new System.EventHandler(this.administracaoRecargasToolStripMenuItem_Click);
             // 
             // MenuECF
             // 
@@ -537,6 +552,9 @@ namespace DalnoMex
         private System.Windows.Forms.ToolStripMenuItem gerenciarPBMToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem impressoesPendetesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem alterarFormaDePagamentoDevoluçãoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem alterarFormaDePagamentoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem formasPagamentoDevolucoesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem administracaoRecargasToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem MenuECF;
         private System.Windows.Forms.ToolStripMenuItem ECFLeituraX;
         private System.Windows.Forms.ToolStripMenuItem ECFReducaoZ;
