@@ -13,7 +13,8 @@ namespace NFCe.Classes.Config
         /// <summary>CPF ou CNPJ informado na venda, só com os dígitos.</summary>
         public static string CpfVendaAtual { get; set; }
 
-        public static int CodOperadorAtual { get; set; }
+        /// <summary>O operador da venda: o operador aberto no caixa.</summary>
+        public static int CodOperadorAtual => DalnoMex.Geral.operador;
 
         /// <summary>Se a máquina tem uma conexão de rede ativa (fora a de loopback) para falar com a SEFAZ.</summary>
         public static bool IsInternetConnected()
