@@ -9,7 +9,7 @@ namespace TestesNFCe
 {
     public class NFCeItensTests
     {
-        // As colunas de CAIXA..NFCeItens, como a consulta da NFC-e do 002 (NFSaidaItensDao.ConsultaNFCe) as lê.
+        // The columns of CAIXA..NFCeItens, as 002's NFC-e query (NFSaidaItensDao.ConsultaNFCe) reads them.
         private static readonly string[] ColunasTabela =
         {
             "CodEmpresa", "NumLanc", "NumNF", "SeqItem", "CodProduto", "CodBarra", "DescricaoProduto", "CodNCM", "CFOP", "Quantidade",
@@ -23,10 +23,10 @@ namespace TestesNFCe
         [Fact]
         public void ItemDaVendaVaiParaATabelaSoComAsColunasDela()
         {
-            // PrecoMaximo e Desco são da venda em memória, não colunas.
+            // PrecoMaximo and Desco belong to the sale in memory, not columns.
             var item = new NFCeItens { CodEmpresa = 1, NumLanc = 10, NumNF = "25", SeqItem = 2, CodNCM = "30049099", PrecoMaximo = 9.9m, Desco = 1m };
 
-            // Como GravaItnesNFCe grava a lista.
+            // As GravaItnesNFCe writes the list.
             var inserir = Assert.Single(new List<NFCeItens> { item }.GerarListaComandos(eTipoPersistencia.Inserir));
 
             Assert.StartsWith("INSERT INTO Caixa..NFCeItens (", inserir.CommandText);

@@ -33,7 +33,7 @@ namespace TestesNFe
             Assert.Equal(SignedXml.XmlDsigSHA1Url, referencia.DigestMethod);
             Assert.True(signedXml.CheckSignature(certificado, true));
 
-            // A assinatura cobre infNFe: mudar o valor da nota a invalida.
+            // The signature covers infNFe: changing the invoice's value invalidates it.
             var ns = new XmlNamespaceManager(assinado.NameTable);
             ns.AddNamespace("n", Ns.NFe);
             assinado.SelectSingleNode("//n:ICMSTot/n:vNF", ns).InnerText = "1.00";
@@ -54,7 +54,7 @@ namespace TestesNFe
             var ns = new XmlNamespaceManager(xml.NameTable);
             ns.AddNamespace("n", Ns.NFe);
             var qrCode = xml.SelectSingleNode("//n:infNFeSupl/n:qrCode", ns).InnerText;
-            // Versão 2, emissão normal: chave|2|tpAmb|idCSC sem zeros|SHA-1 dos parâmetros com o CSC.
+            // Version 2, normal issuing: chave|2|tpAmb|idCSC without zeros|SHA-1 of the parameters with the CSC.
             var parametros = NotaTeste.Chave + "|2|2|1";
             string hash;
             using (var sha1 = SHA1.Create())

@@ -30,7 +30,7 @@ namespace TestesNFe
                 .Concat(Encoding.GetEncoding(850).GetBytes("Cartão\n"))
                 .Concat(new byte[] { 0x1B, 0x45, 0, 0x1D, 0x56, 65, 0 });
             Assert.Equal(esperado, recebido);
-            // Imprimir esvazia o trabalho: a próxima impressão não repete a anterior.
+            // Imprimir empties the job: the next print does not repeat the previous one.
             Assert.Empty(ImprimirNaRede(escPos));
         }
 

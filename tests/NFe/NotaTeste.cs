@@ -15,7 +15,7 @@ using NFeLib.NFE.Utils;
 
 namespace TestesNFe
 {
-    /// <summary>Uma NFC-e de uma venda (como NFeXml a monta) e o certificado A1 de teste.</summary>
+    /// <summary>An NFC-e of a sale (as NFeXml builds it) and the test A1 certificate.</summary>
     internal static class NotaTeste
     {
         internal const string Chave = "35240512345678000195650010000001231123456780";
@@ -60,7 +60,7 @@ namespace TestesNFe
 
         private static string _pasta;
 
-        /// <summary>Certificado A1 (.pfx, senha 1234) criado uma vez por execução com o openssl (na pasta temporária nfe-teste), com o CNPJ no CN como nos e-CNPJ.</summary>
+        /// <summary>A1 certificate (.pfx, password 1234) made once per run with openssl (in the temp folder nfe-teste), with the CNPJ in the CN as in e-CNPJs.</summary>
         internal static string ArquivoCertificado()
         {
             if (_pasta != null)
@@ -68,7 +68,7 @@ namespace TestesNFe
             var pasta = Path.Combine(Path.GetTempPath(), "nfe-teste");
             Directory.CreateDirectory(pasta);
             OpenSsl(pasta, "req -x509 -newkey rsa:2048 -nodes -days 2 -keyout chave.pem -out cert.pem -subj /CN=FARMACIA_TESTE:12345678000195");
-            // PBE-SHA1-3DES e MAC SHA-1: a cifra de PKCS#12 que o Mono e o .NET Framework leem.
+            // PBE-SHA1-3DES and MAC SHA-1: the PKCS#12 cipher that Mono and the .NET Framework read.
             OpenSsl(pasta, "pkcs12 -export -in cert.pem -inkey chave.pem -out a1.pfx -passout pass:1234 -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
             _pasta = pasta;
             return Path.Combine(pasta, "a1.pfx");

@@ -52,7 +52,7 @@ namespace TestesNFe
                 Assert.Contains("<soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NFeConsultaProtocolo4\">" +
                                 "<consSitNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><tpAmb>2</tpAmb><xServ>CONSULTAR</xServ><chNFe>" +
                                 NotaTeste.Chave + "</chNFe></consSitNFe></nfeDadosMsg>", corpo);
-                // O processo atravessa a serialização como ProcWsNFCe o devolve.
+                // The process goes through serialization as ProcWsNFCe returns it.
                 var lida = FuncoesNFe.SerializeXml(consulta).OuterXml.DeserializeXml<NFeConsultaProtocolo>();
                 Assert.Equal("", lida.GetErros);
                 Assert.Equal(100, lida.RetornoSefaz.cStat);
@@ -67,7 +67,7 @@ namespace TestesNFe
         [Fact]
         public void SemServidorORetornoFicaNuloSemErroDeAplicacao()
         {
-            // Os chamadores leem assim: "Problemas Comunicação com Sefaz!!! Tente mais Tarde."
+            // The callers read this as: "Problemas Comunicação com Sefaz!!! Tente mais Tarde."
             var autorizacao = new NFeAutorizacao
             {
                 XmlDocAssinado = FuncoesNFe.Serializar(NotaTeste.Montar()),

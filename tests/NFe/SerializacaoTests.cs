@@ -24,7 +24,7 @@ namespace TestesNFe
             ns.AddNamespace("n", Ns.NFe);
             string Valor(string caminho) => xml.SelectSingleNode("n:NFe/n:infNFe/" + caminho, ns)?.InnerText;
             Assert.Equal("NFe" + NotaTeste.Chave, ((XmlElement)nfe.FirstChild).GetAttribute("Id"));
-            // Ponto decimal e casas fixas do leiaute: valores 2, quantidades 4, unitários 10, alíquotas 2 a 4.
+            // The layout's decimal point and fixed places: amounts 2, quantities 4, unit values 10, rates 2 to 4.
             Assert.Equal("10.50", Valor("n:det/n:prod/n:vProd"));
             Assert.Equal("2.0000", Valor("n:det/n:prod/n:qCom"));
             Assert.Equal("5.2500000000", Valor("n:det/n:prod/n:vUnCom"));
@@ -32,13 +32,13 @@ namespace TestesNFe
             Assert.Equal("7.60", Valor("n:det/n:imposto/n:COFINS/n:COFINSAliq/n:pCOFINS"));
             Assert.Equal("0.00", Valor("n:total/n:ICMSTot/n:vFrete"));
             Assert.Equal("9.50", Valor("n:pag/n:vTroco"));
-            // O que é nulo, zero opcional ou vazio fica de fora: FCP, frete do item, cBenef, IPI, destinatário.
+            // What is null, an optional zero or empty is left out: FCP, the item's freight, cBenef, IPI, recipient.
             Assert.Null(Valor("n:det/n:imposto/n:ICMS/n:ICMS00/n:pFCP"));
             Assert.Null(Valor("n:det/n:prod/n:vFrete"));
             Assert.Null(Valor("n:det/n:prod/n:cBenef"));
             Assert.Null(Valor("n:det/n:imposto/n:IPI"));
             Assert.Null(Valor("n:dest"));
-            // A ordem dos grupos é a do leiaute.
+            // The order of the groups is the layout's.
             Assert.Equal(new[] { "ide", "emit", "det", "total", "transp", "pag" },
                 nfe.FirstChild.ChildNodes.Cast<XmlNode>().Select(n => n.LocalName));
             Assert.Equal(new[] { "vTotTrib", "ICMS", "PIS", "COFINS" },

@@ -88,7 +88,7 @@ namespace Tests.Sitef
             inicia.Funcao = 3;
             inicia.DataFiscal = DateTime.Now.ToString("yyyyMMdd");
             inicia.HoraFiscal = DateTime.Now.ToString("HHmmss");
-            _tela.Respostas.Enqueue("1");   // à vista
+            _tela.Respostas.Enqueue("1");   // single payment
             var pago = tef.IniciaSitef(inicia, TipoOperacaoSitef.Normal, _cfg).TextoComprovante;
             var validar = new ValidarSitef { RetornoOk = retornoOk, Confirmada = confirmada, IniciaFuncaoSiTef = inicia };
             ValidarSitef.SalvaUltimaTransacao(validar);

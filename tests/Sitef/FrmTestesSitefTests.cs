@@ -42,9 +42,9 @@ namespace Tests.Sitef
         }
 
         [Theory]
-        [InlineData(0, "DEBITO A VISTA", "1")]    // menu genérico: cartão de débito
+        [InlineData(0, "DEBITO A VISTA", "1")]    // generic menu: debit card
         [InlineData(1, "DEBITO A VISTA")]
-        [InlineData(2, "CREDITO A VISTA", "1")]   // crédito: à vista
+        [InlineData(2, "CREDITO A VISTA", "1")]   // credit: single payment
         public void Autorizacao_de_10_mostra_o_comprovante_e_o_confirma(int funcao, string operacao, params string[] respostas)
         {
             Processar(0, funcao, respostas);

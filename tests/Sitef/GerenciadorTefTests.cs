@@ -52,7 +52,7 @@ namespace Tests.Sitef
         [Fact]
         public void Menu_generico_leva_ao_credito_parcelado_com_as_parcelas_digitadas()
         {
-            _tela.Respostas = new Queue<string>(new[] { "2", "3", "4" }); // crédito, parcelado pela administradora, 4 parcelas
+            _tela.Respostas = new Queue<string>(new[] { "2", "3", "4" }); // credit, instalments by the administrator, 4 instalments
 
             var ret = _tef.IniciaSitef(Funcao(0, "1.234,56"), TipoOperacaoSitef.Normal, _cfg);
 

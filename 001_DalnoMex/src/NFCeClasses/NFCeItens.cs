@@ -3,7 +3,7 @@ using MaximusHelper.Db;
 
 namespace DalnoMex.NFCeClasses
 {
-    /// <summary>Item de uma NFC-e (Caixa..NFCeItens), com os valores e os grupos de tributo do item.</summary>
+    /// <summary>Item of an NFC-e (Caixa..NFCeItens), with the values and the tax groups of the item.</summary>
     [DataBase(NOME = "Caixa..")]
     public class NFCeItens
     {
@@ -53,7 +53,7 @@ namespace DalnoMex.NFCeClasses
 
         public string Origem { get; set; }
 
-        /// <summary>CST do ICMS (regime normal) ou CSOSN (Simples Nacional).</summary>
+        /// <summary>ICMS CST (normal regime) or CSOSN (Simples Nacional).</summary>
         public string CST { get; set; }
 
         public string ModBCIcms { get; set; }
@@ -109,11 +109,11 @@ namespace DalnoMex.NFCeClasses
         [Coluna(NAO_MAPEADA = true)]
         public decimal PrecoMaximo { get; set; }
 
-        /// <summary>Diferença entre o preço máximo e o preço vendido.</summary>
+        /// <summary>Difference between the maximum price and the price sold at.</summary>
         [Coluna(NAO_MAPEADA = true)]
         public decimal Desco { get; set; }
 
-        /// <summary>Os itens da nota, na ordem de SeqItem.</summary>
+        /// <summary>The items of the invoice, in SeqItem order.</summary>
         public static List<NFCeItens> FindVenda(int codEmpresa, long numLanc, string numNF, string serieNF)
         {
             var sql = new NFCeItens().GerarSelect()
@@ -126,7 +126,7 @@ namespace DalnoMex.NFCeClasses
             return new DbHelper().GetListaObjetos<NFCeItens>(cmd);
         }
 
-        /// <summary>Grava os itens numa transação: todos ou nenhum.</summary>
+        /// <summary>Writes the items in one transaction: all or none.</summary>
         public static void GravaItnesNFCe(List<NFCeItens> itens)
         {
             new DbHelper().ExecuteNonQueryLista(itens, eTipoPersistencia.Inserir, eTipoReplicacao.Retaguarda);

@@ -15,21 +15,21 @@ using Soldaren.Comp.Classes.Config;
 namespace DalnoMex.NFCeClasses
 {
     /// <summary>
-    /// Autorização de uma NFC-e (_nfceBase) na SEFAZ, mostrada numa janela de andamento: monta o XML,
-    /// assina e valida, envia e grava o retorno. Autorizada (100/150) a nota guarda o protocolo e o
-    /// DigestValue; nas rejeições que UtilProcNFCe trata a nota é corrigida e reenviada (778 NCM,
-    /// 882 GTIN, 562/613 número já usado) ou consultada (204/539 duplicidade); sem resposta da SEFAZ
-    /// a nota passa para a contingência off-line (tpEmis 9), que o robô de NFCeContigencia reenvia.
-    /// ProcessoConcluido diz se a venda pode seguir: autorizada ou emitida em contingência.
+    /// Authorization of an NFC-e (_nfceBase) at SEFAZ, shown in a progress window: builds the XML, signs
+    /// and validates it, sends it and records the response. Authorized (100/150), the invoice keeps the protocol
+    /// and the DigestValue; on the rejections UtilProcNFCe handles, the invoice is corrected and resent (778 NCM,
+    /// 882 GTIN, 562/613 number already used) or queried (204/539 duplicate); with no answer from SEFAZ
+    /// the invoice goes into off-line contingency (tpEmis 9), which the NFCeContigencia robot sends again.
+    /// ProcessoConcluido tells whether the sale can go on: authorized or issued in contingency.
     /// </summary>
     public class ProcAutNFCe
     {
         public NFCeBase _nfceBase;
 
-        /// <summary>Assinatura e chamadas à SEFAZ, também do cancelamento e da inutilização.</summary>
+        /// <summary>Signing and calls to SEFAZ, also for cancellation and voiding.</summary>
         public ProcWsNFCe _wsProcNFCe;
 
-        /// <summary>Troco da venda, como quem chama o informa (a DANFE o recebe de quem a imprime).</summary>
+        /// <summary>The sale's change, as the caller gives it (the DANFE receives it from whoever prints it).</summary>
         public double ValorTroco { get; set; }
 
         public bool ProcessoConcluido { get; private set; }
@@ -48,7 +48,7 @@ namespace DalnoMex.NFCeClasses
             _frmProc = new FrmProcess { Text = "Autorização NFC-e" };
             _frmProc.lblTituloFrm.Text = "Processo Envio Sefaz";
             _utilProcNFCe = new UtilProcNFCe(_nfceBase, _frmProc);
-            // Como no cancelamento, o trabalho roda no Shown: a janela já está na tela e cada passo aparece.
+            // As in the cancellation, the work runs in Shown: the window is already on screen and each step shows.
             _frmProc.Shown += (sender, args) =>
             {
                 try
@@ -78,8 +78,8 @@ namespace DalnoMex.NFCeClasses
             var configServWebAut = ConfigWsUrls.ConfigServico("1", _nfceBase.Emitente.UF, NFCeConfig.TipoAmbiente, "65", TipoServico.Autorizacao);
             configServWebAut.TimeoutWS = NFCeConfig.TimeoutWS;
 
-            // Cada reenvio vem de uma correção de um item (NCM ou GTIN) ou de uma renumeração; dois por
-            // item e mais um bastam, e uma rejeição que volta depois disso para o processo.
+            // Each resend comes from a correction of an item (NCM or GTIN) or from a renumbering; two per
+            // item plus one are enough, and a rejection that comes back after that stops the process.
             var envios = 0;
             var reenviar = true;
             while (reenviar && envios < _nfceBase.NFCeItens.Count * 2 + 1)
@@ -95,7 +95,7 @@ namespace DalnoMex.NFCeClasses
 
                 Escrever("PROCESSO ENVIO SEFAZ...");
                 var retorno = _wsProcNFCe.NFCeAutorizacao(configServWebAut, xmlAssinado, cab.CodEmpresa, _Terminal.NumTerminal);
-                // O ProcWsNFCe devolve a exceção como texto "ERRO Exceção ..." em vez do processo serializado.
+                // ProcWsNFCe returns the exception as the text "ERRO Exceção ..." instead of the serialized process.
                 if (retorno.Contains("ERRO Exceção"))
                 {
                     ErroAplicacao(retorno);
@@ -130,7 +130,7 @@ namespace DalnoMex.NFCeClasses
                         return;
                     case 204:
                     case 539:
-                        // A nota pode já estar na SEFAZ: vale o protocolo da consulta.
+                        // The invoice may already be at SEFAZ: the protocol from the query holds.
                         Escrever(infProt.cStat + " - " + infProt.xMotivo);
                         ConcluirConsulta(_utilProcNFCe.ProcessaStatus204e539Duplicidade(infProt.cStat));
                         return;
@@ -144,7 +144,7 @@ namespace DalnoMex.NFCeClasses
                         break;
                     case 562:
                     case 613:
-                        // Com a chave informada já autorizada, a nota foi renumerada e vai de novo.
+                        // With the key given already authorized, the invoice was renumbered and goes again.
                         var consulta = _utilProcNFCe.ProcessaStatus562e613CodNumInfChaveDifCodNum(infProt.xMotivo);
                         reenviar = consulta.GetErros.Length == 0 && consulta.RetornoSefaz != null && consulta.RetornoSefaz.cStat == 100;
                         if (!reenviar)
@@ -163,7 +163,7 @@ namespace DalnoMex.NFCeClasses
             }
         }
 
-        /// <summary>XML da nota assinado e validado, com o DigestValue da assinatura no cabeçalho; null se falhou.</summary>
+        /// <summary>The invoice XML signed and validated, with the signature's DigestValue in the header; null on failure.</summary>
         private XmlDocument Assinar(ConfigWsUrls configServWebAut)
         {
             var cab = _nfceBase.NFCeCab;
@@ -184,10 +184,10 @@ namespace DalnoMex.NFCeClasses
         }
 
         /// <summary>
-        /// A nota emitida normalmente passa para a contingência off-line: tpEmis 9, a justificativa da
-        /// configuração e a hora de agora, que é também a de entrada em contingência (dhCont); a chave
-        /// muda com o tipo de emissão e o XML é assinado de novo, pois a DANFE leva o QR Code com o
-        /// DigestValue dele. Uma nota que já estava em contingência continua como está.
+        /// The invoice issued normally goes into off-line contingency: tpEmis 9, the justification from the
+        /// configuration and the current time, which is also that of entry into contingency (dhCont); the key
+        /// changes with the issuing type and the XML is signed again, as the DANFE carries the QR Code with its
+        /// DigestValue. An invoice that was already in contingency stays as it is.
         /// </summary>
         private void SemRespostaSefaz(ConfigWsUrls configServWebAut)
         {
@@ -221,7 +221,7 @@ namespace DalnoMex.NFCeClasses
             ProcessoConcluido = true;
         }
 
-        /// <summary>Resultado da consulta de uma duplicidade: autorizada, grava o protocolo dela.</summary>
+        /// <summary>Result of the query of a duplicate: if authorized, records its protocol.</summary>
         private void ConcluirConsulta(NFeConsultaProtocolo consulta)
         {
             if (consulta.GetErros.Length > 0)
@@ -236,9 +236,9 @@ namespace DalnoMex.NFCeClasses
         }
 
         /// <summary>
-        /// Grava a autorização: o protNFe inteiro (sem a declaração XML), o número do protocolo, a
-        /// hora do recebimento e o DigestValue da nota autorizada (o do protocolo, que numa
-        /// duplicidade é o da nota que a SEFAZ tem), com que a DANFE monta o QR Code.
+        /// Records the authorization: the whole protNFe (without the XML declaration), the protocol number, the
+        /// time of receipt and the DigestValue of the authorized invoice (the protocol's, which in a
+        /// duplicate is that of the invoice SEFAZ holds), with which the DANFE builds the QR Code.
         /// </summary>
         private void AtualizarRetornosEnvio(protNFe protocolo)
         {

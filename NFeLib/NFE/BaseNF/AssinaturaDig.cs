@@ -3,8 +3,8 @@ using System.Xml.Serialization;
 namespace NFeLib.NFE.BaseNF.AssinaturaDig
 {
     /// <summary>
-    /// Assinatura XMLDSig do documento. A assinatura em si é feita no XmlDocument
-    /// (CertificadoDigital.Assinar); aqui fica só o que os chamadores leem: o DigestValue.
+    /// XMLDSig signature of the document. The signing itself is done on the XmlDocument
+    /// (CertificadoDigital.Assinar); all that is kept here is what the callers read: the DigestValue.
     /// </summary>
     [XmlType(Namespace = Ns.DSig)]
     public class Signature

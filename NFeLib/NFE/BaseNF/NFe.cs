@@ -7,8 +7,8 @@ using NFeLib.NFE.BaseNF.Protocolo;
 namespace NFeLib.NFE.BaseNF
 {
     /// <summary>
-    /// Documento NF-e/NFC-e (layout 4.00). infNFe já nasce criado porque os chamadores preenchem
-    /// seus campos direto (new NFe { infNFe = { versao = ... } }).
+    /// NF-e/NFC-e document (layout 4.00). infNFe is created from the start because the callers fill in
+    /// its fields directly (new NFe { infNFe = { versao = ... } }).
     /// </summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
@@ -25,7 +25,7 @@ namespace NFeLib.NFE.BaseNF
         public Signature Signature { get; set; }
     }
 
-    /// <summary>NF-e com o seu protocolo de autorização.</summary>
+    /// <summary>NF-e with its authorization protocol.</summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
     public class nfeProc
@@ -34,7 +34,7 @@ namespace NFeLib.NFE.BaseNF
         public protNFe protNFe { get; set; }
     }
 
-    /// <summary>Namespaces XML do leiaute.</summary>
+    /// <summary>XML namespaces of the layout.</summary>
     public static class Ns
     {
         public const string NFe = "http://www.portalfiscal.inf.br/nfe";
@@ -42,22 +42,22 @@ namespace NFeLib.NFE.BaseNF
     }
 
     /// <summary>
-    /// Formata os valores como o leiaute pede: ponto decimal e casas fixas; um valor nulo (ou
-    /// zero nos campos opcionais) devolve null, e o XmlSerializer deixa o grupo de fora.
+    /// Formats the values as the layout asks: decimal point and fixed decimal places; a null value (or
+    /// zero in the optional fields) gives null, and the XmlSerializer leaves the group out.
     /// </summary>
     internal static class Dec
     {
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
-        /// <summary>Valores em reais: 2 casas.</summary>
+        /// <summary>Amounts in reais: 2 decimal places.</summary>
         internal static string V2(decimal? v) { return v?.ToString("0.00", Inv); }
-        /// <summary>Valor opcional que o leiaute não aceita zerado.</summary>
+        /// <summary>Optional amount that the layout does not accept as zero.</summary>
         internal static string V2Opc(decimal v) { return v > 0 ? V2(v) : null; }
-        /// <summary>Percentuais: 2 a 4 casas.</summary>
+        /// <summary>Percentages: 2 to 4 decimal places.</summary>
         internal static string P4(decimal? v) { return v?.ToString("0.00##", Inv); }
-        /// <summary>Quantidades: 4 casas.</summary>
+        /// <summary>Quantities: 4 decimal places.</summary>
         internal static string Q4(decimal? v) { return v?.ToString("0.0000", Inv); }
-        /// <summary>Valores unitários: 10 casas.</summary>
+        /// <summary>Unit values: 10 decimal places.</summary>
         internal static string U10(decimal? v) { return v?.ToString("0.0000000000", Inv); }
 
         internal static decimal Ler(string s) { return decimal.Parse(s, NumberStyles.Number, Inv); }

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Protocolo
 {
-    /// <summary>Protocolo de autorização; guardado inteiro (InfProtAut), por isso com todos os campos do leiaute.</summary>
+    /// <summary>Authorization protocol; kept whole (InfProtAut), hence with all the layout's fields.</summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
     public class protNFe

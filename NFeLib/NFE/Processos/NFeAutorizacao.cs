@@ -8,8 +8,8 @@ using NFeLib.NFE.WebServices;
 namespace NFeLib.NFE.Processos
 {
     /// <summary>
-    /// Autorização da NFC-e (NFeAutorizacao4): envia a nota assinada num lote síncrono e guarda o
-    /// retorno. O objeto é serializado de volta ao chamador; os dados de entrada ficam de fora.
+    /// Authorization of the NFC-e (NFeAutorizacao4): sends the signed invoice in a synchronous batch and
+    /// keeps the response. The object is serialized back to the caller; the input data are left out.
     /// </summary>
     public class NFeAutorizacao
     {

@@ -6,7 +6,7 @@ using NFeLib.NFE.WebServices;
 
 namespace NFeLib.NFE.Processos
 {
-    /// <summary>Consulta da situação de uma NF-e pela chave de acesso (NFeConsultaProtocolo4).</summary>
+    /// <summary>Query of the status of an NF-e by its access key (NFeConsultaProtocolo4).</summary>
     public class NFeConsultaProtocolo
     {
         public NFeConsultaProtocolo()

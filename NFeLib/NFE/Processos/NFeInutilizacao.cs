@@ -7,8 +7,8 @@ using NFeLib.NFE.WebServices;
 namespace NFeLib.NFE.Processos
 {
     /// <summary>
-    /// Inutilização de uma faixa de números (NFeInutilizacao4). Além do retorno lido, guarda o XML
-    /// de retInutNFe inteiro (XmlRetornoSefaz), que o chamador grava como protocolo.
+    /// Voiding of a range of numbers (NFeInutilizacao4). Besides the response read, it keeps the whole
+    /// retInutNFe XML (XmlRetornoSefaz), which the caller records as the protocol.
     /// </summary>
     public class NFeInutilizacao
     {
@@ -35,7 +35,7 @@ namespace NFeLib.NFE.Processos
         [XmlIgnore]
         public XmlDocument XmlRetornoSefaz { get; set; }
 
-        /// <summary>XmlRetornoSefaz como texto, para ele atravessar a serialização do objeto.</summary>
+        /// <summary>XmlRetornoSefaz as text, so that it gets through the serialization of the object.</summary>
         [XmlElement("XmlRetornoSefaz")]
         public string XmlRetornoSefazTexto
         {

@@ -7,7 +7,7 @@ using NFeLib.NFE.WebServices;
 
 namespace NFeLib.NFE.Processos
 {
-    /// <summary>Envio de um evento assinado (cancelamento) à SEFAZ (NFeRecepcaoEvento4).</summary>
+    /// <summary>Sending of a signed event (cancellation) to SEFAZ (NFeRecepcaoEvento4).</summary>
     public class NFeRecepcaoEvento
     {
         public NFeRecepcaoEvento()
@@ -16,8 +16,8 @@ namespace NFeLib.NFE.Processos
         }
 
         /// <summary>
-        /// xmlEvento: o evento assinado; envEvento: true quando o documento já é o lote envEvento,
-        /// false quando é um evento só, que vai num lote novo.
+        /// xmlEvento: the signed event; envEvento: true when the document is already the envEvento batch,
+        /// false when it is a single event, which goes in a new batch.
         /// </summary>
         public NFeRecepcaoEvento(XmlDocument xmlEvento, bool envEvento) : this()
         {

@@ -10,16 +10,16 @@ using NFeLib.NFE.WebServices;
 
 namespace NFeLib.NFE.Processos
 {
-    /// <summary>Chamada SOAP 1.2 a um web service da SEFAZ (NF-e 4.00), com o certificado do cliente.</summary>
+    /// <summary>SOAP 1.2 call to a SEFAZ web service (NF-e 4.00), with the client certificate.</summary>
     internal static class ServicoSefaz
     {
         private const string Soap12 = "http://www.w3.org/2003/05/soap-envelope";
 
         /// <summary>
-        /// Envia dados (o XML da mensagem) ao servico/metodo do WSDL da NF-e no endereço de config e
-        /// lê do retorno o elemento elementoRetorno. Sem resposta do servidor (conexão recusada,
-        /// tempo esgotado, erro HTTP) devolve null e deixa erro vazio: o chamador trata como falha
-        /// de comunicação. Resposta sem o elemento esperado devolve null com o motivo em erro.
+        /// Sends dados (the message XML) to the servico/metodo of the NF-e WSDL at the address in config and
+        /// reads the elementoRetorno element from the response. With no server answer (connection refused,
+        /// timeout, HTTP error) it returns null and leaves erro empty: the caller treats it as a communication
+        /// failure. A response without the expected element returns null with the reason in erro.
         /// </summary>
         internal static T Chamar<T>(ConfigWsUrls config, X509Certificate2 certificado, string servico, string metodo, string dados,
             string elementoRetorno, out XmlElement xmlRetorno, out string erro) where T : class
@@ -64,7 +64,7 @@ namespace NFeLib.NFE.Processos
                 return (T)new XmlSerializer(typeof(T)).Deserialize(leitor);
         }
 
-        /// <summary>Número do lote: data e hora até os milésimos (15 dígitos).</summary>
+        /// <summary>Batch number: date and time down to the milliseconds (15 digits).</summary>
         internal static string IdLote()
         {
             return DateTime.Now.ToString("yyMMddHHmmssfff");

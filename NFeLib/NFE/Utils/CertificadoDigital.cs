@@ -10,15 +10,15 @@ using NFeLib.NFE.BaseNF;
 namespace NFeLib.NFE.Utils
 {
     /// <summary>
-    /// Certificado digital do emitente (ICP-Brasil): busca do A1 (arquivo .pfx e senha) ou no
-    /// repositório do Windows (A3, pelo número de série), e assinatura XMLDSig dos documentos.
+    /// Digital certificate of the issuer (ICP-Brasil): lookup of the A1 (.pfx file and password) or in the
+    /// Windows certificate store (A3, by serial number), and XMLDSig signing of the documents.
     /// </summary>
     public class CertificadoDigital
     {
         /// <summary>
-        /// A1 com arquivo informado: abre o arquivo com a senha. A3 (ou sem arquivo): procura no
-        /// repositório Pessoal do usuário pelo número de série. Sem certificado devolve null e diz
-        /// o motivo em msg.
+        /// A1 with a file given: opens the file with the password. A3 (or no file): searches the
+        /// user's Personal store by serial number. With no certificate it returns null and gives
+        /// the reason in msg.
         /// </summary>
         public static X509Certificate2 BuscaCertificado(out string msg, string caminhoCertificado, string senha, bool isA3, string serieCertificado)
         {
@@ -48,8 +48,8 @@ namespace NFeLib.NFE.Utils
         }
 
         /// <summary>
-        /// Número de série do certificado com chave privada cujo titular tem o CNPJ (o CN dos
-        /// e-CNPJ termina em ":CNPJ"), o de validade mais longa; vazio se não houver.
+        /// Serial number of the certificate with a private key whose holder has the CNPJ (the CN of
+        /// e-CNPJ certificates ends in ":CNPJ"), the one valid the longest; empty if there is none.
         /// </summary>
         public static string BuscaSerieCertificadoDigitalCnpj(string cnpj)
         {
@@ -60,8 +60,8 @@ namespace NFeLib.NFE.Utils
         }
 
         /// <summary>
-        /// Certificado do repositório pelo número de série. Um certificado do repositório não tem
-        /// arquivo: caminho sai vazio e conteudo com o certificado (DER), ou null se não houver.
+        /// Certificate from the store by serial number. A certificate from the store has no
+        /// file: caminho comes out empty and conteudo with the certificate (DER), or null if there is none.
         /// </summary>
         public static X509Certificate2 SelecionarCertificado(string serieCertificado, string senha, out string caminho, out byte[] conteudo)
         {
@@ -72,11 +72,11 @@ namespace NFeLib.NFE.Utils
         }
 
         /// <summary>
-        /// Assina o primeiro elemento tag (infNFe, infEvento ou infInut) pelo seu atributo Id, como
-        /// a NF-e pede: XMLDSig envelopada, RSA-SHA1, digest SHA-1, transformações enveloped e C14N,
-        /// KeyInfo com o certificado. A Signature vai como último filho do pai do elemento (NFe,
-        /// evento, inutNFe) e sai também em assinatura. Sem o elemento ou sem Id devolve null com o
-        /// motivo em msg.
+        /// Signs the first tag element (infNFe, infEvento or infInut) by its Id attribute, as
+        /// the NF-e requires: enveloped XMLDSig, RSA-SHA1, SHA-1 digest, enveloped and C14N transforms,
+        /// KeyInfo with the certificate. The Signature goes as the last child of the element's parent (NFe,
+        /// evento, inutNFe) and also comes out in assinatura. Without the element or its Id it returns null with the
+        /// reason in msg.
         /// </summary>
         public static XmlDocument Assinar(XmlDocument xml, string tag, X509Certificate2 certificado, out XmlElement assinatura, out string msg)
         {

@@ -8,9 +8,9 @@ using NFeLib.NFE.WebServices;
 namespace NFeLib.NFE.Utils
 {
     /// <summary>
-    /// Texto do QR Code da NFC-e, versão 2 (hash SHA-1 com o CSC). Como os chamadores preenchem:
-    /// TokenCSC é o identificador do CSC (ex.: "000001") e IdentificadorCSC é o próprio código CSC.
-    /// CPF, CNPJ, IdEstrangeiro e ValorIcms eram dados da versão 1 e não entram na versão 2.
+    /// Text of the NFC-e QR Code, version 2 (SHA-1 hash with the CSC). As the callers fill it in:
+    /// TokenCSC is the CSC identifier (e.g. "000001") and IdentificadorCSC is the CSC code itself.
+    /// CPF, CNPJ, IdEstrangeiro and ValorIcms were version 1 data and do not go into version 2.
     /// </summary>
     public class QRCode
     {
@@ -28,9 +28,9 @@ namespace NFeLib.NFE.Utils
         public string ValorNota { get; set; }
 
         /// <summary>
-        /// url?p=chave|2|tpAmb|idCSC|hash na emissão normal; em contingência off-line (tpEmis 9,
-        /// posição 35 da chave) url?p=chave|2|tpAmb|dia da emissão|vNF|DigestValue em hexadecimal|idCSC|hash.
-        /// O hash é o SHA-1 (hexadecimal) dos parâmetros seguidos do CSC; o idCSC vai sem zeros à esquerda.
+        /// url?p=chave|2|tpAmb|idCSC|hash in normal issuing; in off-line contingency (tpEmis 9,
+        /// position 35 of the key) url?p=chave|2|tpAmb|day of issue|vNF|DigestValue in hexadecimal|idCSC|hash.
+        /// The hash is the SHA-1 (hexadecimal) of the parameters followed by the CSC; idCSC has no leading zeros.
         /// </summary>
         public string GerarQRCodeTexto(QRCode dados)
         {
@@ -50,8 +50,8 @@ namespace NFeLib.NFE.Utils
         }
 
         /// <summary>
-        /// Grava no XML assinado o grupo infNFeSupl (qrCode e urlChave), logo depois de infNFe; a
-        /// assinatura cobre só infNFe, então continua válida.
+        /// Writes the infNFeSupl group (qrCode and urlChave) into the signed XML, right after infNFe; the
+        /// signature covers only infNFe, so it stays valid.
         /// </summary>
         public void GerarQRCodeXml(string csc, string idCsc, XmlDocument xml)
         {

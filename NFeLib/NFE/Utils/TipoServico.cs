@@ -1,8 +1,8 @@
 namespace NFeLib.NFE.Utils
 {
     /// <summary>
-    /// Serviços da SEFAZ que o PDV chama. O nome de cada valor é o Servico das linhas da tabela
-    /// SefazWSUrls (ConfigWsUrls.ConfigServico procura por ele).
+    /// SEFAZ services that the PDV calls. The name of each value is the Servico of the rows of the table
+    /// SefazWSUrls (ConfigWsUrls.ConfigServico looks it up by that).
     /// </summary>
     public enum TipoServico
     {

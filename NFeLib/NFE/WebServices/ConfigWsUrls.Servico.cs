@@ -7,10 +7,10 @@ namespace NFeLib.NFE.WebServices
     public partial class ConfigWsUrls
     {
         /// <summary>
-        /// Monta a configuração do serviço: a UF (sigla) dá o autorizador (SefazAut na emissão
-        /// normal, tipoEmissao "1"; SefazCont nas demais) e o código IBGE; a linha de SefazWSUrls
-        /// desse autorizador com Servico = nome do TipoServico, o modelo e o ambiente dá a URL e a
-        /// versão. Sem linha cadastrada lança a exceção com o que faltou.
+        /// Builds the service configuration: the UF (abbreviation) gives the authorizer (SefazAut in normal
+        /// issuing, tipoEmissao "1"; SefazCont in the others) and the IBGE code; the SefazWSUrls row
+        /// of that authorizer with Servico = the TipoServico's name, the model and the environment gives the URL and
+        /// the version. With no row registered it throws the exception with what was missing.
         /// </summary>
         public static ConfigWsUrls ConfigServico(string tipoEmissao, string uf, string tipoAmbiente, string modelo, TipoServico servico)
         {

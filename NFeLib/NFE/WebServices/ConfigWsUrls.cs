@@ -1,21 +1,21 @@
 namespace NFeLib.NFE.WebServices
 {
     /// <summary>
-    /// Endereço e parâmetros de um serviço da SEFAZ para a UF, ambiente e modelo, como
-    /// ConfigServico os lê das tabelas SefazUFs/SefazWSUrls; os processos (NFeLib.NFE.Processos)
-    /// chamam Url com esses dados.
+    /// Address and parameters of a SEFAZ service for the UF, environment and model, as
+    /// ConfigServico reads them from the SefazUFs/SefazWSUrls tables; the processes (NFeLib.NFE.Processos)
+    /// call Url with these data.
     /// </summary>
     public partial class ConfigWsUrls
     {
-        /// <summary>Endereço do web service (SOAP 1.2).</summary>
+        /// <summary>Address of the web service (SOAP 1.2).</summary>
         public string Url { get; set; }
-        /// <summary>Versão do leiaute do serviço (ex.: 4.00; 1.00 nos eventos).</summary>
+        /// <summary>Layout version of the service (e.g. 4.00; 1.00 for events).</summary>
         public string Versao { get; set; }
-        /// <summary>tpAmb: 1 produção, 2 homologação.</summary>
+        /// <summary>tpAmb: 1 production, 2 homologation.</summary>
         public string TipoAmbiente { get; set; }
-        /// <summary>Código IBGE da UF.</summary>
+        /// <summary>IBGE code of the UF.</summary>
         public string CodigoUf { get; set; }
-        /// <summary>Tempo limite da chamada, em milissegundos; zero deixa o padrão do .NET.</summary>
+        /// <summary>Timeout of the call, in milliseconds; zero leaves the .NET default.</summary>
         public int TimeoutWS { get; set; }
     }
 }

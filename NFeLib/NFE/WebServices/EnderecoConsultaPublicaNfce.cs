@@ -3,18 +3,18 @@ using NFeLib.NFE.BaseNF.Informacoes.Identificacao;
 
 namespace NFeLib.NFE.WebServices
 {
-    /// <summary>Qual endereço público da NFC-e: o do QR Code ou o da consulta pela chave (urlChave).</summary>
+    /// <summary>Which public address of the NFC-e: the QR Code's or that of the query by key (urlChave).</summary>
     public enum TipoUrlConsultaPublica
     {
         UrlConsulta,
         QrCode,
-        /// <summary>Mesmo valor de QrCode (os chamadores usam as duas grafias).</summary>
+        /// <summary>Same value as QrCode (the callers use both spellings).</summary>
         QRCode = QrCode
     }
 
     /// <summary>
-    /// Endereços públicos da NFC-e por UF, da tabela de endereços das notas técnicas da NFC-e
-    /// (QR Code em produção e homologação; consulta pela chave em produção e homologação).
+    /// Public addresses of the NFC-e by UF, from the address table of the NFC-e technical notes
+    /// (QR Code in production and homologation; query by key in production and homologation).
     /// </summary>
     public class EnderecoConsultaPublicaNfce
     {

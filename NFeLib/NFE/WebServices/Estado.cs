@@ -1,6 +1,6 @@
 namespace NFeLib.NFE.WebServices
 {
-    /// <summary>UFs pela sigla, com o código IBGE como valor (Enum.Parse aceita "SP" ou "35").</summary>
+    /// <summary>UFs by abbreviation, with the IBGE code as the value (Enum.Parse accepts "SP" or "35").</summary>
     public enum Estado
     {
         RO = 11, AC = 12, AM = 13, RR = 14, PA = 15, AP = 16, TO = 17,

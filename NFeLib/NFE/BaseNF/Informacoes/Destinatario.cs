@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Informacoes.Destinatario
 {
-    /// <summary>Destinatário (grupo E), na ordem do leiaute: CNPJ ou CPF, nome, endereço, indIEDest, IE, email.</summary>
+    /// <summary>Recipient (group E), in layout order: CNPJ or CPF, name, address, indIEDest, IE, email.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class dest
     {

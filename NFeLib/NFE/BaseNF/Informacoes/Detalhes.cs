@@ -3,7 +3,7 @@ using NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao;
 
 namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes
 {
-    /// <summary>Item da nota (grupo H).</summary>
+    /// <summary>Item of the invoice (group H).</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class det
     {
@@ -14,8 +14,8 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes
     }
 
     /// <summary>
-    /// Produto (grupo I), na ordem do leiaute. Os valores são decimais; o texto do XML sai com
-    /// ponto e as casas do leiaute, e vFrete/vSeg/vDesc/vOutro zerados ficam de fora.
+    /// Product (group I), in layout order. The values are decimals; the XML text comes out with a
+    /// decimal point and the layout's decimal places, and vFrete/vSeg/vDesc/vOutro left at zero are left out.
     /// </summary>
     [XmlType(Namespace = Ns.NFe)]
     public class prod
@@ -26,7 +26,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes
         public string NCM { get; set; }
         public string CEST { get; set; }
         [XmlIgnore] public string cBenef { get; set; }
-        /// <summary>cBenef vazio (sem benefício) não vai ao XML.</summary>
+        /// <summary>An empty cBenef (no tax benefit) does not go into the XML.</summary>
         [XmlElement("cBenef")] public string cBenefXml { get { return string.IsNullOrEmpty(cBenef) ? null : cBenef; } set { cBenef = value; } }
         public string CFOP { get; set; }
         public string uCom { get; set; }
@@ -54,7 +54,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes
         public med med { get; set; }
     }
 
-    /// <summary>Grupo de medicamentos; os chamadores só o anulam.</summary>
+    /// <summary>Medicines group; the callers only set it to null.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class med
     {

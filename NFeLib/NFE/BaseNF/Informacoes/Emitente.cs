@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Informacoes.Emitente
 {
-    /// <summary>Emitente (grupo C), na ordem do leiaute.</summary>
+    /// <summary>Issuer (group C), in layout order.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class emit
     {

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Informacoes.Identificacao
 {
-    /// <summary>Identificação da NF-e (grupo B), na ordem do leiaute.</summary>
+    /// <summary>Identification of the NF-e (group B), in layout order.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ide
     {
@@ -33,13 +33,13 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Identificacao
         public List<NFref> NFref { get; set; }
     }
 
-    /// <summary>Documento referenciado; a NFC-e não referencia nenhum (os chamadores só o anulam).</summary>
+    /// <summary>Referenced document; the NFC-e references none (the callers only set it to null).</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class NFref
     {
     }
 
-    /// <summary>tpAmb: 1 produção, 2 homologação.</summary>
+    /// <summary>tpAmb: 1 production, 2 homologation.</summary>
     public enum TipoAmbiente
     {
         Producao = 1,

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Informacoes.Observacoes
 {
-    /// <summary>Informações adicionais (grupo Z), na ordem do leiaute.</summary>
+    /// <summary>Additional information (group Z), in layout order.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class infAdic
     {

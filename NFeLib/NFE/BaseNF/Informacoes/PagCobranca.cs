@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Informacoes.PagCobranca
 {
-    /// <summary>Pagamento (grupo YA): as formas e o troco.</summary>
+    /// <summary>Payment (group YA): the payment methods and the change.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class pag
     {
@@ -22,7 +22,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.PagCobranca
         public card card { get; set; }
     }
 
-    /// <summary>Cartão: integração, CNPJ da credenciadora, bandeira e autorização.</summary>
+    /// <summary>Card: integration, CNPJ of the card acquirer, brand and authorization.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class card
     {

@@ -8,7 +8,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Totais
         public ICMSTot ICMSTot { get; set; }
     }
 
-    /// <summary>Totais do ICMS (grupo W02), na ordem do leiaute, com 2 casas.</summary>
+    /// <summary>ICMS totals (group W02), in layout order, with 2 decimal places.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMSTot
     {

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Informacoes.TranspVolumes
 {
-    /// <summary>Transporte (grupo X): a NFC-e só informa a modalidade do frete.</summary>
+    /// <summary>Transport (group X): the NFC-e only states the freight mode.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class transp
     {

@@ -3,8 +3,8 @@ using System.Xml.Serialization;
 namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
 {
     /// <summary>
-    /// Tributos do item (grupo M), na ordem do leiaute. ICMS já nasce criado porque os chamadores
-    /// atribuem o grupo direto (impst.ICMS.ICMS00 = ...); IPI só existe quando atribuído.
+    /// Taxes of the item (group M), in layout order. ICMS is created from the start because the callers
+    /// assign the group directly (impst.ICMS.ICMS00 = ...); IPI only exists when assigned.
     /// </summary>
     [XmlType(Namespace = Ns.NFe)]
     public class imposto
@@ -22,7 +22,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         public COFINS COFINS { get; set; }
     }
 
-    /// <summary>Grupo ICMS: só um dos grupos fica preenchido, e só ele vai ao XML.</summary>
+    /// <summary>ICMS group: only one of the groups is filled in, and only that one goes into the XML.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMS
     {
@@ -59,7 +59,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         public IPITrib IPITrib { get; set; }
     }
 
-    /// <summary>Tributada integralmente.</summary>
+    /// <summary>Fully taxed.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMS00
     {
@@ -78,7 +78,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         [XmlElement("vFCP")] public string vFCPXml { get { return Dec.V2(vFCP); } set { vFCP = Dec.LerOpc(value); } }
     }
 
-    /// <summary>Tributada e com cobrança do ICMS por substituição tributária.</summary>
+    /// <summary>Taxed, with ICMS charged by tax substitution.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMS10
     {
@@ -104,7 +104,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         [XmlElement("vICMSST")] public string vICMSSTXml { get { return Dec.V2(vICMSST); } set { vICMSST = Dec.Ler(value); } }
     }
 
-    /// <summary>Com redução de base de cálculo.</summary>
+    /// <summary>With a reduced tax base.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMS20
     {
@@ -121,7 +121,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         [XmlElement("vICMS")] public string vICMSXml { get { return Dec.V2(vICMS); } set { vICMS = Dec.Ler(value); } }
     }
 
-    /// <summary>Isenta, não tributada ou suspensa.</summary>
+    /// <summary>Exempt, not taxed or suspended.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMS40
     {
@@ -129,7 +129,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         public string CST { get; set; }
     }
 
-    /// <summary>ICMS cobrado anteriormente por substituição tributária.</summary>
+    /// <summary>ICMS charged earlier by tax substitution.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMS60
     {
@@ -137,7 +137,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         public string CST { get; set; }
     }
 
-    /// <summary>Com redução de base de cálculo e cobrança do ICMS por substituição tributária.</summary>
+    /// <summary>With a reduced tax base and ICMS charged by tax substitution.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMS70
     {
@@ -177,7 +177,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         [XmlElement("vFCPST")] public string vFCPSTXml { get { return Dec.V2(vFCPST); } set { vFCPST = Dec.LerOpc(value); } }
     }
 
-    /// <summary>Simples Nacional com permissão de crédito.</summary>
+    /// <summary>Simples Nacional with credit allowed.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMSSN101
     {
@@ -189,7 +189,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         [XmlElement("vCredICMSSN")] public string vCredICMSSNXml { get { return Dec.V2(vCredICMSSN); } set { vCredICMSSN = Dec.Ler(value); } }
     }
 
-    /// <summary>Simples Nacional sem permissão de crédito (também CSOSN 400).</summary>
+    /// <summary>Simples Nacional without credit allowed (also CSOSN 400).</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMSSN102
     {
@@ -197,7 +197,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         public string CSOSN { get; set; }
     }
 
-    /// <summary>Simples Nacional, ICMS cobrado anteriormente por substituição tributária.</summary>
+    /// <summary>Simples Nacional, ICMS charged earlier by tax substitution.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMSSN500
     {
@@ -205,7 +205,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         public string CSOSN { get; set; }
     }
 
-    /// <summary>Simples Nacional, outros.</summary>
+    /// <summary>Simples Nacional, others.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class ICMSSN900
     {
@@ -243,7 +243,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         [XmlElement("vCredICMSSN")] public string vCredICMSSNXml { get { return Dec.V2(vCredICMSSN); } set { vCredICMSSN = Dec.Ler(value); } }
     }
 
-    /// <summary>PIS tributado pela alíquota.</summary>
+    /// <summary>PIS taxed by rate.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class PISAliq
     {
@@ -256,14 +256,14 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         [XmlElement("vPIS")] public string vPISXml { get { return Dec.V2(vPIS); } set { vPIS = Dec.Ler(value); } }
     }
 
-    /// <summary>PIS não tributado.</summary>
+    /// <summary>PIS not taxed.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class PISNT
     {
         public string CST { get; set; }
     }
 
-    /// <summary>COFINS tributado pela alíquota.</summary>
+    /// <summary>COFINS taxed by rate.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class COFINSAliq
     {
@@ -276,14 +276,14 @@ namespace NFeLib.NFE.BaseNF.Informacoes.Detalhes.Tributacao
         [XmlElement("vCOFINS")] public string vCOFINSXml { get { return Dec.V2(vCOFINS); } set { vCOFINS = Dec.Ler(value); } }
     }
 
-    /// <summary>COFINS não tributado.</summary>
+    /// <summary>COFINS not taxed.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class COFINSNT
     {
         public string CST { get; set; }
     }
 
-    /// <summary>IPI tributado.</summary>
+    /// <summary>IPI taxed.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class IPITrib
     {

@@ -11,7 +11,7 @@ using NFeLib.NFE.BaseNF.Informacoes.TranspVolumes;
 
 namespace NFeLib.NFE.BaseNF.Informacoes
 {
-    /// <summary>Informações da NF-e, na ordem do leiaute. A lista det já nasce criada.</summary>
+    /// <summary>Information of the NF-e, in layout order. The det list is created from the start.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class infNFe
     {
@@ -37,7 +37,7 @@ namespace NFeLib.NFE.BaseNF.Informacoes
         public infRespTec infRespTec { get; set; }
     }
 
-    /// <summary>Responsável técnico pelo sistema emissor.</summary>
+    /// <summary>Technical contact responsible for the issuing system.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class infRespTec
     {

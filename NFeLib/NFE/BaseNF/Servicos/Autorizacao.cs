@@ -3,7 +3,7 @@ using NFeLib.NFE.BaseNF.Protocolo;
 
 namespace NFeLib.NFE.BaseNF.Servicos.Autorizacao
 {
-    /// <summary>Retorno do envio síncrono de um lote (NFeAutorizacao4), com o protocolo da nota.</summary>
+    /// <summary>Response to sending a batch synchronously (NFeAutorizacao4), with the invoice's protocol.</summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
     public class retEnviNFe

@@ -3,7 +3,7 @@ using NFeLib.NFE.BaseNF.Protocolo;
 
 namespace NFeLib.NFE.BaseNF.Servicos.ConsSitNFe
 {
-    /// <summary>Retorno da consulta (NFeConsultaProtocolo4); protNFe vem quando a nota existe na SEFAZ.</summary>
+    /// <summary>Response to the query (NFeConsultaProtocolo4); protNFe comes when SEFAZ has the invoice.</summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
     public class retConsSitNFe

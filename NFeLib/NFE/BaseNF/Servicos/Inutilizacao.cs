@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Servicos.Inutilizacao
 {
-    /// <summary>Pedido de inutilização de uma faixa de números.</summary>
+    /// <summary>Request to void a range of numbers.</summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
     public class inutNFe
@@ -29,7 +29,7 @@ namespace NFeLib.NFE.BaseNF.Servicos.Inutilizacao
         public string xJust { get; set; }
     }
 
-    /// <summary>Retorno da inutilização (o XML inteiro fica em NFeInutilizacao.XmlRetornoSefaz).</summary>
+    /// <summary>Response to the voiding (the whole XML is kept in NFeInutilizacao.XmlRetornoSefaz).</summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
     public class retInutNFe

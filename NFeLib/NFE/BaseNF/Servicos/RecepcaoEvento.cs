@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 namespace NFeLib.NFE.BaseNF.Servicos.RecepcaoEvento
 {
-    /// <summary>Evento da NF-e (o cancelamento é o único que o PDV envia).</summary>
+    /// <summary>NF-e event (cancellation is the only one the PDV sends).</summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
     public class evento
@@ -29,7 +29,7 @@ namespace NFeLib.NFE.BaseNF.Servicos.RecepcaoEvento
         public detEvento detEvento { get; set; }
     }
 
-    /// <summary>Detalhe do evento de cancelamento: protocolo da autorização e justificativa.</summary>
+    /// <summary>Detail of the cancellation event: protocol of the authorization and justification.</summary>
     [XmlType(Namespace = Ns.NFe)]
     public class detEvento
     {
@@ -40,13 +40,13 @@ namespace NFeLib.NFE.BaseNF.Servicos.RecepcaoEvento
         public string xJust { get; set; }
     }
 
-    /// <summary>Tipos de evento; o valor é o código tpEvento.</summary>
+    /// <summary>Event types; the value is the tpEvento code.</summary>
     public enum TipoEvento
     {
         NFeRecepcaoEventoCancelamento = 110111
     }
 
-    /// <summary>Retorno do envio do evento; guardado inteiro (InfProtCanc), por isso com todos os campos do leiaute.</summary>
+    /// <summary>Response to sending the event; kept whole (InfProtCanc), hence with all the layout's fields.</summary>
     [XmlType(Namespace = Ns.NFe)]
     [XmlRoot(Namespace = Ns.NFe)]
     public class retEnvEvento

@@ -6,7 +6,7 @@ namespace NFCe.Classes.Config
 {
     public static class DataCommand
     {
-        /// <summary>As linhas do comando como objetos, cada coluna na propriedade de mesmo nome.</summary>
+        /// <summary>The rows of the command as objects, each column in the property of the same name.</summary>
         public static List<T> ListT<T>(IDbCommand cmd) where T : new()
         {
             return new DbHelper().GetListaObjetos<T>(cmd);

@@ -2,14 +2,14 @@ using MaximusHelper.Db;
 
 namespace NFCe.Classes.Cupom
 {
-    /// <summary>Bandeira de cartão da NFC-e (Caixa..BandeiraCart): o código tBand e o CNPJ da credenciadora.</summary>
+    /// <summary>NFC-e card brand (Caixa..BandeiraCart): the tBand code and the CNPJ of the card acquirer.</summary>
     public class BandeiraCart
     {
         public int CodBandeira { get; set; }
 
         public string CnpjAdmin { get; set; }
 
-        /// <summary>A bandeira do código, ou null quando não há.</summary>
+        /// <summary>The brand with the code, or null when there is none.</summary>
         public static BandeiraCart Buscar(int codBandeira)
         {
             var cmd = DbHelper.CriarComando("SELECT CodBandeira, CNPJAdm AS CnpjAdmin FROM Caixa..BandeiraCart WHERE CodBandeira = @CodBandeira")

@@ -5,8 +5,8 @@ using MaximusHelper.Db;
 namespace NFCe.Classes.Cupom
 {
     /// <summary>
-    /// Forma de pagamento do caixa (CAIXA..FormaPagto, colunas com o sufixo _fp) e, numa venda, o
-    /// pagamento feito nela: Valor, Nsu, NroTransacao, NumParc e Gnf são da venda, não do cadastro.
+    /// Payment method of the till (CAIXA..FormaPagto, columns with the _fp suffix) and, in a sale, the
+    /// payment made in it: Valor, Nsu, NroTransacao, NumParc and Gnf belong to the sale, not to the register.
     /// </summary>
     public class FormaPagto
     {
@@ -18,19 +18,19 @@ namespace NFCe.Classes.Cupom
 
         public string Descricao { get; set; }
 
-        /// <summary>Código do meio de pagamento na NFC-e (tPag: "01" dinheiro, "03" crédito, "04" débito...).</summary>
+        /// <summary>Code of the payment type in the NFC-e (tPag: "01" cash, "03" credit, "04" debit...).</summary>
         public string NroEcf { get; set; }
 
-        /// <summary>1 quando o pagamento passa pelo TEF (vai como tpIntegra da NFC-e).</summary>
+        /// <summary>1 when the payment goes through TEF (goes as the NFC-e's tpIntegra).</summary>
         public int TipoTef { get; set; }
 
-        /// <summary>Bandeira do cartão em CAIXA..BandeiraCart.</summary>
+        /// <summary>Card brand in CAIXA..BandeiraCart.</summary>
         public int CodBand { get; set; }
 
-        /// <summary>Dias entre as parcelas a receber.</summary>
+        /// <summary>Days between the instalments to be received.</summary>
         public int PrazoPgto { get; set; }
 
-        /// <summary>Taxa da administradora, em %.</summary>
+        /// <summary>Fee of the card administrator, in %.</summary>
         public double Taxa { get; set; }
 
         public bool IsAtiva { get; set; }
@@ -49,13 +49,13 @@ namespace NFCe.Classes.Cupom
 
         public string Gnf { get; set; }
 
-        /// <summary>Todas as formas de pagamento, ativas ou não, pelo código.</summary>
+        /// <summary>All the payment methods, active or not, by code.</summary>
         public static List<FormaPagto> Lista()
         {
             return new DbHelper().GetListaObjetos<FormaPagto>(DbHelper.CriarComando(Select + " ORDER BY Codigo_fp"));
         }
 
-        /// <summary>As formas de pagamento do terminal: as dele e as de todos (NroTerminal_fp 0 ou nulo).</summary>
+        /// <summary>The payment methods of the terminal: its own and those of all (NroTerminal_fp 0 or null).</summary>
         public static List<FormaPagto> Lista(int numTerminal)
         {
             var cmd = DbHelper.CriarComando(Select + " WHERE COALESCE(NroTerminal_fp, 0) IN (0, @NroTerminal) ORDER BY Codigo_fp")
@@ -63,17 +63,17 @@ namespace NFCe.Classes.Cupom
             return new DbHelper().GetListaObjetos<FormaPagto>(cmd);
         }
 
-        /// <summary>Uma cópia da forma, para a venda mexer nos valores sem mudar a lista de origem.</summary>
+        /// <summary>A copy of the method, so the sale can change the values without changing the source list.</summary>
         public static FormaPagto Copiar(FormaPagto formaPagto)
         {
             return (FormaPagto)formaPagto.MemberwiseClone();
         }
 
         /// <summary>
-        /// Código da forma de pagamento de um cartão pago pelo SiTef: a forma com o tipo de cartão
-        /// (tPag "03"/"04") associada em CAIXA..FormaPagtoBandeiraSitef à bandeira da transação (campo
-        /// 132 da linha idTransacao de CAIXA..FormaPagamentoSitef) ou, sem transação ou sem bandeira
-        /// nela, à bandeiraPadrao. Zero quando não há.
+        /// Code of the payment method of a card paid through SiTef: the method with the card type
+        /// (tPag "03"/"04") associated in CAIXA..FormaPagtoBandeiraSitef with the transaction's brand (field
+        /// 132 of the idTransacao row of CAIXA..FormaPagamentoSitef) or, with no transaction or no brand
+        /// in it, with bandeiraPadrao. Zero when there is none.
         /// </summary>
         public static int GetCodigoFormPag(string idTransacao, string tipoCartao, string bandeiraPadrao)
         {

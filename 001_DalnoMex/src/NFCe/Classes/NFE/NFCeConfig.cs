@@ -6,9 +6,9 @@ using MaximusHelper.Db;
 namespace NFCe.Classes.NFE
 {
     /// <summary>
-    /// Configuração da NFC-e do terminal (CAIXA..NFCeConfig, uma linha por NumTerminal). Config lê
-    /// a linha do terminal para os membros estáticos, que o resto do programa consulta; Alterar grava
-    /// os membros de volta.
+    /// NFC-e configuration of the terminal (CAIXA..NFCeConfig, one row per NumTerminal). Config reads
+    /// the terminal's row into the static members, which the rest of the program consults; Alterar writes
+    /// the members back.
     /// </summary>
     public class NFCeConfig
     {
@@ -17,24 +17,24 @@ namespace NFCe.Classes.NFE
 
         public static int NumTerminal { get; set; }
 
-        /// <summary>verProc do XML: a versão do programa emissor.</summary>
+        /// <summary>verProc of the XML: the version of the issuing program.</summary>
         public static string VersaoProc { get; set; }
 
         public static string NFCeSerie { get; set; }
 
-        /// <summary>Tempo limite das chamadas à SEFAZ, em milissegundos.</summary>
+        /// <summary>Timeout of the calls to SEFAZ, in milliseconds.</summary>
         public static int TimeoutWS { get; set; }
 
-        /// <summary>tpAmb: "1" produção, "2" homologação.</summary>
+        /// <summary>tpAmb: "1" production, "2" homologation.</summary>
         public static string TipoAmbiente { get; set; }
 
-        /// <summary>Texto do item escolhido na tela (WebRequestWS ou DynamicWS).</summary>
+        /// <summary>Text of the item chosen on the screen (WebRequestWS or DynamicWS).</summary>
         public static string IWebService { get; set; }
 
-        /// <summary>xJust das notas emitidas em contingência.</summary>
+        /// <summary>xJust of the invoices issued in contingency.</summary>
         public static string JustContigencia { get; set; }
 
-        /// <summary>Mensagem ao contribuinte da DANFE, com as linhas separadas por '|'.</summary>
+        /// <summary>Message to the taxpayer on the DANFE, with the lines separated by '|'.</summary>
         public static string MsgContribuinte { get; set; }
 
         public static string SenhaCertificado { get; set; }
@@ -43,15 +43,15 @@ namespace NFCe.Classes.NFE
 
         public static decimal ValorMaxVendaSemDest { get; set; }
 
-        /// <summary>O CSC (código de segurança do contribuinte) do QR Code.</summary>
+        /// <summary>The CSC (taxpayer's security code) of the QR Code.</summary>
         public static string CodSegContribuinte { get; set; }
 
-        /// <summary>O identificador do CSC.</summary>
+        /// <summary>The identifier of the CSC.</summary>
         public static string IdCSC { get; set; }
 
         /// <summary>
-        /// Carrega a configuração do terminal. Sem linha, os textos ficam vazios e os números zero
-        /// (NFCeSerie vazia é o sinal de que o terminal ainda não tem configuração).
+        /// Loads the configuration of the terminal. With no row, the texts stay empty and the numbers zero
+        /// (an empty NFCeSerie is the sign that the terminal has no configuration yet).
         /// </summary>
         public static NFCeConfig Config(int numTerminal)
         {
@@ -81,7 +81,7 @@ namespace NFCe.Classes.NFE
             return linha == null || linha[coluna] == DBNull.Value ? string.Empty : Convert.ToString(linha[coluna]);
         }
 
-        /// <summary>Grava os membros na linha de NumTerminal; o terminal sem linha passa a ter uma.</summary>
+        /// <summary>Writes the members to the row of NumTerminal; a terminal with no row gets one.</summary>
         public static void Alterar()
         {
             var cmd = DbHelper.CriarComando(
@@ -109,9 +109,9 @@ namespace NFCe.Classes.NFE
         }
 
         /// <summary>
-        /// Faz do certificado do repositório com essa série o certificado do terminal carregado
-        /// (NumTerminal) na loja (GerenciadorStatico.NumeroLoja): grava a série em CAIXA..NFeConfig e
-        /// tira o caminho de arquivo, para NFeConfig/BuscaCertificado procurarem pela série.
+        /// Makes the certificate-store certificate with that serial number the certificate of the loaded terminal
+        /// (NumTerminal) in the store (GerenciadorStatico.NumeroLoja): writes the serial number to CAIXA..NFeConfig and
+        /// clears the file path, so that NFeConfig/BuscaCertificado search by the serial number.
         /// </summary>
         public static void AtualizarSerieCertDig(string serieCertificado)
         {

@@ -4,8 +4,8 @@ using MaximusHelper.Db;
 namespace NFCe.Classes.NFE
 {
     /// <summary>
-    /// Um registro do log de erros do envio das NFC-e (tabela CAIXA..NFCeLogErros), gravado pelo
-    /// procedimento CAIXA..spNFCeLogErros, que recebe as propriedades como parâmetros.
+    /// One record of the error log of sending the NFC-e (table CAIXA..NFCeLogErros), written by the
+    /// procedure CAIXA..spNFCeLogErros, which receives the properties as parameters.
     /// </summary>
     [DataBase(NOME = "CAIXA..", TABELA = "spNFCeLogErros")]
     public class NFCeLogErros

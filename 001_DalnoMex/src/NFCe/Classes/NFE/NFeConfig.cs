@@ -3,8 +3,8 @@ using MaximusHelper.Db;
 namespace NFCe.Classes.NFE
 {
     /// <summary>
-    /// Certificado digital do terminal na loja (CAIXA..NFeConfig): o arquivo do A1 e a senha, ou,
-    /// para o A3 ou um certificado do repositório, a série por que é procurado.
+    /// Digital certificate of the terminal in the store (CAIXA..NFeConfig): the A1 file and the password, or,
+    /// for the A3 or a certificate from the certificate store, the serial number it is looked up by.
     /// </summary>
     [DataBase(NOME = "CAIXA..")]
     public class NFeConfig
@@ -15,7 +15,7 @@ namespace NFCe.Classes.NFE
         [Coluna(CHAVE_PRIMARIA = true)]
         public int NumTerminal { get; set; }
 
-        /// <summary>Caminho do arquivo do certificado A1; vazio quando vem do repositório.</summary>
+        /// <summary>Path of the A1 certificate file; empty when it comes from the certificate store.</summary>
         public string CertificadoDigital { get; set; }
 
         public string SenhaCertificadoDigital { get; set; }
@@ -24,7 +24,7 @@ namespace NFCe.Classes.NFE
 
         public string SerieCertificado { get; set; }
 
-        /// <summary>A configuração do terminal na loja, ou null quando não há.</summary>
+        /// <summary>The configuration of the terminal in the store, or null when there is none.</summary>
         public static NFeConfig Config(int codEmpresa, int numTerminal)
         {
             var cmd = DbHelper.CriarComando(new NFeConfig().GerarSelect().Append(" WHERE CodEmpresa = @CodEmpresa AND NumTerminal = @NumTerminal").ToString())

@@ -5,10 +5,10 @@ using System.Xml.Schema;
 
 namespace NFCe.Classes.NFE
 {
-    /// <summary>Validação dos XML da NFC-e contra os schemas publicados (pasta SchemasNFe do programa).</summary>
+    /// <summary>Validation of the NFC-e XML against the published schemas (the program's SchemasNFe folder).</summary>
     public class ValidaXML
     {
-        /// <summary>Confere que o arquivo de schema existe; se não, diz qual falta.</summary>
+        /// <summary>Checks that the schema file exists; if not, says which one is missing.</summary>
         public static bool ValidarPathSchema(string caminhoSchema, out string msg)
         {
             msg = string.Empty;
@@ -19,8 +19,8 @@ namespace NFCe.Classes.NFE
         }
 
         /// <summary>
-        /// Valida o documento contra o schema (e os que ele inclui, pela pasta do arquivo). Os erros
-        /// vão em msg, um por linha; vazio quando o XML é válido.
+        /// Validates the document against the schema (and those it includes, through the file's folder). The errors
+        /// go in msg, one per line; empty when the XML is valid.
         /// </summary>
         public static bool ValidarShema(XmlDocument xml, string caminhoSchema, out string msg)
         {

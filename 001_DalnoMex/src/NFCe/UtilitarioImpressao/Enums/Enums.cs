@@ -1,13 +1,13 @@
 namespace NFCe.UtilitarioImpressao.Enums
 {
-    /// <summary>Marca da impressora térmica; só a Bematech tem conjunto de comandos (EscPosBema).</summary>
+    /// <summary>Brand of the thermal printer; only Bematech has a command set (EscPosBema).</summary>
     public enum EnumMarcaImpressora
     {
         Bematech,
         EPSON
     }
 
-    /// <summary>Como a DANFE chega à impressora: pela DLL do fabricante, por rede (TCP) ou pela serial.</summary>
+    /// <summary>How the DANFE reaches the printer: through the maker's DLL, by network (TCP) or by serial.</summary>
     public enum ComunicacaoImpressora
     {
         ViaDll,
@@ -15,7 +15,7 @@ namespace NFCe.UtilitarioImpressao.Enums
         Serial
     }
 
-    /// <summary>Tamanho do módulo do QR Code, em pontos.</summary>
+    /// <summary>Module size of the QR Code, in dots.</summary>
     public enum TamanhoQrCode
     {
         _4 = 4

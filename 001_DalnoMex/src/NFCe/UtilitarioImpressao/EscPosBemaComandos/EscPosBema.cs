@@ -9,8 +9,8 @@ using NFCe.UtilitarioImpressao.Interfaces;
 namespace NFCe.UtilitarioImpressao.EscPosBemaComandos
 {
     /// <summary>
-    /// Comandos ESC/POS das térmicas Bematech (modo ESC/POS). O texto vai na página de código 850,
-    /// a padrão dessas impressoras.
+    /// ESC/POS commands of the Bematech thermal printers (ESC/POS mode). The text goes in code page 850,
+    /// the default of these printers.
     /// </summary>
     public class EscPosBema : IEscPosComando
     {
@@ -37,15 +37,15 @@ namespace NFCe.UtilitarioImpressao.EscPosBemaComandos
             _trabalho.AddRange(Pagina850.GetBytes(texto));
         }
 
-        /// <summary>ESC @ no começo do trabalho: a impressora volta ao padrão antes de imprimir.</summary>
+        /// <summary>ESC @ at the start of the job: the printer returns to its defaults before printing.</summary>
         public void InicializaImpressao()
         {
             _trabalho.InsertRange(0, new[] { ESC, (byte)'@' });
         }
 
         /// <summary>
-        /// Porta "COMn" (ou um dispositivo /dev/...) é serial, com os padrões de System.IO.Ports
-        /// (9600 8N1); qualquer outra é o endereço de rede host[:porta], porta 9100 se omitida.
+        /// Port "COMn" (or a /dev/... device) is serial, with the System.IO.Ports defaults
+        /// (9600 8N1); any other is the network address host[:port], port 9100 if omitted.
         /// </summary>
         public void Imprimir(string porta)
         {
@@ -71,21 +71,21 @@ namespace NFCe.UtilitarioImpressao.EscPosBemaComandos
                 rede.Write(dados, 0, dados.Length);
         }
 
-        /// <summary>ESC a n: 0 esquerda, 1 centro.</summary>
+        /// <summary>ESC a n: 0 left, 1 centre.</summary>
         private class ComandosAlinhamento : IAlinhamento
         {
             public byte[] Esquerda() { return new byte[] { ESC, (byte)'a', 0 }; }
             public byte[] Centralizado() { return new byte[] { ESC, (byte)'a', 1 }; }
         }
 
-        /// <summary>GS ! n: 0x10 dobra a largura, 0 volta ao normal.</summary>
+        /// <summary>GS ! n: 0x10 doubles the width, 0 returns to normal.</summary>
         private class ComandosTamanho : ITamanhoCaracter
         {
             public byte[] Normal() { return new byte[] { GS, (byte)'!', 0x00 }; }
             public byte[] LarguraDupla() { return new byte[] { GS, (byte)'!', 0x10 }; }
         }
 
-        /// <summary>ESC 3 n: entrelinha de n pontos (o padrão é 30).</summary>
+        /// <summary>ESC 3 n: line spacing of n dots (the default is 30).</summary>
         private class ComandosEspacamento : IEspacamentoLinha
         {
             public byte[] Menor() { return new byte[] { ESC, (byte)'3', 24 }; }
@@ -104,7 +104,7 @@ namespace NFCe.UtilitarioImpressao.EscPosBemaComandos
             public byte[] Desativar() { return new byte[] { ESC, (byte)'E', 0 }; }
         }
 
-        /// <summary>Condensado é a fonte B (ESC M 1); ESC M 0 volta à fonte A.</summary>
+        /// <summary>Condensed is font B (ESC M 1); ESC M 0 returns to font A.</summary>
         private class ComandosCondensado : ICondensado
         {
             public byte[] Ativar() { return new byte[] { ESC, (byte)'M', 1 }; }
@@ -112,8 +112,8 @@ namespace NFCe.UtilitarioImpressao.EscPosBemaComandos
         }
 
         /// <summary>
-        /// QR Code pela função GS ( k: modelo 2, tamanho do módulo, correção de erro M, guarda os
-        /// dados (comprimento + 3 em pL pH) e imprime.
+        /// QR Code through the GS ( k function: model 2, module size, error correction M, stores the
+        /// data (length + 3 in pL pH) and prints.
         /// </summary>
         private class ComandosQrCode : IQrCode
         {
@@ -132,7 +132,7 @@ namespace NFCe.UtilitarioImpressao.EscPosBemaComandos
             }
         }
 
-        /// <summary>GS V 65 0: avança o papel até a guilhotina e corta por inteiro.</summary>
+        /// <summary>GS V 65 0: feeds the paper up to the cutter and makes a full cut.</summary>
         private class ComandosGuilhotina : IGuilhotina
         {
             public byte[] CorteCompleto() { return new byte[] { GS, (byte)'V', 65, 0 }; }

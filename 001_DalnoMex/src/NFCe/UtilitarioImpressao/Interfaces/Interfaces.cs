@@ -3,8 +3,8 @@ using NFCe.UtilitarioImpressao.Enums;
 namespace NFCe.UtilitarioImpressao.Interfaces
 {
     /// <summary>
-    /// Conjunto de comandos ESC/POS de uma impressora: os grupos de comandos devolvem os bytes, e
-    /// Adicionar junta bytes e texto num trabalho que Imprimir envia à porta.
+    /// ESC/POS command set of a printer: the command groups return the bytes, and
+    /// Adicionar gathers bytes and text into a job that Imprimir sends to the port.
     /// </summary>
     public interface IEscPosComando
     {
@@ -19,9 +19,9 @@ namespace NFCe.UtilitarioImpressao.Interfaces
 
         void Adicionar(byte[] comando);
         void Adicionar(string texto);
-        /// <summary>Faz o trabalho começar pela inicialização da impressora.</summary>
+        /// <summary>Makes the job start with the printer's initialization.</summary>
         void InicializaImpressao();
-        /// <summary>Envia o trabalho à porta (serial, ex. COM1, ou rede, ex. 192.168.0.50:9100) e o esvazia.</summary>
+        /// <summary>Sends the job to the port (serial, e.g. COM1, or network, e.g. 192.168.0.50:9100), emptying it.</summary>
         void Imprimir(string porta);
     }
 
@@ -42,7 +42,7 @@ namespace NFCe.UtilitarioImpressao.Interfaces
         byte[] Menor();
     }
 
-    /// <summary>Textos de linha: a quebra e a linha separadora.</summary>
+    /// <summary>Line texts: the line break and the separator line.</summary>
     public interface ILinha
     {
         string NovaLinha();
@@ -71,7 +71,7 @@ namespace NFCe.UtilitarioImpressao.Interfaces
         byte[] CorteCompleto();
     }
 
-    /// <summary>Impressora térmica comandada pela DLL do fabricante (imprime a cada chamada).</summary>
+    /// <summary>Thermal printer driven by the maker's DLL (prints on each call).</summary>
     public interface IImpressoraTermica
     {
         void EnviarComando(string comando, int tamanho);

@@ -8,13 +8,13 @@ using NFeLib.NFE.BaseNF.Servicos.RecepcaoEvento;
 
 namespace NFCe.Classes.NFE.Funcoes
 {
-    /// <summary>Serialização dos documentos e objetos da NFC-e e montagem dos eventos.</summary>
+    /// <summary>Serialization of the NFC-e documents and objects, and building of the events.</summary>
     public static class FuncoesNFe
     {
         /// <summary>
-        /// Documento fiscal (NFe, evento, inutNFe, protNFe...) como XmlDocument, com a declaração
-        /// XML como primeiro nó, sem espaços entre as tags e só com o namespace padrão do portal
-        /// fiscal (a SEFAZ recusa prefixos). namespaces null usa esse padrão.
+        /// Fiscal document (NFe, evento, inutNFe, protNFe...) as an XmlDocument, with the XML
+        /// declaration as the first node, no spaces between the tags and only the default namespace of the
+        /// fiscal portal (SEFAZ refuses prefixes). A null namespaces uses that default.
         /// </summary>
         public static XmlDocument Serializar(object objeto, XmlSerializerNamespaces namespaces = null)
         {
@@ -26,7 +26,7 @@ namespace NFCe.Classes.NFE.Funcoes
             return Escrever(objeto, namespaces);
         }
 
-        /// <summary>Qualquer objeto serializável (processos, listas de itens) como XmlDocument.</summary>
+        /// <summary>Any serializable object (processes, lists of items) as an XmlDocument.</summary>
         public static XmlDocument SerializeXml(object objeto)
         {
             return Escrever(objeto, null);
@@ -39,8 +39,8 @@ namespace NFCe.Classes.NFE.Funcoes
         }
 
         /// <summary>
-        /// Texto do nó no caminho XPath, em que o prefixo n é o namespace da NF-e (ex.:
-        /// "n:NFe/n:infNFe/n:emit/n:CNPJ"); vazio quando não há o nó.
+        /// Text of the node at the XPath path, in which the prefix n is the NF-e namespace (e.g.
+        /// "n:NFe/n:infNFe/n:emit/n:CNPJ"); empty when the node is not there.
         /// </summary>
         public static string BuscaValorTagXmlNFe(XmlDocument xml, string caminho)
         {
@@ -50,9 +50,9 @@ namespace NFCe.Classes.NFE.Funcoes
         }
 
         /// <summary>
-        /// Evento sem assinatura para a chave: Id = "ID" + tpEvento + chave + nSeqEvento com 2
-        /// dígitos, dhEvento agora com o fuso, versao nos três níveis. O detEvento sai só com a
-        /// descrição; o chamador completa os campos do tipo (protocolo e justificativa no cancelamento).
+        /// Unsigned event for the key: Id = "ID" + tpEvento + chave + nSeqEvento with 2
+        /// digits, dhEvento now with the time zone, versao at the three levels. The detEvento comes out with only the
+        /// description; the caller completes the fields of the type (protocol and justification in a cancellation).
         /// </summary>
         public static evento GerarEventoNFe(string versao, string tipoAmbiente, string seqEvento, string chaveNFe, string codOrgao,
             string cnpj, string descEvento, TipoEvento tipoEvento)

@@ -4,8 +4,8 @@ using MaximusHelper.Db;
 namespace NFCe.Classes.NFE.WebServices
 {
     /// <summary>
-    /// Linha de CAIXA..SefazUFs: a UF com o código IBGE e o autorizador da emissão normal
-    /// (SefazAut) e o da contingência (SefazCont), nomes que ligam às linhas de SefazWSUrls.
+    /// Row of CAIXA..SefazUFs: the UF with the IBGE code and the authorizer of normal issuing
+    /// (SefazAut) and that of contingency (SefazCont), names that link to the rows of SefazWSUrls.
     /// </summary>
     [DataBase(NOME = "CAIXA..")]
     public class SefazUFs

@@ -4,9 +4,9 @@ using MaximusHelper.Db;
 namespace NFCe.Classes.NFE.WebServices
 {
     /// <summary>
-    /// Linha de CAIXA..SefazWSUrls: o endereço de um serviço (Servico, o nome do TipoServico) de um
-    /// autorizador (SefazAut) para o modelo (ModNF) e o ambiente (TpAmb), com a versão do leiaute.
-    /// NomeClasse, NomeMetodo, TagResultSoap e SoapAction descrevem a chamada SOAP do serviço.
+    /// Row of CAIXA..SefazWSUrls: the address of a service (Servico, the name of the TipoServico) of an
+    /// authorizer (SefazAut) for the model (ModNF) and the environment (TpAmb), with the layout version.
+    /// NomeClasse, NomeMetodo, TagResultSoap and SoapAction describe the SOAP call of the service.
     /// </summary>
     [DataBase(NOME = "CAIXA..")]
     public class SefazWSUrls
@@ -35,8 +35,8 @@ namespace NFCe.Classes.NFE.WebServices
         public string SoapAction { get; set; }
 
         /// <summary>
-        /// Linhas do autorizador e do serviço; os dois filtros são LIKE, então aceitam "%" (a tela
-        /// de cadastro pesquisa por prefixo) ou o nome exato.
+        /// Rows of the authorizer and of the service; both filters are LIKE, so they accept "%" (the
+        /// registration screen searches by prefix) or the exact name.
         /// </summary>
         public static List<SefazWSUrls> ListaWSUrls(string sefazAut, string servico)
         {

@@ -3,7 +3,7 @@ using MaximusHelper.Db;
 
 namespace NFCe.Classes.NFE.WebServices
 {
-    /// <summary>Linha de CAIXA..SefazXmlWsdl: o texto do WSDL de uma classe e método de serviço.</summary>
+    /// <summary>Row of CAIXA..SefazXmlWsdl: the WSDL text of a service class and method.</summary>
     [DataBase(NOME = "CAIXA..")]
     public class SefazXmlWsdl
     {
