@@ -37,7 +37,7 @@ namespace BeltavikModel._Util
         /// </summary>
         public static string GetSenha(string chave)
         {
-            return "'" + (chave ?? string.Empty).Replace("'", "''") + "'";
+            return Soldaren.Comp.Classes.Geral.Geral.GetSenha(chave);
         }
 
         /// <summary>Deletes the files of the folder that match the mask; a missing folder is left alone.</summary>
