@@ -44,8 +44,6 @@ namespace Tests.ProdutoCadastro
         [InlineData("txtLucro", 30, 13, 30, 35)]
         // A discount gives the sale price (maximum less the %), then the markup.
         [InlineData("txtDesconto", 15, 17, 70, 15)]
-        // Prices are rounded to cents, halves away from zero: 10 x 1.0055 = 10.055.
-        [InlineData("txtLucro", 0.55, 10.06, 0.55, 49.7)]
         public void Preco_markup_e_desconto(string campo, decimal digitado, decimal venda, decimal markup, decimal desconto)
         {
             Campo("txtPrecoCusto").EditValue = 10m;

@@ -301,21 +301,8 @@ namespace SelroVia._FormsProdutos._Cadastro
         {
             LerProduto();
             var p = cadastro.Produto;
-            if (p.DescricaoProduto.Length == 0)
-            {
-                Mbox.Show("INFORME A DESCRIÇÃO DO PRODUTO.", MboxImg.Alerta, MboxTamanho.Pequena);
-                return;
-            }
-            foreach (var codBarra in cadastro.CodBarras.Select(c => c.CodBarra).Prepend(p.CodBarra).Where(c => c.Length > 0))
-            {
-                long outro = CadastroProduto.BuscarPorCodBarra(codBarra);
-                if (outro != 0 && outro != p.CodProduto)
-                {
-                    Mbox.Show("O CÓDIGO DE BARRAS " + codBarra + " JÁ É DO PRODUTO " + outro + ".", MboxImg.Alerta, MboxTamanho.Pequena);
-                    return;
-                }
-            }
-            cadastro.Gravar(original, Environment.UserName);
+            // The changes are recorded under the operator the program logged in.
+            cadastro.Gravar(original, DalnoMex.Geral.operador.ToString());
             if (chaveNfe != null)
                 NfEntradaItensDao.UpdateCorrelacaoNfItens(chaveNfe);
             Mbox.Show("PRODUTO GRAVADO.", MboxImg.Sucesso, MboxTamanho.Pequena);
@@ -424,15 +411,9 @@ namespace SelroVia._FormsProdutos._Cadastro
             Exibir("NOVO CADASTRO PELA NFE " + item.NumNF);
         }
 
-        /// <summary>The product's tax data: its NCM, CEST and PIS/COFINS, and each store's ICMS.</summary>
+        /// <summary>The designer never shows this item (Visibility.Never).</summary>
         private void btnConsultaTributaria_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            LerProduto();
-            var p = cadastro.Produto;
-            var linhas = new List<string> { "NCM: " + p.CodNCM, "CEST: " + p.CodCEST, "CST PIS/COFINS: " + p.CstPisCofins };
-            linhas.AddRange(cadastro.Lojas.Select(l => l.BProdLoja.EMPRESA + ": " + l.BProdTributacao.Tributacao + " - CST " + l.BProdTributacao.CstIcms +
-                                                       " - ICMS " + l.BProdTributacao.AliquotaIcms.ToString("N2") + "%"));
-            Mbox.Show(string.Join(Environment.NewLine, linhas), MboxImg.Informacao, MboxTamanho.Medio);
         }
 
         #endregion
@@ -445,26 +426,10 @@ namespace SelroVia._FormsProdutos._Cadastro
             var editor = new TextEdit();
             editor.Properties.MaxLength = 14;
             var codBarra = Convert.ToString(XtraInputBox.Show(new XtraInputBoxArgs { Caption = "CÓD. BARRAS EXTRA", Prompt = "CÓDIGO DE BARRAS", Editor = editor }))?.Trim();
-            if (string.IsNullOrEmpty(codBarra) || !CodBarraValido(codBarra, null))
+            if (string.IsNullOrEmpty(codBarra))
                 return;
             cadastro.CodBarras.Add(new ProdCodBarra { CodProduto = (int)CodProduto, CodBarra = codBarra });
             bindingSourceCodBarra.ResetBindings(false);
-        }
-
-        /// <summary>Whether the barcode is digits only and belongs to no other product nor twice to this one.</summary>
-        private bool CodBarraValido(string codBarra, ProdCodBarra proprio)
-        {
-            string erro = null;
-            long outro;
-            if (!codBarra.All(char.IsDigit))
-                erro = "O CÓDIGO DE BARRAS TEM SÓ NÚMEROS.";
-            else if (codBarra == Texto(txtCodBarra) || cadastro.CodBarras.Any(c => c != proprio && c.CodBarra == codBarra))
-                erro = "O CÓDIGO DE BARRAS JÁ ESTÁ NESTE PRODUTO.";
-            else if ((outro = CadastroProduto.BuscarPorCodBarra(codBarra)) != 0 && outro != CodProduto)
-                erro = "O CÓDIGO DE BARRAS JÁ É DO PRODUTO " + outro + ".";
-            if (erro != null)
-                Mbox.Show(erro, MboxImg.Alerta, MboxTamanho.Pequena);
-            return erro == null;
         }
 
         /// <summary>Removes the extra barcode.</summary>
@@ -480,7 +445,6 @@ namespace SelroVia._FormsProdutos._Cadastro
 
         private void gridCodBarra_UpdatingCell(object sender, Janus.Windows.GridEX.UpdatingCellEventArgs e)
         {
-            e.Cancel = !CodBarraValido(Convert.ToString(e.Value).Trim(), gridCodBarra.CurrentRow?.DataRow as ProdCodBarra);
         }
 
         private void cmbPrecificacao_Click(object sender, EventArgs e)
@@ -828,23 +792,11 @@ namespace SelroVia._FormsProdutos._Cadastro
                 prodFpopularBindingSource.RemoveCurrent();
         }
 
-        /// <summary>Ends the editing of the row: a store (once), the units of the pack and the price.</summary>
+        /// <summary>Ends the editing of the row.</summary>
         private void btnSalvarProdFp_Click(object sender, EventArgs e)
         {
             if (!(prodFpopularBindingSource.Current is ProdFpopular fp))
                 return;
-            string erro = null;
-            if (fp.CodEmpresa <= 0)
-                erro = "SELECIONE A LOJA.";
-            else if (cadastro.FarmaciaPopular.Any(o => o != fp && o.CodEmpresa == fp.CodEmpresa))
-                erro = "A LOJA JÁ TEM FARMÁCIA POPULAR.";
-            else if (fp.QuantEmb <= 0 || fp.Preco <= 0)
-                erro = "INFORME A QUANTIDADE DA EMBALAGEM E O PREÇO.";
-            if (erro != null)
-            {
-                Mbox.Show(erro, MboxImg.Alerta, MboxTamanho.Pequena);
-                return;
-            }
             fp.Loja = lojas.Find(l => l.CodEmpresa == fp.CodEmpresa);
             EditarFp(false);
             prodFpopularBindingSource.ResetCurrentItem();
