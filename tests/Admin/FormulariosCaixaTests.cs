@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DalnoMex;
@@ -266,28 +267,34 @@ namespace Tests.Admin
         }
 
         [Fact]
-        public void Menu_fiscal_leitura_x_pergunta_a_saida_e_vai_ao_ecf()
+        public void Menu_fiscal_LMFC_pergunta_a_saida_e_em_arquivo_grava_LMFC_Completa()
         {
-            var ecf = UDataEcf.ACBrECF;
-            var ativo = ecf.Ativo;
-            ecf.Desativar(); // no fiscal printer on this terminal
+            var arquivo = System.IO.Path.Combine(Application.StartupPath, "LMFC_Completa.txt");
+            System.IO.File.Delete(arquivo);
+            Tests.Pdv.Caixa.Ecf();
             try
             {
                 using (var form = new FrmMenuFiscal())
                 using (var dialogos = new Dialogos())
                 {
                     form.Show();
-                    form.Campo<Button>("btLeiturax").PerformClick(); // Esc on the output choice
+                    form.Campo<Button>("btLMFC").PerformClick(); // Esc on the output choice: nothing asked of the ECF
                     Assert.Equal("SAÍDA DO RELATÓRIO", dialogos.Ultimo);
+                    Assert.False(System.IO.File.Exists(arquivo));
 
-                    dialogos.Respostas.Enqueue("Confirma");
-                    var erro = Assert.Throws<Exception>(() => form.Campo<Button>("btLeiturax").PerformClick());
-                    Assert.Equal("ACBrECF não está Ativo", erro.Message);
+                    dialogos.Acoes.Enqueue(f =>
+                    {
+                        Privado.Todos(f).OfType<RadioButton>().Single(r => r.Text == "&Arquivo").Checked = true;
+                        f.Botao("Confirma").PerformClick();
+                    });
+                    form.Campo<Button>("btLMFC").PerformClick();
+                    Assert.True(System.IO.File.Exists(arquivo));
                 }
             }
             finally
             {
-                if (ativo) ecf.Ativar();
+                UDataEcf.ACBrECF.Desativar();
+                System.IO.File.Delete(arquivo);
             }
         }
     }

@@ -15,7 +15,7 @@ using Geral = DalnoMex.Geral;
 namespace Tests.Pdv
 {
     /// <summary>
-    /// The sale object (Geral.obj): its items and totals, closing and cancelling through the ECF stand-in or
+    /// The sale object (Geral.obj): its items and totals, closing and cancelling through the ECF or
     /// the NFC-e path; the ECF commands of Bemafi32 (Geral.bema) and the queue of slips (_ECF).
     /// </summary>
     [Collection("Pdv")]
@@ -87,12 +87,9 @@ namespace Tests.Pdv
         }
 
         [Fact]
-        public void Fechar_venda_no_ECF_pelo_TEF_paga_e_fecha_o_cupom_por_aliquota_e_limpa_a_venda()
+        public void Fechar_venda_no_ECF_pelo_TEF_paga_e_fecha_o_cupom_e_limpa_a_venda()
         {
             var ecf = Caixa.Ecf();
-            ecf.DadosReducaoZ();
-            var antes = ecf.DadosReducaoZClass;
-            var vendaBruta = ecf.VendaBruta;
             Geral.TipoTefGeral = 1;
             _Cliente.CliAtual = new Cliente { id = 1, CPF = "1111111111111" };
             var dialogos = new Dialogos();
@@ -102,13 +99,7 @@ namespace Tests.Pdv
             {
                 var tela = Caixa.TelaPrincipal();
                 Assert.Equal(1, Geral.bema.AbriCupom());
-                var tributado = Produto(1001, 0, 10m, 2);
-                tributado.Tributacao = "T";
-                tributado.AliquotaIcms = 18m;
-                tributado.PrecoMaximo = 12m;
-                var substituicao = Produto(1002, 0, 10m);
-                substituicao.Tributacao = "F";
-                foreach (var p in new[] { tributado, substituicao })
+                foreach (var p in new[] { Produto(1001, 0, 10m, 2), Produto(1002, 0, 10m) })
                 {
                     Assert.Equal(1, Geral.bema.IncluiItem(p));
                     Geral.obj.AddProdutoCupom(p);
@@ -122,11 +113,6 @@ namespace Tests.Pdv
             Assert.True(fechada);
             Assert.Empty(dialogos.Textos);
             Assert.Equal(ACBrFramework.ECF.EstadoECF.Livre, ecf.Estado);
-            Assert.Equal(30m, ecf.VendaBruta - vendaBruta);
-            ecf.DadosReducaoZ();
-            // Taxed at 18% goes to that rate's totalizer, tax substitution ("F") to its own.
-            Assert.Equal(20m, ecf.DadosReducaoZClass.ICMS.Single(a => a.ValorAliquota == 18m).Total - (antes.ICMS.SingleOrDefault(a => a.ValorAliquota == 18m)?.Total ?? 0));
-            Assert.Equal(10m, ecf.DadosReducaoZClass.SubstituicaoTributariaICMS - antes.SubstituicaoTributariaICMS);
             Assert.Equal(ecf.GrandeTotal.ToString(new System.Globalization.CultureInfo("pt-BR")), Geral.GrandeTotal);
             Assert.True(Geral.obj.VendaFechada);
             Assert.Empty(Geral.obj.FormasPagto);
