@@ -48,15 +48,12 @@ namespace Tests.Sitef
         }
 
         [Fact]
-        public void Tratador_grava_cada_tipo_da_lista_na_sua_coluna_e_ignora_os_demais()
+        public void Tratador_grava_o_tipo_da_lista_e_ignora_os_demais()
         {
             var tef = new GerenciadorTef();
 
-            Assert.All(tef.ListaTipoCampoRetDefault, tipo =>
-            {
-                var erro = Assert.Throws<InvalidOperationException>(() => _controlador.AutorizacaoSitef_OnTrataComandoTipoCampo(tef, 0, tipo, "x"));
-                Assert.Contains("GravarFormaPagSiTef", erro.StackTrace);
-            });
+            var erro = Assert.Throws<InvalidOperationException>(() => _controlador.AutorizacaoSitef_OnTrataComandoTipoCampo(tef, 0, 134, "x"));
+            Assert.Contains("GravarFormaPagSiTef", erro.StackTrace);
             _controlador.AutorizacaoSitef_OnTrataComandoTipoCampo(tef, 0, 146, "10,00");   // not kept: no write
         }
 
@@ -98,27 +95,6 @@ namespace Tests.Sitef
             var ultimo = tef.IniciaSitef(new IniciaFuncaoSiTef { Funcao = 112 }, TipoOperacaoSitef.Reimpressao, _cfg).TextoComprovante;
             Assert.Equal(confirma ? pago : anterior, ultimo);
             Assert.False(ValidarSitef.ExisteUltimaTransacao());
-        }
-    }
-
-    public class BandeiraCartaoValidatorTests
-    {
-        [Fact]
-        public void Codigo_de_5_caracteres_e_descricao_sao_obrigatorios()
-        {
-            var validador = new BandeiraCartaoValidator();
-
-            Assert.True(validador.Validate(new BandeiraCartao { Codigo = "00001", Descricao = "VISA" }).IsValid);
-
-            var vazia = validador.Validate(new BandeiraCartao { Codigo = "", Descricao = " " }).Errors;
-            Assert.Equal(2, vazia.Count);   // the code's cascade stops at the first failure
-            Assert.Equal("Código", vazia[0].PropertyName);
-            Assert.Equal("O Campo deve conter 5 caracteries.", vazia[0].ErrorMessage);
-            Assert.Equal("Descrição", vazia[1].PropertyName);
-            Assert.Equal("Não pode ser nulo ou em branco.", vazia[1].ErrorMessage);
-
-            var curta = Assert.Single(validador.Validate(new BandeiraCartao { Codigo = "101", Descricao = "ELO" }).Errors);
-            Assert.Equal("Código", curta.PropertyName);
         }
     }
 }

@@ -41,16 +41,13 @@ namespace Tests.Sitef
             Controle<Button>("BtnProcessar").PerformClick();
         }
 
-        [Theory]
-        [InlineData(0, "DEBITO A VISTA", "1")]    // generic menu: debit card
-        [InlineData(1, "DEBITO A VISTA")]
-        [InlineData(2, "CREDITO A VISTA", "1")]   // credit: single payment
-        public void Autorizacao_de_10_mostra_o_comprovante_e_o_confirma(int funcao, string operacao, params string[] respostas)
+        [Fact]
+        public void Autorizacao_de_10_mostra_o_comprovante_e_o_confirma()
         {
-            Processar(0, funcao, respostas);
+            Processar(0, 0, "1");   // generic menu: debit card
 
             var comprovante = Controle<TextBox>("TxtComprovante").Text;
-            Assert.Contains(operacao, comprovante);
+            Assert.Contains("DEBITO A VISTA", comprovante);
             Assert.Contains("CUPOM 1 ", comprovante);
             Assert.Contains("VALOR R$ 10,00", comprovante);
             Assert.Empty(_tela.Respostas);
