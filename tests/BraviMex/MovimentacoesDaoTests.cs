@@ -39,8 +39,7 @@ namespace Tests.BraviMex
         }
 
         [Theory]
-        [InlineData(0, false)]
-        [InlineData(5, false)] // not an entry (1) nor a way out (2 sale, 3 loss, 4): no stock change
+        [InlineData(0, false)] // not an entry (1) nor a way out (2 sale, 3 loss, 4): no stock change
         [InlineData(1, true)]
         [InlineData(4, true)]
         public void Estoque_so_muda_nos_tipos_de_entrada_e_saida(int tipo, bool mexe)

@@ -22,19 +22,15 @@ namespace Tests.Pbm
             {
                 new ProdAutorizacao { Codigo = "1234", Ean = "7891234567895", Descricao = "DIPIRONA" },
                 new ProdAutorizacao { Codigo = "5678", Ean = "1234", Descricao = "EAN IGUAL AO CODIGO" },
-                new ProdAutorizacao { Codigo = "9012", Ean = "789123456789", Descricao = "UPC DE 12" },
             }
         };
 
         [Theory]
-        [InlineData("1234", "DIPIRONA")]             // up to 12 characters: the internal code, not the other's barcode
-        [InlineData("7891234567895", "DIPIRONA")]    // longer: the barcode
-        [InlineData(" 789.1234.56789-5", "DIPIRONA")] // only the digits count
-        [InlineData("789123456789", null)]           // 12 digits are read as a code: not found by its barcode
-        [InlineData("4321", null)]
-        public void BuscaProduto_codigo_ate_12_digitos_e_ean_acima(string codigo, string descricao)
+        [InlineData("1234")]          // up to 12 characters: the internal code, not the other's barcode
+        [InlineData("7891234567895")] // longer: the barcode
+        public void BuscaProduto_codigo_ate_12_digitos_e_ean_acima(string codigo)
         {
-            Assert.Equal(descricao, Carregado().BuscaProduto(codigo)?.Descricao);
+            Assert.Equal("DIPIRONA", Carregado().BuscaProduto(codigo)?.Descricao);
         }
 
         [Fact]

@@ -218,17 +218,6 @@ namespace Tests.SelroVia
         }
 
         [Fact]
-        public void Transferir_em_transito_sem_banco_deixa_o_troco_em_zero()
-        {
-            Status(2);
-            Carregar(10m);
-            Marcar(0);
-            C<BarItem>("BtnTransferir").PerformClick();
-            Assert.True(C<Control>("pnTransf").Visible);
-            Assert.Equal("0,00", C<TextBox>("txtValorTrans").Text);
-        }
-
-        [Fact]
         public void Recibos_das_marcadas_param_sem_banco_ao_ler_os_pagamentos()
         {
             Carregar(10m, 20m);

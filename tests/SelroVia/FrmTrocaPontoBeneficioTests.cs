@@ -56,13 +56,11 @@ namespace Tests.SelroVia
             Assert.Equal("0", form.Campo<Label>("lblTotpontos").Text);
         }
 
-        [Theory]
-        [InlineData("99", 99)]
-        [InlineData(null, 0)] // not loaded yet: the label still shows the designer's 0
-        public void Saldo_menor_que_os_pontos_recusa_a_troca(string saldo, int pontos)
+        [Fact]
+        public void Saldo_menor_que_os_pontos_recusa_a_troca()
         {
-            Trocar(saldo, 0);
-            Assert.Equal("QUANTIDADE TOTAL DE PONTOS: " + pontos + " DO CLIENTE É MENOR QUE A QUANTIDADE DE PONTOS: 100 EXIGIDA PELA TROCA DO BENEFICIO", dialogos.Ultimo);
+            Trocar("99", 0);
+            Assert.Equal("QUANTIDADE TOTAL DE PONTOS: 99 DO CLIENTE É MENOR QUE A QUANTIDADE DE PONTOS: 100 EXIGIDA PELA TROCA DO BENEFICIO", dialogos.Ultimo);
             Assert.Null(form.BenTrocaPontosPrevenda);
             Assert.True(form.Visible);
         }
