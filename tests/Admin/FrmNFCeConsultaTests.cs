@@ -70,7 +70,7 @@ namespace Tests.Admin
         }
 
         [Fact]
-        public void Enviar_contingencias_so_em_modo_contingencia_e_depois_da_consulta()
+        public void Enviar_contingencias_so_em_modo_contingencia_pergunta_e_o_envio_para_sem_banco()
         {
             Assert.False(form.Campo<ButtonItem>("btnEnviarContigencias").Visible);
             using (var contingencia = new FrmNFCeConsulta { _consultarContigencia = true })
@@ -78,8 +78,11 @@ namespace Tests.Admin
                 contingencia.Show();
                 var enviar = contingencia.Campo<ButtonItem>("btnEnviarContigencias");
                 Assert.True(enviar.Visible);
+                Tests.Pdv.Caixa.Definir(contingencia, "lstNotas", new List<NFCeCab> { new NFCeCab { CodEmpresa = 1, NumLanc = 7, NumNF = "15", SerieNF = "1" } }); // as the query gives it
+                dialogos.Respostas.Enqueue("Sim");
                 enviar.Clicar();
-                Assert.Empty(dialogos.Textos);
+                Assert.Contains("Deseja enviar todos os cupons que estão em contigência?", dialogos.Textos[0]);
+                Assert.Equal(Erro, dialogos.Ultimo);
             }
         }
     }
