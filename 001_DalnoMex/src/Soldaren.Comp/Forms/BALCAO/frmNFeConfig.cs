@@ -1,9 +1,9 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using NFCe.Classes.NFE;
 
 namespace Soldaren.Comp.Forms.BALCAO
@@ -13,30 +13,26 @@ namespace Soldaren.Comp.Forms.BALCAO
     /// store (A1 installed or A3 token); the chosen one's serial number becomes the terminal's certificate
     /// (NFCeConfig.AtualizarSerieCertDig), which the signing code then looks up by serial.
     /// </summary>
-    public class frmNFeConfig : Form
+    public partial class frmNFeConfig : OfficeForm
     {
-        private readonly DataGridView dgvCertificados = new DataGridView
-        {
-            Location = new Point(10, 10), Size = new Size(640, 250), ReadOnly = true, AllowUserToAddRows = false,
-            AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
-            RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
-        };
-
         public frmNFeConfig()
         {
-            Text = "SELECIONAR CERTIFICADO DIGITAL";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(660, 305);
-            var selecionar = new Button { Text = "&Selecionar", Location = new Point(480, 270), Size = new Size(80, 25) };
-            var cancela = new Button { Text = "Canc&ela", Location = new Point(570, 270), Size = new Size(80, 25), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { dgvCertificados, selecionar, cancela });
-            AcceptButton = selecionar;
-            CancelButton = cancela;
-            selecionar.Click += (s, e) => Selecionar();
-            dgvCertificados.CellDoubleClick += (s, e) => Selecionar();
-            Load += (s, e) => Carregar();
+            InitializeComponent();
+        }
+
+        private void frmNFeConfig_Load(object sender, EventArgs e)
+        {
+            Carregar();
+        }
+
+        private void btnSelecionar_Click(object sender, EventArgs e)
+        {
+            Selecionar();
+        }
+
+        private void dgvCertificados_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            Selecionar();
         }
 
         private void Carregar()
