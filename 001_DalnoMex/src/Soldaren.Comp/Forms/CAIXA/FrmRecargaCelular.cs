@@ -1,8 +1,8 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoMex;
+using DevExpress.XtraEditors;
 using Soldaren.Comp.Classes.Recarga;
 using SelroVia._ClassesUtil;
 
@@ -15,7 +15,7 @@ namespace Soldaren.Comp.Forms.CAIXA
     /// provider, or undone when the receipt could not be booked. TelaRecargaAberta is true while the screen
     /// is open, which keeps the shift from being closed.
     /// </summary>
-    public class FrmRecargaCelular : Form
+    public partial class FrmRecargaCelular : XtraForm
     {
         public static bool TelaRecargaAberta { get; private set; }
 
@@ -25,59 +25,54 @@ namespace Soldaren.Comp.Forms.CAIXA
         private readonly int _terminal;
         private readonly int _operador;
         private readonly Soldaren.Comp.Classes.Recarga.Recarga _rec = new Soldaren.Comp.Classes.Recarga.Recarga();
-        private readonly ComboBox cmbOperadora = new ComboBox { Location = new Point(90, 10), Width = 220, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "nome" };
-        private readonly ComboBox cmbValor = new ComboBox { Location = new Point(90, 40), Width = 220, DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly TextBox txtDDD = new TextBox { Location = new Point(90, 70), Width = 35, MaxLength = 2 };
-        private readonly TextBox txtFone = new TextBox { Location = new Point(135, 70), Width = 110, MaxLength = 9 };
 
         public FrmRecargaCelular(FrmPrincipal principal, int terminal, int operador)
         {
+            InitializeComponent();
             _principal = principal;
             _terminal = terminal;
             _operador = operador;
-            Name = "FrmRecargaCelular";
-            Text = "RECARGA CELULAR";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(325, 140);
-            cmbValor.Format += (s, e) =>
+        }
+
+        private void cmbValor_Format(object sender, ListControlConvertEventArgs e)
+        {
+            var produto = e.ListItem as cellcardProduto;
+            if (produto != null) e.Value = produto.nomeProduto + " - " + produto.face.ToString("C");
+        }
+
+        private void btnFechar_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void cmbOperadora_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            cmbValor.DataSource = (cmbOperadora.SelectedItem as cellcardOperadora)?.produto;
+        }
+
+        private void btnRecarregar_Click(object sender, EventArgs e)
+        {
+            Recarregar();
+        }
+
+        private void FrmRecargaCelular_Load(object sender, EventArgs e)
+        {
+            TelaRecargaAberta = true;
+            try
             {
-                var produto = e.ListItem as cellcardProduto;
-                if (produto != null) e.Value = produto.nomeProduto + " - " + produto.face.ToString("C");
-            };
-            var recarregar = new Button { Text = "&Recarregar", Location = new Point(140, 105), Size = new Size(85, 25) };
-            var fechar = new Button { Text = "&Fechar", Location = new Point(230, 105), Size = new Size(80, 25), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[]
+                cmbOperadora.DataSource = _rec.ConsultaOperadoras();
+            }
+            catch (Exception ex)
             {
-                new Label { Text = "Operadora", Location = new Point(10, 14), AutoSize = true }, cmbOperadora,
-                new Label { Text = "Valor", Location = new Point(10, 44), AutoSize = true }, cmbValor,
-                new Label { Text = "DDD / Fone", Location = new Point(10, 74), AutoSize = true }, txtDDD, txtFone,
-                recarregar, fechar
-            });
-            AcceptButton = recarregar;
-            CancelButton = fechar;
-            fechar.Click += (s, e) => Close();
-            cmbOperadora.SelectedIndexChanged += (s, e) => cmbValor.DataSource = (cmbOperadora.SelectedItem as cellcardOperadora)?.produto;
-            recarregar.Click += (s, e) => Recarregar();
-            Load += (s, e) =>
-            {
-                TelaRecargaAberta = true;
-                try
-                {
-                    cmbOperadora.DataSource = _rec.ConsultaOperadoras();
-                }
-                catch (Exception ex)
-                {
-                    Mbox.Show("Não foi possível consultar as operadoras de recarga - " + ex.Message, MboxBtn.Ok, MboxImg.Erro);
-                }
-            };
-            FormClosed += (s, e) =>
-            {
-                TelaRecargaAberta = false;
-                Geral.EmProcesso = false;
-                _principal.FechouTelaCarga(0);
-            };
+                Mbox.Show("Não foi possível consultar as operadoras de recarga - " + ex.Message, MboxBtn.Ok, MboxImg.Erro);
+            }
+        }
+
+        private void FrmRecargaCelular_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            TelaRecargaAberta = false;
+            Geral.EmProcesso = false;
+            _principal.FechouTelaCarga(0);
         }
 
         private void Recarregar()
