@@ -1,3 +1,4 @@
+using System;
 using DalnoMex.Base;
 
 namespace SelroVia._FormsUtil
@@ -6,14 +7,18 @@ namespace SelroVia._FormsUtil
     /// Asks for a user's login for a function (Funcao, e.g. "Entregador", names it in the title); the caller
     /// reads Valido, the user's Tipo (O operator, G manager, E courier…) and Login.
     /// </summary>
-    public class FrmLogin : FrmLoginWS
+    public partial class FrmLogin : FrmLoginWS
     {
         public string Funcao { get; set; }
 
         public FrmLogin()
         {
-            Name = "FrmLogin";
-            Load += (s, e) => Text = "LOGIN - " + Funcao;
+            InitializeComponent();
+        }
+
+        private void FrmLogin_Load(object sender, EventArgs e)
+        {
+            Text = "LOGIN - " + Funcao;
         }
     }
 }
