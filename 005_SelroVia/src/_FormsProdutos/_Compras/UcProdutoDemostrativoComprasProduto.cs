@@ -1,38 +1,15 @@
 using System.Windows.Forms;
 using BeltavikModel._NFe;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
 using MaximusHelper.Db;
 
 namespace SelroVia._FormsProdutos._Compras
 {
     /// <summary>The purchases statement of a product: its items in the entry invoices, the latest first.</summary>
-    public class UcProdutoDemostrativoComprasProduto : UserControl
+    public partial class UcProdutoDemostrativoComprasProduto : UserControl
     {
-        private readonly GridControl dgcCompras = new GridControl { Dock = DockStyle.Fill };
-        private readonly GridView dgvCompras = new GridView();
-
         public UcProdutoDemostrativoComprasProduto()
         {
-            dgcCompras.MainView = dgvCompras;
-            dgvCompras.OptionsBehavior.Editable = false;
-            var colunas = new[]
-            {
-                ("DataEmissao", "EMISSÃO", "d"), ("NumNF", "N° NFe", ""), ("NomePessoa", "FORNECEDOR", ""), ("CodEmpresa", "LOJA", ""),
-                ("Quantidade", "QTDE.", "N0"), ("ValorUnitario", "V. UNITÁRIO", "C2"), ("TotalItem", "TOTAL", "C2")
-            };
-            for (int i = 0; i < colunas.Length; i++)
-            {
-                var coluna = new GridColumn { FieldName = colunas[i].Item1, Caption = colunas[i].Item2, VisibleIndex = i };
-                if (colunas[i].Item3.Length > 0)
-                {
-                    coluna.DisplayFormat.FormatType = colunas[i].Item3 == "d" ? DevExpress.Utils.FormatType.DateTime : DevExpress.Utils.FormatType.Numeric;
-                    coluna.DisplayFormat.FormatString = colunas[i].Item3;
-                }
-                dgvCompras.Columns.Add(coluna);
-            }
-            Controls.Add(dgcCompras);
+            InitializeComponent();
         }
 
         public void Carregar(long codProduto)
