@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace SelroVia._ClassesUtil
@@ -67,7 +66,7 @@ namespace SelroVia._ClassesUtil
     /// The program's message box: shows the text with the icon and the buttons in a modal window,
     /// on the caller's thread, and returns the button chosen.
     /// </summary>
-    public static class Mbox
+    public static partial class Mbox
     {
         public static DialogResult Show(string texto, MboxBtn botoes = MboxBtn.OK, MboxImg icone = MboxImg.None, MboxTamanho tamanho = MboxTamanho.Normal, MboxRedimensionar redimensionar = MboxRedimensionar.Fit)
         {
@@ -88,86 +87,6 @@ namespace SelroVia._ClassesUtil
         public static DialogResult Show(string texto, MboxBtn botoes, MboxTamanho tamanho)
         {
             return Show(texto, botoes, MboxImg.None, tamanho);
-        }
-
-        private class Janela : Form
-        {
-            private const int Margem = 12;
-            private const int LadoIcone = 32;
-            private const int AlturaBotoes = 30;
-            private const int LarguraBotao = 90;
-
-            public Janela(string texto, MboxBtn botoes, MboxImg icone, MboxTamanho tamanho, MboxRedimensionar redimensionar)
-            {
-                Size medidas = tamanho == MboxTamanho.Pequena ? new Size(360, 160)
-                    : tamanho == MboxTamanho.Maior ? new Size(600, 260)
-                    : new Size(460, 200);
-
-                FormBorderStyle = FormBorderStyle.FixedDialog;
-                StartPosition = FormStartPosition.CenterScreen;
-                ControlBox = false;
-                ShowInTaskbar = false;
-                TopMost = true;
-                Font = new Font("Tahoma", 10F);
-                Text = string.Empty;
-
-                int xTexto = Margem;
-                Icon sistema = IconeDoSistema(icone);
-                if (sistema != null)
-                {
-                    Controls.Add(new PictureBox { Image = sistema.ToBitmap(), Bounds = new Rectangle(Margem, Margem, LadoIcone, LadoIcone) });
-                    xTexto += LadoIcone + Margem;
-                }
-
-                // Text that does not fit the window scrolls inside the panel.
-                texto = texto ?? string.Empty;
-                int larguraTexto = medidas.Width - xTexto - Margem;
-                int larguraRotulo = larguraTexto - SystemInformation.VerticalScrollBarWidth;
-                int alturaRotulo = TextRenderer.MeasureText(texto, Font, new Size(larguraRotulo, int.MaxValue), TextFormatFlags.WordBreak).Height;
-                int alturaTexto = medidas.Height - AlturaBotoes - 3 * Margem;
-                if (redimensionar == MboxRedimensionar.Fit)
-                {
-                    int alturaMaxima = Screen.PrimaryScreen.WorkingArea.Height * 3 / 4 - AlturaBotoes - 3 * Margem;
-                    alturaTexto = Math.Min(Math.Max(alturaRotulo, LadoIcone), alturaMaxima);
-                }
-
-                var painel = new Panel { AutoScroll = true, Bounds = new Rectangle(xTexto, Margem, larguraTexto, alturaTexto) };
-                painel.Controls.Add(new Label { Text = texto, Bounds = new Rectangle(0, 0, larguraRotulo, alturaRotulo) });
-                Controls.Add(painel);
-
-                ClientSize = new Size(medidas.Width, alturaTexto + AlturaBotoes + 3 * Margem);
-
-                int yBotoes = ClientSize.Height - Margem - AlturaBotoes;
-                if (botoes == MboxBtn.SimNao)
-                {
-                    AcceptButton = Botao("Sim", DialogResult.Yes, ClientSize.Width - 2 * (LarguraBotao + Margem), yBotoes);
-                    CancelButton = Botao("Não", DialogResult.No, ClientSize.Width - LarguraBotao - Margem, yBotoes);
-                }
-                else
-                {
-                    AcceptButton = CancelButton = Botao("OK", DialogResult.OK, ClientSize.Width - LarguraBotao - Margem, yBotoes);
-                }
-            }
-
-            private Button Botao(string texto, DialogResult resultado, int x, int y)
-            {
-                var botao = new Button { Text = texto, DialogResult = resultado, Bounds = new Rectangle(x, y, LarguraBotao, AlturaBotoes) };
-                Controls.Add(botao);
-                return botao;
-            }
-
-            private static Icon IconeDoSistema(MboxImg icone)
-            {
-                switch (icone)
-                {
-                    case MboxImg.Info:
-                    case MboxImg.Sucesso: return SystemIcons.Information;
-                    case MboxImg.Alerta: return SystemIcons.Warning;
-                    case MboxImg.Erro: return SystemIcons.Error;
-                    case MboxImg.Question: return SystemIcons.Question;
-                    default: return null;
-                }
-            }
         }
     }
 }
