@@ -1,5 +1,6 @@
-using System.Drawing;
+using System;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using SelroVia._ClassesUtil;
 
 namespace DalnoMex
@@ -9,11 +10,8 @@ namespace DalnoMex
     /// writes them on the current customer (_Cliente.CliAtual) for the coupon. Esc, or confirming an empty
     /// document, leaves the customer as it was.
     /// </summary>
-    public class FrmCPF : Form
+    public partial class FrmCPF : XtraForm
     {
-        private readonly TextBox txtNome = new TextBox { Location = new Point(90, 12), Width = 320, MaxLength = 60 };
-        private readonly TextBox txtCpf = new TextBox { Location = new Point(90, 42), Width = 160, MaxLength = 18 };
-
         public string Nome
         {
             get { return txtNome.Text; }
@@ -22,22 +20,13 @@ namespace DalnoMex
 
         public FrmCPF()
         {
-            Text = "CPF / CNPJ DO CLIENTE";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(420, 110);
-            var ok = new Button { Text = "&Confirma", Location = new Point(250, 75) };
-            var cancela = new Button { Text = "Canc&ela", Location = new Point(335, 75), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[]
-            {
-                new Label { Text = "Nome", Location = new Point(10, 15), AutoSize = true }, txtNome,
-                new Label { Text = "CPF / CNPJ", Location = new Point(10, 45), AutoSize = true }, txtCpf, ok, cancela
-            });
-            AcceptButton = ok;
-            CancelButton = cancela;
+            InitializeComponent();
             ActiveControl = txtCpf;
-            ok.Click += (s, e) => Confirmar();
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            Confirmar();
         }
 
         private void Confirmar()
