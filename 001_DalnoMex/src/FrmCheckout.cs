@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DalnoMex.ApiWsPbmCaixa;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using SelroVia._ClassesUtil;
 
 namespace DalnoMex
@@ -16,16 +17,10 @@ namespace DalnoMex
     /// does not check (_Terminal.GruposNConferir) count as checked. Retorno is true once every item is
     /// checked; Esc gives up with Retorno false.
     /// </summary>
-    public class FrmCheckout : Form
+    public partial class FrmCheckout : XtraForm
     {
         private readonly BindingList<ProdCheckout> _itens = new BindingList<ProdCheckout>();
         private readonly Dictionary<string, string> _eans = new Dictionary<string, string>();
-        private readonly TextBox txtCodigo = new TextBox { Dock = DockStyle.Top, Font = new Font("Microsoft Sans Serif", 14f) };
-        private readonly DataGridView dgv = new DataGridView
-        {
-            Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false, TabStop = false
-        };
 
         public bool Retorno { get; private set; }
 
@@ -36,36 +31,33 @@ namespace DalnoMex
 
         public FrmCheckout(List<Autorizacao> preVendas)
         {
-            Text = "CHECKOUT - CONFERÊNCIA DOS ITENS";
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(640, 420);
-            KeyPreview = true;
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Código", DataPropertyName = "Codigo", Width = 90 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Descrição", DataPropertyName = "Descricao", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Qtde", DataPropertyName = "Quant", Width = 60 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Conferido", DataPropertyName = "QuantConf", Width = 70 });
-            Controls.Add(dgv);
-            Controls.Add(txtCodigo);
+            InitializeComponent();
             ActiveControl = txtCodigo;
             Carregar(preVendas ?? new List<Autorizacao>());
             dgv.DataSource = _itens;
-            dgv.RowPrePaint += (s, e) =>
+        }
+
+        private void dgv_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+        {
+            var item = _itens[e.RowIndex];
+            dgv.Rows[e.RowIndex].DefaultCellStyle.BackColor = item.QuantConf >= item.Quant ? Color.PaleGreen : Color.White;
+        }
+
+        private void FrmCheckout_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+                Close();
+            else if (e.KeyCode == Keys.Enter)
             {
-                var item = _itens[e.RowIndex];
-                dgv.Rows[e.RowIndex].DefaultCellStyle.BackColor = item.QuantConf >= item.Quant ? Color.PaleGreen : Color.White;
-            };
-            KeyDown += (s, e) =>
-            {
-                if (e.KeyCode == Keys.Escape)
-                    Close();
-                else if (e.KeyCode == Keys.Enter)
-                {
-                    e.SuppressKeyPress = true;
-                    Conferir(txtCodigo.Text.Trim());
-                    txtCodigo.Clear();
-                }
-            };
-            Shown += (s, e) => Concluir();
+                e.SuppressKeyPress = true;
+                Conferir(txtCodigo.Text.Trim());
+                txtCodigo.Clear();
+            }
+        }
+
+        private void FrmCheckout_Shown(object sender, EventArgs e)
+        {
+            Concluir();
         }
 
         private void Carregar(List<Autorizacao> preVendas)

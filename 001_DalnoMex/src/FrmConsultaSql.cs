@@ -1,6 +1,7 @@
+using System;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace DalnoMex
 {
@@ -9,15 +10,8 @@ namespace DalnoMex
     /// column SourceMember, and Enter or a double-click returns the first column of the chosen row in
     /// Retorno (the code of what was picked). Esc leaves Retorno null.
     /// </summary>
-    public class FrmConsultaSql : Form
+    public partial class FrmConsultaSql : XtraForm
     {
-        private readonly TextBox txtFiltro = new TextBox { Dock = DockStyle.Top };
-        private readonly DataGridView dgv = new DataGridView
-        {
-            Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, MultiSelect = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
-        };
-
         public DataTable _DataSource { get; set; }
 
         public string SourceMember { get; set; }
@@ -26,31 +20,36 @@ namespace DalnoMex
 
         public FrmConsultaSql()
         {
-            Text = "CONSULTA";
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(640, 420);
-            KeyPreview = true;
-            Controls.Add(dgv);
-            Controls.Add(txtFiltro);
-            txtFiltro.TextChanged += (s, e) => Filtrar();
-            dgv.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Escolher(); };
-            KeyDown += (s, e) =>
+            InitializeComponent();
+        }
+
+        private void txtFiltro_TextChanged(object sender, EventArgs e)
+        {
+            Filtrar();
+        }
+
+        private void dgv_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0) Escolher();
+        }
+
+        private void FrmConsultaSql_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
             {
-                if (e.KeyCode == Keys.Enter)
-                {
-                    e.SuppressKeyPress = true;
-                    Escolher();
-                }
-                else if (e.KeyCode == Keys.Escape)
-                    Close();
-                else if (txtFiltro.Focused && (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up))
-                    dgv.Focus();
-            };
-            Load += (s, e) =>
-            {
-                dgv.DataSource = _DataSource?.DefaultView;
-                ActiveControl = txtFiltro;
-            };
+                e.SuppressKeyPress = true;
+                Escolher();
+            }
+            else if (e.KeyCode == Keys.Escape)
+                Close();
+            else if (txtFiltro.Focused && (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up))
+                dgv.Focus();
+        }
+
+        private void FrmConsultaSql_Load(object sender, EventArgs e)
+        {
+            dgv.DataSource = _DataSource?.DefaultView;
+            ActiveControl = txtFiltro;
         }
 
         private void Filtrar()

@@ -1,7 +1,8 @@
+using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using SelroVia._ClassesUtil;
 using Soldaren.Comp.Classes.Config;
 
@@ -14,12 +15,8 @@ namespace DalnoMex
     /// queued to print with the coupon. Retorno tells whether it was authorised; RetNSU is the
     /// authorisation number.
     /// </summary>
-    public class FrmConvenio : Form
+    public partial class FrmConvenio : XtraForm
     {
-        private readonly TextBox txtCartao = new TextBox { Location = new Point(100, 42), Width = 160, MaxLength = 10 };
-        private readonly NumericUpDown numParc = new NumericUpDown { Location = new Point(100, 72), Width = 60, Minimum = 1, Maximum = 99, Value = 1 };
-        private readonly Label lblValor = new Label { Location = new Point(10, 12), AutoSize = true };
-
         public long NumPrevenda { get; set; }
 
         public decimal Valor { get; set; }
@@ -32,32 +29,22 @@ namespace DalnoMex
 
         public FrmConvenio()
         {
-            Text = "CONVÊNIO";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(350, 140);
-            lblValor.Font = new Font(Font, FontStyle.Bold);
-            var ok = new Button { Text = "&Confirma", Location = new Point(180, 105) };
-            var cancela = new Button { Text = "Canc&ela", Location = new Point(265, 105), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[]
-            {
-                lblValor,
-                new Label { Text = "Cartão", Location = new Point(10, 45), AutoSize = true }, txtCartao,
-                new Label { Text = "Parcelas", Location = new Point(10, 75), AutoSize = true }, numParc, ok, cancela
-            });
-            AcceptButton = ok;
-            CancelButton = cancela;
+            InitializeComponent();
             ActiveControl = txtCartao;
-            ok.Click += (s, e) => Autorizar();
-            Load += (s, e) =>
-            {
-                lblValor.Text = "VALOR R$ " + Valor.ToString("N2");
-                // The customer of the sale, when a member, is the likely card holder.
-                var cliente = _Cliente.CliAtual;
-                if (!string.IsNullOrEmpty(cliente.CodConvenio) && cliente.CodConvenio != "0")
-                    txtCartao.Text = cliente.id.ToString();
-            };
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            Autorizar();
+        }
+
+        private void FrmConvenio_Load(object sender, EventArgs e)
+        {
+            lblValor.Text = "VALOR R$ " + Valor.ToString("N2");
+            // The customer of the sale, when a member, is the likely card holder.
+            var cliente = _Cliente.CliAtual;
+            if (!string.IsNullOrEmpty(cliente.CodConvenio) && cliente.CodConvenio != "0")
+                txtCartao.Text = cliente.id.ToString();
         }
 
         private void Autorizar()
