@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BRINOFEN.Tef.SiTef;
 using DalnoMex.ControladorTef;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using MaximusHelper.Db;
 using SelroVia._ClassesUtil;
 
@@ -18,56 +18,52 @@ namespace DalnoMex
     /// CAIXA..FormaPagtoBandeiraSitef (CodFormaPagto, CodBandeira). The store's own brands (beyond SiTef's
     /// catalogue) are added or removed here too.
     /// </summary>
-    public class FrmAssociacaoFormaPagamento : Form
+    public partial class FrmAssociacaoFormaPagamento : XtraForm
     {
         private readonly DbHelper _db = new DbHelper();
-        private readonly ComboBox cmbFormaPagto = Combo(10, 10, 300);
-        private readonly ComboBox cmbBandeira = Combo(10, 250, 300);
-        private readonly ListBox lstAssociadas = new ListBox { Location = new Point(10, 40), Size = new Size(400, 200) };
-        private readonly TextBox txtCodigo = new TextBox { Location = new Point(70, 320), Width = 60, MaxLength = 5 };
-        private readonly TextBox txtDescricao = new TextBox { Location = new Point(200, 320), Width = 210 };
         private List<BandeiraCartao> _bandeiras = new List<BandeiraCartao>();
 
         public FrmAssociacaoFormaPagamento()
         {
-            Text = "ASSOCIAÇÃO DE BANDEIRAS SITEF ÀS FORMAS DE PAGAMENTO";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(510, 390);
+            InitializeComponent();
             Icon = Properties.Resources.Maximus_CAIXA_Cor_Forte;
-            cmbFormaPagto.DisplayMember = "Descricao";
-            cmbFormaPagto.ValueMember = "Codigo";
             cmbFormaPagto.DataSource = _FormaPagto.FormasPgto.FindAll(f => f.Codigo > 0);
-            cmbBandeira.DisplayMember = lstAssociadas.DisplayMember = "Descricao";
-            var associar = new Button { Text = "&Associar", Location = new Point(320, 249), Size = new Size(90, 23) };
-            var remover = new Button { Text = "&Remover", Location = new Point(420, 40), Size = new Size(80, 23) };
-            var incluir = new Button { Text = "&Incluir", Location = new Point(420, 319), Size = new Size(80, 23) };
-            var excluir = new Button { Text = "E&xcluir bandeira", Location = new Point(10, 355), Size = new Size(110, 25) };
-            var sair = new Button { Text = "&Sair", Location = new Point(420, 355), Size = new Size(80, 25), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[]
-            {
-                cmbFormaPagto, lstAssociadas, remover, cmbBandeira, associar,
-                new Label { Text = "Nova bandeira da loja", Location = new Point(10, 295), AutoSize = true },
-                new Label { Text = "Código", Location = new Point(10, 323), AutoSize = true }, txtCodigo,
-                new Label { Text = "Descrição", Location = new Point(140, 323), AutoSize = true }, txtDescricao,
-                incluir, excluir, sair
-            });
-            CancelButton = sair;
-            cmbFormaPagto.SelectedIndexChanged += (s, e) => CarregarAssociadas();
-            associar.Click += (s, e) => Gravar("INSERT INTO CAIXA..FormaPagtoBandeiraSitef (CodFormaPagto, CodBandeira) SELECT @CodFormaPagto, @CodBandeira " +
-                                               "WHERE NOT EXISTS (SELECT 1 FROM CAIXA..FormaPagtoBandeiraSitef WHERE CodFormaPagto = @CodFormaPagto AND CodBandeira = @CodBandeira)",
-                                               cmbBandeira.SelectedItem as BandeiraCartao);
-            remover.Click += (s, e) => Gravar("DELETE FROM CAIXA..FormaPagtoBandeiraSitef WHERE CodFormaPagto = @CodFormaPagto AND CodBandeira = @CodBandeira",
-                                              lstAssociadas.SelectedItem as BandeiraCartao);
-            incluir.Click += (s, e) => IncluirBandeira();
-            excluir.Click += (s, e) => ExcluirBandeira();
-            Load += (s, e) => CarregarBandeiras();
+            // Wired after the data source: binding it selects the first method, which must not read the
+            // associations before the form opens (Load reads the brands, then them).
+            cmbFormaPagto.SelectedIndexChanged += cmbFormaPagto_SelectedIndexChanged;
         }
 
-        private static ComboBox Combo(int x, int y, int largura)
+        private void cmbFormaPagto_SelectedIndexChanged(object sender, EventArgs e)
         {
-            return new ComboBox { Location = new Point(x, y), Width = largura, DropDownStyle = ComboBoxStyle.DropDownList };
+            CarregarAssociadas();
+        }
+
+        private void btnAssociar_Click(object sender, EventArgs e)
+        {
+            Gravar("INSERT INTO CAIXA..FormaPagtoBandeiraSitef (CodFormaPagto, CodBandeira) SELECT @CodFormaPagto, @CodBandeira " +
+                   "WHERE NOT EXISTS (SELECT 1 FROM CAIXA..FormaPagtoBandeiraSitef WHERE CodFormaPagto = @CodFormaPagto AND CodBandeira = @CodBandeira)",
+                   cmbBandeira.SelectedItem as BandeiraCartao);
+        }
+
+        private void btnRemover_Click(object sender, EventArgs e)
+        {
+            Gravar("DELETE FROM CAIXA..FormaPagtoBandeiraSitef WHERE CodFormaPagto = @CodFormaPagto AND CodBandeira = @CodBandeira",
+                   lstAssociadas.SelectedItem as BandeiraCartao);
+        }
+
+        private void btnIncluir_Click(object sender, EventArgs e)
+        {
+            IncluirBandeira();
+        }
+
+        private void btnExcluir_Click(object sender, EventArgs e)
+        {
+            ExcluirBandeira();
+        }
+
+        private void FrmAssociacaoFormaPagamento_Load(object sender, EventArgs e)
+        {
+            CarregarBandeiras();
         }
 
         /// <summary>SiTef's catalogue and the store's brands; a code in both is shown once.</summary>
