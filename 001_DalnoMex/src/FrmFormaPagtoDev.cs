@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using MaximusHelper;
 using MaximusHelper.Db;
 using NFCe.Classes.Cupom;
@@ -19,19 +19,11 @@ namespace DalnoMex
     /// CAIXA..DevolucaoFormaPagto under the pre-sale's number. FormasPagtosDev is the text of the parts
     /// for the return slip; IsCancelado is true when the operator gives up.
     /// </summary>
-    public class FrmFormaPagtoDev : Form
+    public partial class FrmFormaPagtoDev : XtraForm
     {
         private readonly decimal _valor;
         private readonly long _numPrevenda;
         private readonly BindingList<FormaPagto> _partes = new BindingList<FormaPagto>();
-        private readonly ComboBox cmbForma = new ComboBox { Location = new Point(10, 35), Width = 220, DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly NumericUpDown numValor = new NumericUpDown { Location = new Point(240, 35), Width = 100, DecimalPlaces = 2, Maximum = decimal.MaxValue };
-        private readonly Label lblRestante = new Label { Location = new Point(10, 230), AutoSize = true, Font = new Font("Microsoft Sans Serif", 10f, FontStyle.Bold) };
-        private readonly DataGridView dgv = new DataGridView
-        {
-            Location = new Point(10, 65), Size = new Size(420, 155), ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false
-        };
 
         public bool IsCancelado { get; private set; } = true;
 
@@ -39,38 +31,30 @@ namespace DalnoMex
 
         public FrmFormaPagtoDev(decimal valor, long numPrevenda)
         {
+            InitializeComponent();
             _valor = valor;
             _numPrevenda = numPrevenda;
-            Text = "FORMAS DE PAGAMENTO DA DEVOLUÇÃO";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(440, 290);
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Forma", DataPropertyName = "Descricao", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Valor", DataPropertyName = "Valor", Width = 100, DefaultCellStyle = { Format = "N2" } });
+            lblValor.Text = "VALOR DA DEVOLUÇÃO R$ " + valor.ToString("N2");
             dgv.DataSource = _partes;
-            cmbForma.DisplayMember = "Descricao";
             cmbForma.DataSource = _FormaPagto.FormasPgto.FindAll(f => f.Codigo >= 0);
-            var adicionar = new Button { Text = "&Adicionar", Location = new Point(350, 34) };
-            var remover = new Button { Text = "&Remover", Location = new Point(10, 255) };
-            var ok = new Button { Text = "&Confirma", Location = new Point(270, 255) };
-            var cancela = new Button { Text = "Canc&ela", Location = new Point(355, 255), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[]
-            {
-                new Label { Text = "VALOR DA DEVOLUÇÃO R$ " + valor.ToString("N2"), Location = new Point(10, 10), AutoSize = true },
-                cmbForma, numValor, adicionar, dgv, lblRestante, remover, ok, cancela
-            });
-            AcceptButton = adicionar;
-            CancelButton = cancela;
-            adicionar.Click += (s, e) => Adicionar();
-            remover.Click += (s, e) =>
-            {
-                if (dgv.CurrentRow != null)
-                    _partes.RemoveAt(dgv.CurrentRow.Index);
-                AtualizarRestante();
-            };
-            ok.Click += (s, e) => Confirmar();
             AtualizarRestante();
+        }
+
+        private void btnAdicionar_Click(object sender, EventArgs e)
+        {
+            Adicionar();
+        }
+
+        private void btnRemover_Click(object sender, EventArgs e)
+        {
+            if (dgv.CurrentRow != null)
+                _partes.RemoveAt(dgv.CurrentRow.Index);
+            AtualizarRestante();
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            Confirmar();
         }
 
         private decimal Restante => _valor - _partes.Sum(p => p.Valor);
