@@ -1,5 +1,6 @@
-using System.Drawing;
+using System;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace DalnoMex
 {
@@ -8,35 +9,24 @@ namespace DalnoMex
     /// caller sets the question with SetarMensagem and reads Retorno, which is empty when the operator
     /// gives up (Esc).
     /// </summary>
-    public class FrmInput : Form
+    public partial class FrmInput : XtraForm
     {
-        private readonly Label lblMensagem = new Label { Location = new Point(10, 10), Size = new Size(400, 20) };
-        private readonly TextBox txtValor = new TextBox { Location = new Point(10, 35), Width = 400 };
-
         public string Retorno { get; private set; } = string.Empty;
 
         public FrmInput()
         {
-            Text = "INFORME";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(420, 100);
-            var ok = new Button { Text = "&Confirma", Location = new Point(250, 65) };
-            var cancela = new Button { Text = "Canc&ela", Location = new Point(335, 65), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { lblMensagem, txtValor, ok, cancela });
-            AcceptButton = ok;
-            CancelButton = cancela;
-            ok.Click += (s, e) =>
-            {
-                Retorno = txtValor.Text.Trim();
-                DialogResult = DialogResult.OK;
-            };
+            InitializeComponent();
         }
 
         public void SetarMensagem(string mensagem)
         {
             lblMensagem.Text = mensagem;
+        }
+
+        private void btnConfirma_Click(object sender, EventArgs e)
+        {
+            Retorno = txtValor.Text.Trim();
+            DialogResult = DialogResult.OK;
         }
     }
 }

@@ -1,5 +1,6 @@
-using System.Drawing;
+using System;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace DalnoMex
 {
@@ -7,37 +8,35 @@ namespace DalnoMex
     /// Asks which kind of card payment to start on SiTef. Retorno is the SiTef function code of the choice
     /// (2 debit, 3 credit, 122 digital wallet / Pix) and the dialog ends with OK; Esc leaves Retorno at 0.
     /// </summary>
-    public class FrmTipoCartaoTef : Form
+    public partial class FrmTipoCartaoTef : XtraForm
     {
         public int Retorno { get; private set; }
 
         public FrmTipoCartaoTef()
         {
-            Text = "TIPO DE CARTÃO";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(330, 90);
-            KeyPreview = true;
-            AdicionarOpcao("&1 - DÉBITO", 2, 10);
-            AdicionarOpcao("&2 - CRÉDITO", 3, 115);
-            AdicionarOpcao("&3 - CARTEIRA / PIX", 122, 220);
-            var cancela = new Button { Text = "Canc&ela", Location = new Point(220, 60), Size = new Size(100, 25), DialogResult = DialogResult.Cancel };
-            Controls.Add(cancela);
-            CancelButton = cancela;
-            KeyDown += (s, e) =>
-            {
-                if (e.KeyCode == Keys.D1 || e.KeyCode == Keys.NumPad1) Escolher(2);
-                else if (e.KeyCode == Keys.D2 || e.KeyCode == Keys.NumPad2) Escolher(3);
-                else if (e.KeyCode == Keys.D3 || e.KeyCode == Keys.NumPad3) Escolher(122);
-            };
+            InitializeComponent();
         }
 
-        private void AdicionarOpcao(string texto, int funcao, int x)
+        private void btnDebito_Click(object sender, EventArgs e)
         {
-            var botao = new Button { Text = texto, Location = new Point(x, 10), Size = new Size(100, 45) };
-            botao.Click += (s, e) => Escolher(funcao);
-            Controls.Add(botao);
+            Escolher(2);
+        }
+
+        private void btnCredito_Click(object sender, EventArgs e)
+        {
+            Escolher(3);
+        }
+
+        private void btnCarteira_Click(object sender, EventArgs e)
+        {
+            Escolher(122);
+        }
+
+        private void FrmTipoCartaoTef_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.D1 || e.KeyCode == Keys.NumPad1) Escolher(2);
+            else if (e.KeyCode == Keys.D2 || e.KeyCode == Keys.NumPad2) Escolher(3);
+            else if (e.KeyCode == Keys.D3 || e.KeyCode == Keys.NumPad3) Escolher(122);
         }
 
         private void Escolher(int funcao)
