@@ -10,12 +10,11 @@ namespace DalnoMex
     /// Operador. With Geral.obj.ParametroLogin "O" (opening a shift) the user must be an operator, a manager
     /// or an administrator.
     /// </summary>
-    public class FrmLogin : FrmLoginWS
+    public partial class FrmLogin : FrmLoginWS
     {
         public FrmLogin()
         {
-            Name = "FrmLogin";
-            Text = "LOGIN";
+            InitializeComponent();
         }
 
         protected override void OnShown(EventArgs e)

@@ -1,6 +1,5 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace DalnoMex
 {
@@ -8,11 +7,8 @@ namespace DalnoMex
     /// Progress window shown while a TEF or pre-sale operation runs: shows Mensagem, and closes itself
     /// once the caller sets blnFim.
     /// </summary>
-    public class FrmMensProgTEF : Form
+    public partial class FrmMensProgTEF : XtraForm
     {
-        private readonly Label lblMensagem;
-        private readonly Timer tmrFim;
-
         /// <summary>Set by the caller when the operation has ended; the window then closes.</summary>
         public bool blnFim;
 
@@ -23,23 +19,8 @@ namespace DalnoMex
         /// <param name="topo">Whether the window stays above the other windows.</param>
         public FrmMensProgTEF(bool topo)
         {
-            Name = "FrmMensProgTEF";
-            Text = "Aguarde";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            ControlBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(420, 90);
+            InitializeComponent();
             TopMost = topo;
-            ShowInTaskbar = false;
-            lblMensagem = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Font = new Font(Font.FontFamily, 11f, FontStyle.Bold) };
-            Controls.Add(lblMensagem);
-            tmrFim = new Timer { Interval = 200, Enabled = true };
-            tmrFim.Tick += (s, e) =>
-            {
-                if (!blnFim) return;
-                tmrFim.Enabled = false;
-                Close();
-            };
         }
 
         public string Mensagem
@@ -52,11 +33,11 @@ namespace DalnoMex
             }
         }
 
-        protected override void Dispose(bool disposing)
+        private void tmrFim_Tick(object sender, EventArgs e)
         {
-            if (disposing)
-                tmrFim.Dispose();
-            base.Dispose(disposing);
+            if (!blnFim) return;
+            tmrFim.Enabled = false;
+            Close();
         }
     }
 }
