@@ -1,10 +1,9 @@
 using System;
 using System.Data;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 using BRINOFEN.Tef.SiTef;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using MaximusHelper.Db;
 using SelroVia._ClassesUtil;
 
@@ -15,35 +14,32 @@ namespace DalnoMex
     /// comes as yyyyMMddHHmmss), with the card brand named; the first or second receipt of the chosen one
     /// can be printed again.
     /// </summary>
-    public class FrmListarSiTEF : Form
+    public partial class FrmListarSiTEF : XtraForm
     {
-        private readonly DateTimePicker dtData = new DateTimePicker { Location = new Point(50, 10), Width = 110, Format = DateTimePickerFormat.Short };
-        private readonly DataGridView dgvTransacoes = new DataGridView
-        {
-            Location = new Point(10, 40), Size = new Size(760, 360), ReadOnly = true, AllowUserToAddRows = false,
-            AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
-            RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells
-        };
-
         public FrmListarSiTEF()
         {
-            Text = "TRANSAÇÕES SITEF";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(780, 445);
-            Icon = Properties.Resources.Maximus_CAIXA_Cor_Forte;
-            var pesquisar = new Button { Text = "&Pesquisar", Location = new Point(170, 9), Size = new Size(85, 23) };
-            var via1 = new Button { Text = "&1ª via", Location = new Point(510, 410), Size = new Size(80, 25) };
-            var via2 = new Button { Text = "&2ª via", Location = new Point(600, 410), Size = new Size(80, 25) };
-            var sair = new Button { Text = "&Sair", Location = new Point(690, 410), Size = new Size(80, 25), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { new Label { Text = "Data", Location = new Point(10, 14), AutoSize = true }, dtData, pesquisar, dgvTransacoes, via1, via2, sair });
-            AcceptButton = pesquisar;
-            CancelButton = sair;
-            pesquisar.Click += (s, e) => Pesquisar();
-            via1.Click += (s, e) => Reimprimir(PersistenciaSiTef.RetonaComprovante1);
-            via2.Click += (s, e) => Reimprimir(PersistenciaSiTef.RetonaComprovante2);
-            Load += (s, e) => Pesquisar();
+            InitializeComponent();
+            this.Icon = Properties.Resources.Maximus_CAIXA_Cor_Forte;
+        }
+
+        private void FrmListarSiTEF_Load(object sender, EventArgs e)
+        {
+            Pesquisar();
+        }
+
+        private void btnPesquisar_Click(object sender, EventArgs e)
+        {
+            Pesquisar();
+        }
+
+        private void btnVia1_Click(object sender, EventArgs e)
+        {
+            Reimprimir(PersistenciaSiTef.RetonaComprovante1);
+        }
+
+        private void btnVia2_Click(object sender, EventArgs e)
+        {
+            Reimprimir(PersistenciaSiTef.RetonaComprovante2);
         }
 
         private void Pesquisar()

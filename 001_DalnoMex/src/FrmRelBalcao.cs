@@ -1,7 +1,6 @@
 using System;
 using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using MaximusHelper.Db;
 using SelroVia._ClassesUtil;
 
@@ -12,55 +11,43 @@ namespace DalnoMex
     /// exchanges…): the operator prints the chosen one, or all, on the till's printer, and each printed one
     /// gets Status 1.
     /// </summary>
-    public class FrmRelBalcao : Form
+    public partial class FrmRelBalcao : XtraForm
     {
         private readonly DbHelper _db = new DbHelper();
-        private readonly DataGridView dgvImpressoes = new DataGridView
-        {
-            Location = new Point(10, 10), Size = new Size(250, 390), ReadOnly = true, AllowUserToAddRows = false,
-            AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
-            AutoGenerateColumns = false, RowHeadersVisible = false
-        };
-        private readonly TextBox txtRelatorio = new TextBox
-        {
-            Location = new Point(270, 10), Size = new Size(420, 390), Multiline = true, ReadOnly = true, WordWrap = false,
-            ScrollBars = ScrollBars.Both, Font = new Font(FontFamily.GenericMonospace, 9f), BackColor = Color.White
-        };
 
         public FrmRelBalcao()
         {
-            Text = "IMPRESSÕES PENDENTES";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(700, 445);
-            dgvImpressoes.Columns.Add(new DataGridViewTextBoxColumn
-            {
-                HeaderText = "Data", DataPropertyName = "Data", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill,
-                DefaultCellStyle = { Format = "dd/MM/yyyy HH:mm:ss" }
-            });
-            var imprimir = new Button { Text = "&Imprimir", Location = new Point(430, 410), Size = new Size(80, 25) };
-            var todas = new Button { Text = "Imprimir &todas", Location = new Point(515, 410), Size = new Size(90, 25) };
-            var sair = new Button { Text = "&Sair", Location = new Point(610, 410), Size = new Size(80, 25), DialogResult = DialogResult.Cancel };
-            var atualizar = new Button { Text = "&Atualizar", Location = new Point(10, 410), Size = new Size(80, 25) };
-            Controls.AddRange(new Control[] { dgvImpressoes, txtRelatorio, atualizar, imprimir, todas, sair });
-            CancelButton = sair;
-            dgvImpressoes.SelectionChanged += (s, e) => txtRelatorio.Text = Convert.ToString(Selecionada()?["Relatorio"]).Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
-            atualizar.Click += (s, e) => Carregar();
-            imprimir.Click += (s, e) =>
-            {
-                var linha = Selecionada();
-                if (linha != null)
-                    Imprimir(linha);
-                Carregar();
-            };
-            todas.Click += (s, e) =>
-            {
-                foreach (DataRowView linha in ((DataTable)dgvImpressoes.DataSource).DefaultView)
-                    Imprimir(linha.Row);
-                Carregar();
-            };
-            Load += (s, e) => Carregar();
+            InitializeComponent();
+        }
+
+        private void FrmRelBalcao_Load(object sender, EventArgs e)
+        {
+            Carregar();
+        }
+
+        private void dgvImpressoes_SelectionChanged(object sender, EventArgs e)
+        {
+            txtRelatorio.Text = Convert.ToString(Selecionada()?["Relatorio"]).Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
+        }
+
+        private void btnAtualizar_Click(object sender, EventArgs e)
+        {
+            Carregar();
+        }
+
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            var linha = Selecionada();
+            if (linha != null)
+                Imprimir(linha);
+            Carregar();
+        }
+
+        private void btnTodas_Click(object sender, EventArgs e)
+        {
+            foreach (DataRowView linha in ((DataTable)dgvImpressoes.DataSource).DefaultView)
+                Imprimir(linha.Row);
+            Carregar();
         }
 
         private DataRow Selecionada()

@@ -1,9 +1,9 @@
 using System;
 using System.Data;
-using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 
 namespace DalnoMex
 {
@@ -12,47 +12,37 @@ namespace DalnoMex
     /// shift on that day, reopened in FrmFechamentoOperador for viewing and reprint, and the sales by
     /// salesperson, shown on screen with the option to print.
     /// </summary>
-    public class FrmRelatorios : Form
+    public partial class FrmRelatorios : XtraForm
     {
-        private readonly ComboBox cmbOperador = new ComboBox { Location = new Point(80, 10), Width = 250, DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly DateTimePicker dtData = new DateTimePicker { Location = new Point(80, 40), Width = 110, Format = DateTimePickerFormat.Short };
-
         public FrmRelatorios()
         {
-            Text = "RELATÓRIOS DO OPERADOR";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(345, 145);
-            var fechamento = new Button { Text = "&Fechamento do operador", Location = new Point(10, 75), Size = new Size(160, 25) };
-            var vendas = new Button { Text = "&Vendas por vendedor", Location = new Point(175, 75), Size = new Size(160, 25) };
-            var sair = new Button { Text = "&Sair", Location = new Point(255, 110), Size = new Size(80, 25) };
-            Controls.AddRange(new Control[]
-            {
-                new Label { Text = "Operador", Location = new Point(10, 14), AutoSize = true }, cmbOperador,
-                new Label { Text = "Data", Location = new Point(10, 44), AutoSize = true }, dtData,
-                fechamento, vendas, sair
-            });
-            CancelButton = sair;
-            sair.Click += (s, e) => Close();
-            fechamento.Click += (s, e) =>
-            {
-                if (cmbOperador.SelectedValue == null) return;
-                new FrmFechamentoOperador(Convert.ToInt32(cmbOperador.SelectedValue), dtData.Value.Date) { Icon = Icon }.ShowDialog();
-            };
-            vendas.Click += (s, e) =>
-            {
-                var data = dtData.Value.ToString("dd/MM/yyyy");
-                MostrarVendas(_Pdv.VendaPorVendedor(data, data), data, this);
-            };
-            Load += (s, e) =>
-            {
-                cmbOperador.DisplayMember = "Nome_usr";
-                cmbOperador.ValueMember = "Codigo_usr";
-                var operadores = _Operador.Listar();
-                cmbOperador.DataSource = operadores;
-                cmbOperador.SelectedValue = Convert.ChangeType(Geral.operador, operadores.Columns["Codigo_usr"].DataType);
-            };
+            InitializeComponent();
+        }
+
+        private void FrmRelatorios_Load(object sender, EventArgs e)
+        {
+            cmbOperador.DisplayMember = "Nome_usr";
+            cmbOperador.ValueMember = "Codigo_usr";
+            var operadores = _Operador.Listar();
+            cmbOperador.DataSource = operadores;
+            cmbOperador.SelectedValue = Convert.ChangeType(Geral.operador, operadores.Columns["Codigo_usr"].DataType);
+        }
+
+        private void btnSair_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void btnFechamento_Click(object sender, EventArgs e)
+        {
+            if (cmbOperador.SelectedValue == null) return;
+            new FrmFechamentoOperador(Convert.ToInt32(cmbOperador.SelectedValue), dtData.Value.Date) { Icon = Icon }.ShowDialog();
+        }
+
+        private void btnVendas_Click(object sender, EventArgs e)
+        {
+            var data = dtData.Value.ToString("dd/MM/yyyy");
+            MostrarVendas(_Pdv.VendaPorVendedor(data, data), data, this);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using MaximusHelper.Db;
 using Soldaren.Comp.Classes.Caixa;
 
@@ -12,56 +11,42 @@ namespace DalnoMex
     /// (CAIXA..AbertFechamentoCaixa); the chosen shift's closing is reopened in FrmFechamentoOperadorNovo for
     /// viewing and reprint, and its sales by salesperson are shown with the option to print.
     /// </summary>
-    public class FrmRelatoriosNovo : Form
+    public partial class FrmRelatoriosNovo : XtraForm
     {
-        private readonly DateTimePicker dtInicial = new DateTimePicker { Location = new Point(80, 10), Width = 110, Format = DateTimePickerFormat.Short };
-        private readonly DateTimePicker dtFinal = new DateTimePicker { Location = new Point(225, 10), Width = 110, Format = DateTimePickerFormat.Short };
-        private readonly DataGridView dgvTurnos = new DataGridView
-        {
-            Location = new Point(10, 40), Size = new Size(430, 220), ReadOnly = true, AllowUserToAddRows = false,
-            AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
-            AutoGenerateColumns = false, RowHeadersVisible = false
-        };
-
         public FrmRelatoriosNovo()
         {
-            Text = "RELATÓRIOS DO OPERADOR - TURNOS";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(450, 305);
+            InitializeComponent();
             dtInicial.Value = DateTime.Today.AddDays(-7);
-            dgvTurnos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Abertura", DataPropertyName = "DataAbertura", Width = 150, DefaultCellStyle = { Format = "dd/MM/yyyy HH:mm:ss" } });
-            dgvTurnos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Fechamento", DataPropertyName = "DataFechamento", Width = 150, DefaultCellStyle = { Format = "dd/MM/yyyy HH:mm:ss" } });
-            dgvTurnos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Terminal", DataPropertyName = "CodTerminal", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
-            var pesquisar = new Button { Text = "&Pesquisar", Location = new Point(345, 9), Size = new Size(95, 23) };
-            var fechamento = new Button { Text = "&Fechamento", Location = new Point(10, 270), Size = new Size(110, 25) };
-            var vendas = new Button { Text = "&Vendas por vendedor", Location = new Point(125, 270), Size = new Size(140, 25) };
-            var sair = new Button { Text = "&Sair", Location = new Point(360, 270), Size = new Size(80, 25) };
-            Controls.AddRange(new Control[]
-            {
-                new Label { Text = "Período de", Location = new Point(10, 14), AutoSize = true }, dtInicial,
-                new Label { Text = "até", Location = new Point(198, 14), AutoSize = true }, dtFinal,
-                pesquisar, dgvTurnos, fechamento, vendas, sair
-            });
-            AcceptButton = pesquisar;
-            CancelButton = sair;
-            sair.Click += (s, e) => Close();
-            pesquisar.Click += (s, e) => Pesquisar();
-            fechamento.Click += (s, e) =>
-            {
-                var turno = Selecionado();
-                if (turno != null)
-                    new FrmFechamentoOperadorNovo(turno, true) { Icon = Icon }.ShowDialog();
-            };
-            vendas.Click += (s, e) =>
-            {
-                var turno = Selecionado();
-                if (turno != null)
-                    FrmRelatorios.MostrarVendas(_Pdv.VendaPorOperadorNovo(turno.DataAbertura, turno.DataFechamento.Value),
-                                                turno.DataAbertura.ToString("dd/MM/yyyy HH:mm") + " a " + turno.DataFechamento.Value.ToString("dd/MM/yyyy HH:mm"), this);
-            };
-            Load += (s, e) => Pesquisar();
+        }
+
+        private void FrmRelatoriosNovo_Load(object sender, EventArgs e)
+        {
+            Pesquisar();
+        }
+
+        private void btnSair_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void btnPesquisar_Click(object sender, EventArgs e)
+        {
+            Pesquisar();
+        }
+
+        private void btnFechamento_Click(object sender, EventArgs e)
+        {
+            var turno = Selecionado();
+            if (turno != null)
+                new FrmFechamentoOperadorNovo(turno, true) { Icon = Icon }.ShowDialog();
+        }
+
+        private void btnVendas_Click(object sender, EventArgs e)
+        {
+            var turno = Selecionado();
+            if (turno != null)
+                FrmRelatorios.MostrarVendas(_Pdv.VendaPorOperadorNovo(turno.DataAbertura, turno.DataFechamento.Value),
+                                            turno.DataAbertura.ToString("dd/MM/yyyy HH:mm") + " a " + turno.DataFechamento.Value.ToString("dd/MM/yyyy HH:mm"), this);
         }
 
         private AbertFechamentoCaixa Selecionado()
