@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using Soldaren.Comp.Classes.Produtos;
 
 namespace DalnoMex
@@ -13,43 +13,33 @@ namespace DalnoMex
     /// part of the description, or a code or barcode, and Enter lists what matches; Enter or a double-click
     /// on a row picks it. _produto is the product picked (a copy), or null when the operator gives up.
     /// </summary>
-    public class FrmPesquisaProdutosVendas : Form
+    public partial class FrmPesquisaProdutosVendas : XtraForm
     {
-        private readonly TextBox txtPesquisa = new TextBox { Dock = DockStyle.Top };
-        private readonly DataGridView dgv = new DataGridView
-        {
-            Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, MultiSelect = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false
-        };
-
         public ProdutoGeral2 _produto;
 
         public FrmPesquisaProdutosVendas()
         {
-            Text = "PESQUISA DE PRODUTOS";
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(700, 450);
-            KeyPreview = true;
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Código", DataPropertyName = "CodProduto", Width = 80 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Descrição", DataPropertyName = "DescricaoProduto", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Preço", DataPropertyName = "Preco", Width = 90, DefaultCellStyle = { Format = "N2", Alignment = DataGridViewContentAlignment.MiddleRight } });
-            Controls.Add(dgv);
-            Controls.Add(txtPesquisa);
-            dgv.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Escolher(); };
-            KeyDown += (s, e) =>
-            {
-                if (e.KeyCode == Keys.Escape)
-                    Close();
-                else if (e.KeyCode == Keys.Enter)
-                {
-                    e.SuppressKeyPress = true;
-                    if (txtPesquisa.Focused) Pesquisar();
-                    else Escolher();
-                }
-                else if (txtPesquisa.Focused && e.KeyCode == Keys.Down)
-                    dgv.Focus();
-            };
+            InitializeComponent();
             ActiveControl = txtPesquisa;
+        }
+
+        private void dgv_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0) Escolher();
+        }
+
+        private void FrmPesquisaProdutosVendas_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+                Close();
+            else if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                if (txtPesquisa.Focused) Pesquisar();
+                else Escolher();
+            }
+            else if (txtPesquisa.Focused && e.KeyCode == Keys.Down)
+                dgv.Focus();
         }
 
         private void Pesquisar()
