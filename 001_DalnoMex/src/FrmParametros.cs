@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DalnoMex
@@ -7,29 +6,29 @@ namespace DalnoMex
     /// <summary>
     /// The terminal's settings: one tab per settings page, each page a borderless form of its own (the
     /// NFC-e settings of the terminal, and SEFAZ's web-service addresses, WSDLs and authorisers per state),
-    /// opened inside its tab the first time the tab is chosen.
+    /// opened inside its tab the first time the tab is chosen. It stays a plain Form (as FrmMudaVendedor): on an
+    /// XtraForm the shown page's bar shortcuts (F6 Gravar…) would also run with the focus on the tab strip;
+    /// they run only with the focus inside the page.
     /// </summary>
-    public class FrmParametros : Form
+    public partial class FrmParametros : Form
     {
-        private readonly TabControl tabPaginas = new TabControl { Dock = DockStyle.Fill };
-
         public FrmParametros()
         {
-            Text = "PARÂMETROS DO TERMINAL";
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(900, 620);
-            Pagina("NFC-e", () => new NFCe.Forms.FrmNFeConfig());
-            Pagina("Webservices", () => new NFCe.Forms.NFE.FrmSefazWSUrls());
-            Pagina("WSDL", () => new NFCe.Forms.NFE.FrmSefazXmlWsdl());
-            Pagina("UFs", () => new DalnoMex.Forms.ConfigSefaz.FrmSefazUFs());
-            Controls.Add(tabPaginas);
-            tabPaginas.SelectedIndexChanged += (s, e) => Abrir(tabPaginas.SelectedTab);
-            Load += (s, e) => Abrir(tabPaginas.SelectedTab);
+            InitializeComponent();
+            tabNFCe.Tag = new Func<Form>(() => new NFCe.Forms.FrmNFeConfig());
+            tabWebservices.Tag = new Func<Form>(() => new NFCe.Forms.NFE.FrmSefazWSUrls());
+            tabWsdl.Tag = new Func<Form>(() => new NFCe.Forms.NFE.FrmSefazXmlWsdl());
+            tabUFs.Tag = new Func<Form>(() => new DalnoMex.Forms.ConfigSefaz.FrmSefazUFs());
         }
 
-        private void Pagina(string titulo, Func<Form> criar)
+        private void FrmParametros_Load(object sender, EventArgs e)
         {
-            tabPaginas.TabPages.Add(new TabPage(titulo) { Tag = criar });
+            Abrir(tabPaginas.SelectedTab);
+        }
+
+        private void tabPaginas_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Abrir(tabPaginas.SelectedTab);
         }
 
         private static void Abrir(TabPage pagina)
