@@ -9,7 +9,7 @@ namespace Tests.Produtos
 {
     /// <summary>
     /// A one-request SOAP endpoint on 127.0.0.1 for the proxy tests: it keeps what the client sent and
-    /// answers with the given body inside a SOAP 1.1 envelope.
+    /// answers with the given body inside a SOAP 1.1 envelope (SOAP 1.2 with soap12).
     /// </summary>
     internal sealed class ServidorSoap : IDisposable
     {
@@ -18,9 +18,11 @@ namespace Tests.Produtos
 
         public string Url { get; }
         public string SoapAction { get; private set; }
+        public string TipoConteudo { get; private set; }
+        public string Agente { get; private set; }
         public string Requisicao { get; private set; }
 
-        public ServidorSoap(string corpoResposta)
+        public ServidorSoap(string corpoResposta, bool soap12 = false)
         {
             var porta = PortaLivre();
             Url = "http://127.0.0.1:" + porta + "/ws/Servico.asmx";
@@ -30,20 +32,23 @@ namespace Tests.Produtos
             {
                 var ctx = listener.GetContext();
                 SoapAction = ctx.Request.Headers["SOAPAction"];
+                TipoConteudo = ctx.Request.ContentType;
+                Agente = ctx.Request.UserAgent;
                 using (var leitor = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
                     Requisicao = leitor.ReadToEnd();
                 var resposta = Encoding.UTF8.GetBytes(
-                    "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" " +
+                    "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" +
+                    (soap12 ? "http://www.w3.org/2003/05/soap-envelope" : "http://schemas.xmlsoap.org/soap/envelope/") + "\" " +
                     "xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"><soap:Body>" +
                     corpoResposta + "</soap:Body></soap:Envelope>");
-                ctx.Response.ContentType = "text/xml; charset=utf-8";
+                ctx.Response.ContentType = soap12 ? "application/soap+xml; charset=utf-8" : "text/xml; charset=utf-8";
                 ctx.Response.ContentLength64 = resposta.Length;
                 ctx.Response.OutputStream.Write(resposta, 0, resposta.Length);
                 ctx.Response.Close();
             });
         }
 
-        private static int PortaLivre()
+        internal static int PortaLivre()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

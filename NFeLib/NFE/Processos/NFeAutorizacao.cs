@@ -1,8 +1,10 @@
+using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using System.Xml.Serialization;
 using NFeLib.NFE.BaseNF;
 using NFeLib.NFE.BaseNF.Servicos.Autorizacao;
+using NFCe.Classes.NFE.WebServices;
 using NFeLib.NFE.WebServices;
 
 namespace NFeLib.NFE.Processos
@@ -30,9 +32,9 @@ namespace NFeLib.NFE.Processos
 
         public void EnviarSefaz()
         {
-            var lote = "<enviNFe xmlns=\"" + Ns.NFe + "\" versao=\"" + ConfigServico.Versao + "\"><idLote>" + ServicoSefaz.IdLote() +
+            var lote = "<enviNFe xmlns=\"" + Ns.NFe + "\" versao=\"" + ConfigServico.Versao + "\"><idLote>" + DateTime.Now.ToString("yyMMddHHmmssfff") +
                        "</idLote><indSinc>1</indSinc>" + XmlDocAssinado.DocumentElement.OuterXml + "</enviNFe>";
-            RetornoSefaz = ServicoSefaz.Chamar<retEnviNFe>(ConfigServico, CertificadoDigital, "NFeAutorizacao4", "nfeAutorizacaoLote",
+            RetornoSefaz = WebRequestWS.Criar().Chamar<retEnviNFe>(ConfigServico, CertificadoDigital, "NFeAutorizacao4", "nfeAutorizacaoLote",
                 lote, "retEnviNFe", out _, out var erro);
             GetErros += erro;
         }

@@ -2,6 +2,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Xml.Serialization;
 using NFeLib.NFE.BaseNF;
 using NFeLib.NFE.BaseNF.Servicos.ConsSitNFe;
+using NFCe.Classes.NFE.WebServices;
 using NFeLib.NFE.WebServices;
 
 namespace NFeLib.NFE.Processos
@@ -32,7 +33,7 @@ namespace NFeLib.NFE.Processos
         {
             var consulta = "<consSitNFe xmlns=\"" + Ns.NFe + "\" versao=\"" + ConfigServico.Versao + "\"><tpAmb>" + ConfigServico.TipoAmbiente +
                            "</tpAmb><xServ>CONSULTAR</xServ><chNFe>" + ChaveNFe + "</chNFe></consSitNFe>";
-            RetornoSefaz = ServicoSefaz.Chamar<retConsSitNFe>(ConfigServico, CertificadoDigital, "NFeConsultaProtocolo4", "nfeConsultaNF",
+            RetornoSefaz = WebRequestWS.Criar().Chamar<retConsSitNFe>(ConfigServico, CertificadoDigital, "NFeConsultaProtocolo4", "nfeConsultaNF",
                 consulta, "retConsSitNFe", out _, out var erro);
             GetErros += erro;
         }

@@ -2,6 +2,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using System.Xml.Serialization;
 using NFeLib.NFE.BaseNF.Servicos.Inutilizacao;
+using NFCe.Classes.NFE.WebServices;
 using NFeLib.NFE.WebServices;
 
 namespace NFeLib.NFE.Processos
@@ -51,7 +52,7 @@ namespace NFeLib.NFE.Processos
 
         public void EnviarSefaz()
         {
-            RetornoSefaz = ServicoSefaz.Chamar<retInutNFe>(ConfigServico, CertificadoDigital, "NFeInutilizacao4", "nfeInutilizacaoNF",
+            RetornoSefaz = WebRequestWS.Criar().Chamar<retInutNFe>(ConfigServico, CertificadoDigital, "NFeInutilizacao4", "nfeInutilizacaoNF",
                 XmlInutilizacao.DocumentElement.OuterXml, "retInutNFe", out var xmlRetorno, out var erro);
             GetErros += erro;
             if (xmlRetorno == null) return;

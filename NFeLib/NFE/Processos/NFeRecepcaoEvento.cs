@@ -1,8 +1,10 @@
+using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using System.Xml.Serialization;
 using NFeLib.NFE.BaseNF;
 using NFeLib.NFE.BaseNF.Servicos.RecepcaoEvento;
+using NFCe.Classes.NFE.WebServices;
 using NFeLib.NFE.WebServices;
 
 namespace NFeLib.NFE.Processos
@@ -41,9 +43,9 @@ namespace NFeLib.NFE.Processos
         {
             var dados = EnvEvento
                 ? XmlEvento.DocumentElement.OuterXml
-                : "<envEvento xmlns=\"" + Ns.NFe + "\" versao=\"" + ConfigServico.Versao + "\"><idLote>" + ServicoSefaz.IdLote() + "</idLote>" +
+                : "<envEvento xmlns=\"" + Ns.NFe + "\" versao=\"" + ConfigServico.Versao + "\"><idLote>" + DateTime.Now.ToString("yyMMddHHmmssfff") + "</idLote>" +
                   XmlEvento.DocumentElement.OuterXml + "</envEvento>";
-            RetornoSefaz = ServicoSefaz.Chamar<retEnvEvento>(ConfigServico, CertificadoDigital, "NFeRecepcaoEvento4", "nfeRecepcaoEvento",
+            RetornoSefaz = WebRequestWS.Criar().Chamar<retEnvEvento>(ConfigServico, CertificadoDigital, "NFeRecepcaoEvento4", "nfeRecepcaoEvento",
                 dados, "retEnvEvento", out _, out var erro);
             GetErros += erro;
         }

@@ -10,7 +10,8 @@ namespace NFeLib.NFE.WebServices
         /// Builds the service configuration: the UF (abbreviation) gives the authorizer (SefazAut in normal
         /// issuing, tipoEmissao "1"; SefazCont in the others) and the IBGE code; the SefazWSUrls row
         /// of that authorizer with Servico = the TipoServico's name, the model and the environment gives the URL and
-        /// the version. With no row registered it throws the exception with what was missing.
+        /// the version, the SOAP call (NomeClasse, NomeMetodo, TagResultSoap, SoapAction) and, from SefazXmlWsdl,
+        /// the WSDL of that class and method. With no row registered it throws the exception with what was missing.
         /// </summary>
         public static ConfigWsUrls ConfigServico(string tipoEmissao, string uf, string tipoAmbiente, string modelo, TipoServico servico)
         {
@@ -29,7 +30,12 @@ namespace NFeLib.NFE.WebServices
                 Url = url.Url,
                 Versao = url.Versao,
                 TipoAmbiente = tipoAmbiente,
-                CodigoUf = sefazUf.CodUF
+                CodigoUf = sefazUf.CodUF,
+                NomeClasse = url.NomeClasse,
+                NomeMetodo = url.NomeMetodo,
+                TagResultSoap = url.TagResultSoap,
+                SoapAction = url.SoapAction,
+                Wsdl = SefazXmlWsdl.ListaServico().Find(w => w.NomeClasse == url.NomeClasse && w.NomeMetodo == url.NomeMetodo)?.Wsdl
             };
         }
     }

@@ -28,7 +28,7 @@ namespace NFCe.Classes.NFE
         /// <summary>tpAmb: "1" production, "2" homologation.</summary>
         public static string TipoAmbiente { get; set; }
 
-        /// <summary>Text of the item chosen on the screen (WebRequestWS or DynamicWS).</summary>
+        /// <summary>The SEFAZ client chosen on the screen, the class's full name (WebRequestWS or DynamicWS in NFCe.Classes.NFE.WebServices).</summary>
         public static string IWebService { get; set; }
 
         /// <summary>xJust of the invoices issued in contingency.</summary>
