@@ -817,6 +817,19 @@ namespace DalnoMex.NFCeClasses
             db.ExecuteNonQuery(cmd, eTipoReplicacao.Retaguarda, null, true);
         }
 
+        /// <summary>The key of an NFC-e issued in contingency, which changes with the issuing type.</summary>
+        public static void AtualizarChaveNFCe(int codEmpresa, long numLanc, string numNF, string chaveNFe)
+        {
+            IDbCommand cmd = DbHelper.CriarComando("Update Caixa..NFCeCab Set ChaveNFe = @chaveNFe Where CodEmpresa = @codEmpresa And NumLanc = @numLanc " +
+                                                   "And NumNF = @numNF And SerieNF = @NumSerie", 120, CommandType.Text);
+            cmd.AddParametros("@chaveNFe", chaveNFe);
+            cmd.AddParametros("@numNF", numNF);
+            cmd.AddParametros("@numLanc", numLanc);
+            cmd.AddParametros("@codEmpresa", codEmpresa);
+            cmd.AddParametros("@NumSerie", NFCeConfig.NFCeSerie);
+            new DbHelper().ExecuteNonQuery(cmd, eTipoReplicacao.Retaguarda, null, true);
+        }
+
         public static void AtualizarHoraEmissaoNFCe(int codEmpresa, long numLanc, string numNF, string horaEmissao)
         {
             StringBuilder sql = new StringBuilder();

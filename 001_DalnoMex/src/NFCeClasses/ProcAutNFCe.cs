@@ -187,7 +187,8 @@ namespace DalnoMex.NFCeClasses
         /// The invoice issued normally goes into off-line contingency: tpEmis 9, the justification from the
         /// configuration and the current time, which is also that of entry into contingency (dhCont); the key
         /// changes with the issuing type and the XML is signed again, as the DANFE carries the QR Code with its
-        /// DigestValue. An invoice that was already in contingency stays as it is.
+        /// DigestValue. The row keeps them all, the key too, from which the DANFE is reprinted. An invoice that was
+        /// already in contingency stays as it is.
         /// </summary>
         private void SemRespostaSefaz(ConfigWsUrls configServWebAut)
         {
@@ -212,6 +213,7 @@ namespace DalnoMex.NFCeClasses
 
             NFCeCab.AtualizarHoraEmissaoNFCe(cab.CodEmpresa, cab.NumLanc, cab.NumNF, cab.HoraEmissao);
             NFCeCab.AtualizarContigenciaNFCe(cab.CodEmpresa, cab.NumLanc, cab.NumNF, cab.JustContigencia);
+            NFCeCab.AtualizarChaveNFCe(cab.CodEmpresa, cab.NumLanc, cab.NumNF, cab.ChaveNFe);
             NFCeCab.AtualizarDigestValue(cab.CodEmpresa, cab.NumLanc, cab.NumNF, cab.DigestValue);
             cab.StatusNFCe = "I";
             _wsProcNFCe.AtivarRoboContigencia(cab.CodEmpresa, _Terminal.NumTerminal);
