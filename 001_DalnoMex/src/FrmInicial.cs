@@ -59,6 +59,7 @@ namespace DalnoMex
                 Geral.obj = new Objeto();
                 Geral.bema = new Bemafi32();
                 Geral.NumSerieECF = _Terminal.Nfce ? "NFCE0" + _Terminal.NumTerminal : _Terminal.Dados.NroECF;
+                NFCe.Classes.NFE.NFCeConfig.Config(_Terminal.NumTerminal);
 
                 Mensagem("Carregando produtos e formas de pagamento...");
                 _Produtos.Carregar();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Windows.Forms;
 using DalnoMex;
 using DalnoMex.Gerenciadores;
 using MaximusHelper;
@@ -52,6 +53,39 @@ namespace Tests.Pdv
             Assert.StartsWith("Não foi possível iniciar o sistema: ", Assert.Single(dialogos.Textos));
             Assert.False(Geral.UsrValido);
             Assert.Null(Geral.FrmP);
+        }
+
+        /// <summary>
+        /// The start with the database connection already made (Conectar returns at once when its string is
+        /// set), so that it goes on to load the terminal: with no database it stops at its first query that
+        /// fails (the terminal's own reading swallows its errors).
+        /// </summary>
+        private static FrmInicial Iniciar(Dialogos dialogos)
+        {
+            FrmInicial inicial = null;
+            _Persistencia.stringdeconexao1 = "sem servidor";
+            try
+            {
+                dialogos.Executar(() => Application.Run(inicial = new FrmInicial()));
+            }
+            finally
+            {
+                _Persistencia.stringdeconexao1 = null;
+            }
+            return inicial;
+        }
+
+        [Fact]
+        public void Inicio_carrega_a_configuracao_NFCe_com_o_terminal()
+        {
+            _Terminal.Nfce = true;
+            var dialogos = new Dialogos();
+
+            var inicial = Iniciar(dialogos);
+
+            // The NFC-e settings are the terminal's query that stops it, before the products are loaded.
+            Assert.Equal("Carregando o terminal...", Caixa.Campo<Label>(inicial, "lblMensagem").Text);
+            Assert.Equal("Não foi possível iniciar o sistema: " + SemBanco, Assert.Single(dialogos.Textos));
         }
 
         [Fact]
