@@ -59,6 +59,8 @@ namespace DalnoMex
                 Geral.obj = new Objeto();
                 Geral.bema = new Bemafi32();
                 Geral.NumSerieECF = _Terminal.Nfce ? "NFCE0" + _Terminal.NumTerminal : _Terminal.Dados.NroECF;
+                if (!_Terminal.Nfce) Geral.bema.BuscarImpBanco();
+                if (!_Terminal.Nfce && !UDataEcf.ACBrECF.Ativo) Geral.bema.Buscar();
                 NFCe.Classes.NFE.NFCeConfig.Config(_Terminal.NumTerminal);
 
                 Mensagem("Carregando produtos e formas de pagamento...");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
+using ACBrFramework.ECF;
 using DalnoMex;
 using DalnoMex.Gerenciadores;
 using MaximusHelper;
@@ -86,6 +87,21 @@ namespace Tests.Pdv
             // The NFC-e settings are the terminal's query that stops it, before the products are loaded.
             Assert.Equal("Carregando o terminal...", Caixa.Campo<Label>(inicial, "lblMensagem").Text);
             Assert.Equal("Não foi possível iniciar o sistema: " + SemBanco, Assert.Single(dialogos.Textos));
+        }
+
+        [Theory]
+        [InlineData("Epson", ModeloECF.Epson, "COM3")]
+        // With no printer saved the probe tries each model on COM1 to COM5; with no database to save the one it finds, it goes on to the last.
+        [InlineData("", ModeloECF.ESCEcf, "COM5")]
+        public void Inicio_de_terminal_ECF_ativa_a_impressora_salva_ou_a_procura(string marca, ModeloECF modelo, string porta)
+        {
+            _Terminal.Dados = new Terminal { MarcaImp = marca, PortaImp = "COM3" };
+
+            Iniciar(new Dialogos());
+
+            Assert.True(UDataEcf.ACBrECF.Ativo);
+            Assert.Equal(modelo, UDataEcf.ACBrECF.Modelo);
+            Assert.Equal(porta, UDataEcf.ACBrECF.Device.Porta);
         }
 
         [Fact]
