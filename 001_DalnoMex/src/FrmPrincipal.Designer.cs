@@ -331,7 +331,9 @@ namespace DalnoMex
             this.tpCaixaAberto.Controls.Add(this.LblSubTotal);
             this.tpCaixaAberto.Controls.Add(this.pbLogo);
             this.tpCaixaAberto.Controls.Add(this.LblInfoVendas);
+            this.tpCaixaAberto.Location = new System.Drawing.Point(4, 4);
             this.tpCaixaAberto.Name = "tpCaixaAberto";
+            this.tpCaixaAberto.Size = new System.Drawing.Size(1017, 638);
             this.tpCaixaAberto.Text = "Caixa aberto";
             // 
             // Label3: the message line, blinked by TmMensagem
@@ -444,7 +446,9 @@ namespace DalnoMex
             // tpCaixaFechado
             // 
             this.tpCaixaFechado.Controls.Add(this.lblCaixaFechado);
+            this.tpCaixaFechado.Location = new System.Drawing.Point(4, 4);
             this.tpCaixaFechado.Name = "tpCaixaFechado";
+            this.tpCaixaFechado.Size = new System.Drawing.Size(1017, 638);
             this.tpCaixaFechado.Text = "Caixa fechado";
             this.lblCaixaFechado.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblCaixaFechado.Font = new System.Drawing.Font("Tahoma", 28F, System.Drawing.FontStyle.Bold);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using ACBrFramework.ECF;
@@ -102,6 +103,28 @@ namespace Tests.Pdv
             Assert.True(UDataEcf.ACBrECF.Ativo);
             Assert.Equal(modelo, UDataEcf.ACBrECF.Modelo);
             Assert.Equal(porta, UDataEcf.ACBrECF.Device.Porta);
+        }
+
+        [Fact]
+        public void Abas_do_caixa_mostram_todos_os_controles_na_tela_de_1024x768()
+        {
+            new Dialogos().Executar(() =>
+            {
+                var tela = Caixa.TelaPrincipal();
+                // The form scales with its font, designed at 6x13 (Mono's is wider): a 1024x768 screen in its units.
+                var fonte = tela.CurrentAutoScaleDimensions;
+                tela.Size = Size.Round(new SizeF(1024 * fonte.Width / 6, 768 * fonte.Height / 13));
+                var abas = Caixa.Campo<TabControl>(tela, "TcCaixa");
+                // Its window lays the pages out, as showing the screen does, without the load (which needs the database).
+                Assert.NotEqual(IntPtr.Zero, abas.Handle);
+                foreach (TabPage pagina in abas.TabPages)
+                {
+                    Assert.Equal(abas.DisplayRectangle, pagina.Bounds);
+                    foreach (Control c in pagina.Controls)
+                        Assert.True(pagina.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Bounds + " fora de " + pagina.ClientRectangle);
+                }
+                tela.Dispose();
+            });
         }
 
         [Fact]
