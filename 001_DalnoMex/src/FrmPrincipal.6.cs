@@ -555,6 +555,24 @@ namespace DalnoMex
             f.ShowDialog();
         }
 
+        private void FrmPrincipal_KeyDown(object sender, KeyEventArgs e)
+        {
+            // F1 lists the menu items that carry a shortcut key, with the key.
+            if (e.KeyCode == Keys.F1)
+                Mbox.Show(string.Join(Environment.NewLine, Atalhos(MenuPrincipal.Items)));
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> Atalhos(ToolStripItemCollection itens)
+        {
+            foreach (ToolStripMenuItem item in itens.OfType<ToolStripMenuItem>())
+            {
+                if (item.ShortcutKeys != Keys.None)
+                    yield return item.ShortcutKeys + " - " + item.Text.Replace("&", "");
+                foreach (string atalho in Atalhos(item.DropDownItems))
+                    yield return atalho;
+            }
+        }
+
 
         /// <summary>
         /// Disposes the designer's components container along with the form.
