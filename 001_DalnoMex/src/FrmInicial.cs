@@ -58,6 +58,7 @@ namespace DalnoMex
                 _Terminal.Carregar();
                 Geral.obj = new Objeto();
                 Geral.bema = new Bemafi32();
+                Geral.frmTef = new FrmMensProgTEF();
                 Geral.NumSerieECF = _Terminal.Nfce ? "NFCE0" + _Terminal.NumTerminal : _Terminal.Dados.NroECF;
                 if (!_Terminal.Nfce) Geral.bema.BuscarImpBanco();
                 if (!_Terminal.Nfce && !UDataEcf.ACBrECF.Ativo) Geral.bema.Buscar();

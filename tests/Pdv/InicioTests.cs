@@ -106,6 +106,21 @@ namespace Tests.Pdv
         }
 
         [Fact]
+        public void Fechamento_sem_pre_venda_registrada_fecha_depois_do_inicio()
+        {
+            Iniciar(new Dialogos());
+
+            // Closing it ends the TEF progress window, which the start makes.
+            new Dialogos().Executar(() =>
+            {
+                using (var fechamento = new FrmFechamento(10m))
+                    Dialogos.Chamar(fechamento, typeof(Form), "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+            });
+
+            Assert.True(Geral.frmTef.blnFim);
+        }
+
+        [Fact]
         public void Abas_do_caixa_mostram_todos_os_controles_na_tela_de_1024x768()
         {
             new Dialogos().Executar(() =>
