@@ -48,7 +48,7 @@ namespace DalnoMex
         public static byte TipoTefGeral;
         public static GerenciadorTef GerenciadorTef;
         public static List<string> ViaTEf = new List<string>();
-        public static string CupomBema;
+        public static string CupomBema => NroCupom.ToString();
         public static string CupomConvenio;
 
         /// <summary>Readies a screen of the PDV: full screen, keys seen by the form first.</summary>

@@ -133,6 +133,18 @@ namespace Tests.Pdv
             Assert.Empty(Geral.obj.ProdutosCupom);
         }
 
+        [Fact]
+        public void Comprovante_vinculado_recebe_o_COO_do_cupom_aberto()
+        {
+            var ecf = Caixa.Ecf();
+            _Cliente.CliAtual = new Cliente { id = 1, CPF = "1111111111111" };
+
+            new Dialogos().Executar(() => Assert.Equal(1, Geral.bema.AbriCupom()));
+
+            // The linked receipts (Objeto's slips, the separation list's) pass Geral.CupomBema as the coupon's COO.
+            Assert.Equal(long.Parse(ecf.NumCOO).ToString(), Geral.CupomBema);
+        }
+
         [Theory]
         [InlineData("N", null, "1300102")]
         [InlineData("-", "", "1300101")]
