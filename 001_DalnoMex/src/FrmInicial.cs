@@ -1,8 +1,7 @@
 using System;
 using System.Configuration;
-using System.Drawing;
-using System.Windows.Forms;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using MaximusHelper;
 using SelroVia._ClassesUtil;
 
@@ -13,20 +12,11 @@ namespace DalnoMex
     /// program's .config), connects to the database, loads the terminal and the caches the sale uses, and
     /// logs the operator in. It closes with Geral.UsrValido set when the main screen may open.
     /// </summary>
-    public class FrmInicial : Form
+    public partial class FrmInicial : XtraForm
     {
-        private readonly Label lblMensagem;
-
         public FrmInicial()
         {
-            Name = "FrmInicial";
-            Text = "PDV";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            ControlBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(420, 90);
-            lblMensagem = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
-            Controls.Add(lblMensagem);
+            InitializeComponent();
         }
 
         private void Mensagem(string texto)
@@ -40,9 +30,8 @@ namespace DalnoMex
             return ConfigurationManager.AppSettings[chave].ToInt32();
         }
 
-        protected override void OnShown(EventArgs e)
+        private void FrmInicial_Shown(object sender, EventArgs e)
         {
-            base.OnShown(e);
             Geral.UsrValido = false;
             try
             {
