@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
+using System.Windows.Forms;
+using ACBrFramework.ECF;
 using DalnoMex;
 using DalnoMex.Gerenciadores;
 using MaximusHelper;
@@ -52,6 +55,91 @@ namespace Tests.Pdv
             Assert.StartsWith("Não foi possível iniciar o sistema: ", Assert.Single(dialogos.Textos));
             Assert.False(Geral.UsrValido);
             Assert.Null(Geral.FrmP);
+        }
+
+        /// <summary>
+        /// The start with the database connection already made (Conectar returns at once when its string is
+        /// set), so that it goes on to load the terminal: with no database it stops at its first query that
+        /// fails (the terminal's own reading swallows its errors).
+        /// </summary>
+        private static FrmInicial Iniciar(Dialogos dialogos)
+        {
+            FrmInicial inicial = null;
+            _Persistencia.stringdeconexao1 = "sem servidor";
+            try
+            {
+                dialogos.Executar(() => Application.Run(inicial = new FrmInicial()));
+            }
+            finally
+            {
+                _Persistencia.stringdeconexao1 = null;
+            }
+            return inicial;
+        }
+
+        [Fact]
+        public void Inicio_carrega_a_configuracao_NFCe_com_o_terminal()
+        {
+            _Terminal.Nfce = true;
+            var dialogos = new Dialogos();
+
+            var inicial = Iniciar(dialogos);
+
+            // The NFC-e settings are the terminal's query that stops it, before the products are loaded.
+            Assert.Equal("Carregando o terminal...", Caixa.Campo<Label>(inicial, "lblMensagem").Text);
+            Assert.Equal("Não foi possível iniciar o sistema: " + SemBanco, Assert.Single(dialogos.Textos));
+        }
+
+        [Theory]
+        [InlineData("Epson", ModeloECF.Epson, "COM3")]
+        // With no printer saved the probe tries each model on COM1 to COM5; with no database to save the one it finds, it goes on to the last.
+        [InlineData("", ModeloECF.ESCEcf, "COM5")]
+        public void Inicio_de_terminal_ECF_ativa_a_impressora_salva_ou_a_procura(string marca, ModeloECF modelo, string porta)
+        {
+            _Terminal.Dados = new Terminal { MarcaImp = marca, PortaImp = "COM3" };
+
+            Iniciar(new Dialogos());
+
+            Assert.True(UDataEcf.ACBrECF.Ativo);
+            Assert.Equal(modelo, UDataEcf.ACBrECF.Modelo);
+            Assert.Equal(porta, UDataEcf.ACBrECF.Device.Porta);
+        }
+
+        [Fact]
+        public void Fechamento_sem_pre_venda_registrada_fecha_depois_do_inicio()
+        {
+            Iniciar(new Dialogos());
+
+            // Closing it ends the TEF progress window, which the start makes.
+            new Dialogos().Executar(() =>
+            {
+                using (var fechamento = new FrmFechamento(10m))
+                    Dialogos.Chamar(fechamento, typeof(Form), "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+            });
+
+            Assert.True(Geral.frmTef.blnFim);
+        }
+
+        [Fact]
+        public void Abas_do_caixa_mostram_todos_os_controles_na_tela_de_1024x768()
+        {
+            new Dialogos().Executar(() =>
+            {
+                var tela = Caixa.TelaPrincipal();
+                // The form scales with its font, designed at 6x13 (Mono's is wider): a 1024x768 screen in its units.
+                var fonte = tela.CurrentAutoScaleDimensions;
+                tela.Size = Size.Round(new SizeF(1024 * fonte.Width / 6, 768 * fonte.Height / 13));
+                var abas = Caixa.Campo<TabControl>(tela, "TcCaixa");
+                // Its window lays the pages out, as showing the screen does, without the load (which needs the database).
+                Assert.NotEqual(IntPtr.Zero, abas.Handle);
+                foreach (TabPage pagina in abas.TabPages)
+                {
+                    Assert.Equal(abas.DisplayRectangle, pagina.Bounds);
+                    foreach (Control c in pagina.Controls)
+                        Assert.True(pagina.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Bounds + " fora de " + pagina.ClientRectangle);
+                }
+                tela.Dispose();
+            });
         }
 
         [Fact]
