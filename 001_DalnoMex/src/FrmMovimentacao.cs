@@ -70,6 +70,7 @@ namespace DalnoMex
                 Listar();
                 ActiveControl = numValor;
             };
+            FormClosed += (s, e) => Geral.EmProcesso = false;
         }
 
         private void Listar()

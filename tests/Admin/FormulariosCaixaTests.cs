@@ -73,6 +73,19 @@ namespace Tests.Admin
         }
 
         [Fact]
+        public void Movimentacao_ao_fechar_solta_os_relogios_da_tela_principal()
+        {
+            Geral.EmProcesso = true; // as the main screen's menu leaves it when it opens the form
+            using (var form = new FrmMovimentacao(false))
+            using (new Dialogos())
+            {
+                form.Show();
+                form.Close();
+                Assert.False(Geral.EmProcesso);
+            }
+        }
+
+        [Fact]
         public void Muda_vendedor_confirma_o_codigo_escolhido_e_sem_codigo_fica()
         {
             var vendedor = Geral.Vendedor;
