@@ -91,7 +91,7 @@ namespace DalnoMex
                 Mbox.Show("INFORME O TIPO E O VALOR DA MOVIMENTAÇÃO.", MboxBtn.OK, MboxImg.Alerta);
                 return;
             }
-            if (_Terminal.SenhaSangria)
+            if (_Terminal.SenhaSangria && tipo.Descricao.ToUpper().Contains("SANGRIA"))
             {
                 var login = new Base.FrmLoginWS { Mensagem = "Autorização para a movimentação do caixa." };
                 login.ShowDialog();

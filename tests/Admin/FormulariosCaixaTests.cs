@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DalnoMex;
+using DalnoMex.Gerenciadores;
 using DevExpress.XtraGrid;
 using Soldaren.Comp.Classes.Caixa;
 using Soldaren.Comp.Forms.CAIXA;
@@ -82,6 +84,35 @@ namespace Tests.Admin
                 form.Show();
                 form.Close();
                 Assert.False(Geral.EmProcesso);
+            }
+        }
+
+        [Fact]
+        public void Movimentacao_pede_a_senha_so_para_a_sangria()
+        {
+            var senha = _Terminal.SenhaSangria;
+            _Terminal.SenhaSangria = true;
+            try
+            {
+                using (var form = new FrmMovimentacao(false))
+                using (var dialogos = new Dialogos())
+                {
+                    form.Show();
+                    var tipo = form.Campo<ComboBox>("cmbTipo");
+                    tipo.DataSource = new List<DalnoMex.Movimentacao> { new DalnoMex.Movimentacao { Codigo = 1, Descricao = "SANGRIA" }, new DalnoMex.Movimentacao { Codigo = 2, Descricao = "SUPRIMENTO" } };
+                    form.Campo<NumericUpDown>("numValor").Value = 50;
+                    tipo.SelectedIndex = 1;
+                    Assert.Equal(SemBanco, Assert.Throws<InvalidOperationException>(() => form.Botao("Gravar").PerformClick()).Message);
+                    Assert.Empty(dialogos.Textos);
+
+                    tipo.SelectedIndex = 0;
+                    form.Botao("Gravar").PerformClick(); // the supervisor's login, left with Esc
+                    Assert.Contains("Autorização para a movimentação do caixa.", dialogos.Ultimo);
+                }
+            }
+            finally
+            {
+                _Terminal.SenhaSangria = senha;
             }
         }
 
