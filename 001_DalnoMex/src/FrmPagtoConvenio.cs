@@ -31,8 +31,11 @@ namespace DalnoMex
             public DateTime DataVencimento { get; set; }
             public double Valor { get; set; }
 
-            /// <summary>Interest due on the instalment. No rate is kept where the PDV reads, so it stays 0.</summary>
-            public double Juro { get; set; }
+            /// <summary>Interest kept on the instalment's row.</summary>
+            public double Juros { get; set; }
+
+            /// <summary>Interest due on the instalment: its row's interest once it is overdue.</summary>
+            public double Juro => DataVencimento < DateTime.Today ? Juros : 0;
 
             /// <summary>A open, P pending, B paid (returned purchases, D, are not listed).</summary>
             public string Status { get; set; }
@@ -180,7 +183,7 @@ namespace DalnoMex
             NomeConv = Convert.ToString(dados.Rows[0]["Nome"]);
             lblConveniado.Text = NomeConv + "   CRÉDITO " + dados.Rows[0]["Credito"].ToDecimal().ToString("N2") + "   SALDO " + dados.Rows[0]["Saldo"].ToDecimal().ToString("N2");
             _ltCc = new DbHelper().GetListaObjetos<ParcelaConvenio>(DbHelper.CriarComando(
-                "SELECT Autorizacao, Parcela, TotParc, Data, DataVencimento, Valor, Status, CodEmpresa FROM HISTORICO..ComprasConvenio " +
+                "SELECT Autorizacao, Parcela, TotParc, Data, DataVencimento, Valor, Juros, Status, CodEmpresa FROM HISTORICO..ComprasConvenio " +
                 "WHERE CodPessoa = @CodPessoa AND Status <> 'D' ORDER BY DataVencimento, Autorizacao, Parcela").AddParametro("@CodPessoa", codigo));
             dgv.DataSource = _ltCc;
             AtualizarSelecionado();

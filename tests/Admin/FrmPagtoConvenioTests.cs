@@ -81,6 +81,17 @@ namespace Tests.Admin
         }
 
         [Fact]
+        public void Parcela_vencida_soma_os_juros_da_sua_linha()
+        {
+            parcelas[0].Juros = 2.5; // overdue
+            parcelas[1].Juros = 1;   // not due yet
+            Carregar();
+            Marcar(0);
+            Marcar(1);
+            Assert.Equal("SELECIONADO R$ 152,50", form.Campo<Label>("lblSelecionado").Text);
+        }
+
+        [Fact]
         public void Receber_confere_o_desconto_pergunta_e_sem_banco_nao_baixa()
         {
             Carregar();
