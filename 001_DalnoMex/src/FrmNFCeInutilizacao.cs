@@ -79,7 +79,14 @@ namespace DalnoMex
 
         private void Pesquisar()
         {
-            dgvInutilizadas.DataSource = NFCeInutNF.Consulta(_Terminal.NumLoja, dtInicial.Value.Date, dtFinal.Value.Date.AddDays(1).AddSeconds(-1));
+            try
+            {
+                dgvInutilizadas.DataSource = NFCeInutNF.Consulta(_Terminal.NumLoja, dtInicial.Value.Date, dtFinal.Value.Date.AddDays(1).AddSeconds(-1));
+            }
+            catch (Exception ex)
+            {
+                Mbox.Show("Erro " + ex.Message, MboxBtn.OK, MboxImg.Alerta, MboxTamanho.Medio);
+            }
         }
 
         private void Inutilizar()
@@ -99,24 +106,31 @@ namespace DalnoMex
             if (Mbox.Show("Inutilizar os números " + numInicial.Value + " a " + numFinal.Value + " da série " + txtSerie.Text.Trim() + "?", MboxBtn.SimNao, MboxImg.Pergunta) != DialogResult.Yes)
                 return;
 
-            // One voiding is one NumLanc, with a row per number.
-            var numLanc = new NFCeInutNF().MaxValue("NumLanc") + 1;
-            var agora = DateTime.Now;
-            var lista = new List<NFCeInutNF>();
-            for (var numero = numInicial.Value; numero <= numFinal.Value; numero++)
-                lista.Add(new NFCeInutNF
-                {
-                    CodEmpresa = _Terminal.NumLoja, NumLanc = numLanc, NumNF = numero.ToString("0"), SerieNF = txtSerie.Text.Trim(),
-                    DataLanc = agora, Justificativa = justificativa.RemoverAcentos()
-                });
+            try
+            {
+                // One voiding is one NumLanc, with a row per number.
+                var numLanc = new NFCeInutNF().MaxValue("NumLanc") + 1;
+                var agora = DateTime.Now;
+                var lista = new List<NFCeInutNF>();
+                for (var numero = numInicial.Value; numero <= numFinal.Value; numero++)
+                    lista.Add(new NFCeInutNF
+                    {
+                        CodEmpresa = _Terminal.NumLoja, NumLanc = numLanc, NumNF = numero.ToString("0"), SerieNF = txtSerie.Text.Trim(),
+                        DataLanc = agora, Justificativa = justificativa.RemoverAcentos()
+                    });
 
-            var proc = new ProcInutNFCe();
-            proc.Enviar(lista);
-            if (!proc.ProcessoConcluido)
-                return;
-            Mbox.Show("Números inutilizados com sucesso!", MboxBtn.Ok, MboxImg.Sucesso);
-            txtJustificativa.Clear();
-            Pesquisar();
+                var proc = new ProcInutNFCe();
+                proc.Enviar(lista);
+                if (!proc.ProcessoConcluido)
+                    return;
+                Mbox.Show("Números inutilizados com sucesso!", MboxBtn.Ok, MboxImg.Sucesso);
+                txtJustificativa.Clear();
+                Pesquisar();
+            }
+            catch (Exception ex)
+            {
+                Mbox.Show("Erro " + ex.Message, MboxBtn.OK, MboxImg.Alerta, MboxTamanho.Medio);
+            }
         }
     }
 }

@@ -35,7 +35,6 @@ namespace Tests.Admin
                 case "FrmMudaVendedor": return new FrmMudaVendedor();
                 case "FrmAlterarMoeda": return new FrmAlterarMoeda();
                 case "FrmFechamentoOperador": return new FrmFechamentoOperador();
-                case "FrmNFCeInutilizacao": return new FrmNFCeInutilizacao();
                 default: return new FrmFechamentoOperadorNovo(new AbertFechamentoCaixa { DataAbertura = DateTime.Today }, false);
             }
         }
@@ -51,7 +50,6 @@ namespace Tests.Admin
         [InlineData("FrmAlterarMoeda")]            // today's card sales of the operator
         [InlineData("FrmFechamentoOperador")]      // the shift's closing
         [InlineData("FrmFechamentoOperadorNovo")]  // the 24-hour shift's closing
-        [InlineData("FrmNFCeInutilizacao")]        // the numbers voided in the period
         public void Abrir_para_sem_banco(string nome)
         {
             using (var form = Criar(nome))
@@ -238,6 +236,24 @@ namespace Tests.Admin
                 form.Campo<TextBox>("txtJustificativa").Text = justificativa;
                 form.Botao("Inutilizar").PerformClick();
                 Assert.Equal(aviso, dialogos.Ultimo);
+            }
+        }
+
+        [Fact]
+        public void Inutilizacao_sem_banco_mostra_o_erro_na_mensagem_do_programa()
+        {
+            using (var form = new FrmNFCeInutilizacao())
+            using (var dialogos = new Dialogos())
+            {
+                form.Show(); // the numbers voided in the period
+                Assert.EndsWith("Erro " + SemBanco, dialogos.Ultimo);
+
+                dialogos.Respostas.Enqueue("Sim");
+                form.Campo<TextBox>("txtSerie").Text = "1";
+                form.Campo<TextBox>("txtJustificativa").Text = "NUMERACAO PULADA NO SISTEMA";
+                form.Botao("Inutilizar").PerformClick();
+                Assert.EndsWith("Erro " + SemBanco, dialogos.Ultimo);
+                Assert.Empty(dialogos.Erros);
             }
         }
 
