@@ -4,8 +4,10 @@
  * that SitefLib makes through 001's CliSitef.cs from their own input (value, coupon, date, time
  * and the operator's answers). It keeps between calls the function in progress, the transaction
  * waiting for confirmation and the last confirmed receipt. The card is a test card, read at once.
- * Functions: 0 (menu: debit or credit), 2 debit, 3 credit, 110 management menu (communication
- * test, cancellation, reprint), 111 communication test, 112 reprint of the last receipt.
+ * Functions: 0 (menu: debit or credit), 2 debit, 3 credit, 122 digital wallet / Pix (its QR code
+ * returned as field 584 when the call asks {DevolveStringQRCode=1}, else left to the PinPad; paid at
+ * once), 110 management menu (communication test, cancellation, reprint), 111 communication test,
+ * 112 reprint of the last receipt.
  * Built with gcc by CliSiTef.targets into libCliSiTef32I.so; Mono loads it for "CliSitef32I.dll"
  * through the dllmap in 001_DalnoMex/DalnoMex.dll.config.
  */
@@ -30,7 +32,7 @@ static struct {
 } pendente;
 
 static struct {
-    int emCurso, funcao, etapa, aguarda, resultado, ncampos, proximo, aprovada;
+    int emCurso, funcao, etapa, aguarda, resultado, ncampos, proximo, aprovada, qrcode;
     long centavos;
     char cupom[32], data[16], hora[16], modalidade[3], dataOrig[16], docOrig[16];
     int parcelas, tipos[8];
@@ -85,6 +87,8 @@ static void aprova(int cancelamento)
                  t.docOrig, t.dataOrig, t.dataOrig + 2, t.dataOrig + 4);
     } else if (t.funcao == 2)
         snprintf(operacao, sizeof operacao, "DEBITO A VISTA");
+    else if (t.funcao == 122)
+        snprintf(operacao, sizeof operacao, "CARTEIRA DIGITAL");
     else if (t.parcelas > 1)
         snprintf(operacao, sizeof operacao, "CREDITO PARCELADO EM %d VEZES", t.parcelas);
     else
@@ -93,7 +97,7 @@ static void aprova(int cancelamento)
     if (!cancelamento) campo(100, t.modalidade);
     snprintf(texto, sizeof texto, "%s%s", t.data, t.hora);
     campo(105, texto);
-    if (!cancelamento) campo(132, "00001");          /* the test card's brand */
+    if (!cancelamento && t.funcao != 122) campo(132, "00001");   /* the test card's brand */
     campo(133, numero);
     campo(cancelamento ? 1321 : 134, host);
     if (!cancelamento) {
@@ -191,8 +195,9 @@ int IniciaFuncaoSiTefInterativo(int funcao, const char *valor, const char *cupom
     t.parcelas = 1;
     copia(t.modalidade, "00", sizeof t.modalidade);
     switch (funcao) {
-    case 0: case 2: case 3:
+    case 0: case 2: case 3: case 122:
         if ((t.centavos = centavos(valor)) <= 0) return -20;
+        t.qrcode = paramAdic && strstr(paramAdic, "DevolveStringQRCode=1");
         t.etapa = funcao == 0 ? MENU_PAGTO : funcao == 3 ? FORMA_CREDITO : INSIRA_CARTAO;
         break;
     case 110: t.etapa = MENU_GERENCIAL; break;
@@ -247,8 +252,15 @@ int ContinuaFuncaoSiTefInterativo(int *comando, int *tipoCampo, short *min, shor
         pede(comando, tipoCampo, min, max, buf, tam, 30, 516, 1, 12, "Numero do documento");
         break;
     case INSIRA_CARTAO:
+        if (t.funcao == 122 && t.qrcode == 1) {   /* the QR code for the caller to show */
+            *tipoCampo = 584;
+            snprintf(buf, tam, "PIX LOJA %s TERMINAL %s CUPOM %s VALOR %ld,%02ld", loja, terminal, t.cupom,
+                     t.centavos / 100, t.centavos % 100);
+            t.qrcode = 2;
+            break;
+        }
         *comando = 3;
-        snprintf(buf, tam, "Insira ou passe o cartao");
+        snprintf(buf, tam, t.funcao == 122 ? "Leia o QR Code com o celular" : "Insira ou passe o cartao");
         t.etapa = AGUARDA_CARTAO;
         break;
     case AGUARDA_CARTAO:           /* asks whether to stop waiting; the test card is read next */

@@ -48,6 +48,18 @@ namespace Tests.Sitef
         }
 
         [Fact]
+        public void Carteira_digital_devolve_o_qr_code_pedido_ao_tratador_que_grava_na_tabela()
+        {
+            var erro = Assert.Throws<InvalidOperationException>(() => _controlador.Autorizar(Venda("4"), 122, 1, true));
+
+            // The QR code asked for ({DevolveStringQRCode=1}) comes back first, before the wait for the payment.
+            Assert.Equal(SemBanco, erro.Message);
+            Assert.Contains("AutorizacaoSitef_OnTrataComandoTipoCampo", erro.StackTrace);
+            Assert.Empty(_tela.Mensagens);
+            Assert.Empty(_tela.Avisos);
+        }
+
+        [Fact]
         public void Tratador_grava_cada_tipo_da_lista_na_sua_coluna_e_ignora_os_demais()
         {
             var tef = new GerenciadorTef();
