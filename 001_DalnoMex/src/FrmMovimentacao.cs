@@ -1,8 +1,8 @@
 using System;
-using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DalnoMex.Gerenciadores;
+using DevExpress.XtraEditors;
 using SelroVia._ClassesUtil;
 using Soldaren.Comp.Classes.Caixa;
 
@@ -14,17 +14,9 @@ namespace DalnoMex
     /// (with a supervisor's login when the terminal asks a password for withdrawals) and prints its slip,
     /// and deletes one recorded by mistake.
     /// </summary>
-    public class FrmMovimentacao : Form
+    public partial class FrmMovimentacao : XtraForm
     {
         private readonly bool _caixaVinteQuatroHoras;
-        private readonly ComboBox cmbTipo = new ComboBox { Location = new Point(90, 12), Width = 250, DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly NumericUpDown numValor = new NumericUpDown { Location = new Point(90, 42), Width = 120, DecimalPlaces = 2, Maximum = 9999999 };
-        private readonly TextBox txtDescricao = new TextBox { Location = new Point(90, 72), Width = 390, MaxLength = 50 };
-        private readonly DataGridView dgv = new DataGridView
-        {
-            Location = new Point(10, 135), Size = new Size(470, 200), ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-            MultiSelect = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false
-        };
 
         public FrmMovimentacao() : this(false)
         {
@@ -34,43 +26,40 @@ namespace DalnoMex
         public FrmMovimentacao(bool caixaVinteQuatroHoras)
         {
             _caixaVinteQuatroHoras = caixaVinteQuatroHoras;
-            Name = "FrmMovimentacao";
-            Text = "MOVIMENTAÇÕES DO CAIXA";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(490, 380);
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Seq.", DataPropertyName = "Sequencia", Width = 45 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Data", DataPropertyName = "Data", Width = 110 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Descrição", DataPropertyName = "Descricao", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Valor", DataPropertyName = "Valor", Width = 80, DefaultCellStyle = { Format = "N2" } });
-            cmbTipo.DisplayMember = "Descricao";
-            var gravar = new Button { Text = "&Gravar", Location = new Point(310, 102) };
-            var excluir = new Button { Text = "E&xcluir", Location = new Point(10, 345) };
-            var fechar = new Button { Text = "&Fechar", Location = new Point(395, 345), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[]
-            {
-                new Label { Text = "Tipo", Location = new Point(10, 15), AutoSize = true }, cmbTipo,
-                new Label { Text = "Valor", Location = new Point(10, 45), AutoSize = true }, numValor,
-                new Label { Text = "Descrição", Location = new Point(10, 75), AutoSize = true }, txtDescricao, gravar, dgv, excluir, fechar
-            });
-            AcceptButton = gravar;
-            CancelButton = fechar;
-            fechar.Click += (s, e) => Close();
-            gravar.Click += (s, e) => Gravar();
-            excluir.Click += (s, e) => Excluir();
-            cmbTipo.SelectedIndexChanged += (s, e) =>
-            {
-                if (cmbTipo.SelectedItem is Movimentacao tipo)
-                    txtDescricao.Text = tipo.DescPadrao;
-            };
-            Load += (s, e) =>
-            {
-                cmbTipo.DataSource = _Movimentacoes.Buscar();
-                Listar();
-                ActiveControl = numValor;
-            };
-            FormClosed += (s, e) => Geral.EmProcesso = false;
+            InitializeComponent();
+        }
+
+        private void FrmMovimentacao_Load(object sender, EventArgs e)
+        {
+            cmbTipo.DataSource = _Movimentacoes.Buscar();
+            Listar();
+            ActiveControl = numValor;
+        }
+
+        private void FrmMovimentacao_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Geral.EmProcesso = false;
+        }
+
+        private void cmbTipo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cmbTipo.SelectedItem is Movimentacao tipo)
+                txtDescricao.Text = tipo.DescPadrao;
+        }
+
+        private void btnGravar_Click(object sender, EventArgs e)
+        {
+            Gravar();
+        }
+
+        private void btnExcluir_Click(object sender, EventArgs e)
+        {
+            Excluir();
+        }
+
+        private void btnFechar_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         private void Listar()
