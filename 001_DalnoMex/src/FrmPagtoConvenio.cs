@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using MaximusHelper.Db;
 using SelroVia._ClassesUtil;
 using Soldaren.Comp;
@@ -19,7 +20,7 @@ namespace DalnoMex
     /// the movements and the payment details (_comprasConvenioPagamentoDetalhes) when Imprimir is true,
     /// following _eTipoRelatorio.
     /// </summary>
-    public class FrmPagtoConvenio : Form
+    public partial class FrmPagtoConvenio : XtraForm
     {
         /// <summary>An instalment of an agreement purchase, as HISTORICO..ComprasConvenio keeps it.</summary>
         public class ParcelaConvenio
@@ -53,17 +54,6 @@ namespace DalnoMex
             new KeyValuePair<int, string>(5, "TRANSFERÊNCIA")
         };
 
-        private readonly TextBox txtCodigo = new TextBox { Location = new Point(90, 12), Width = 90 };
-        private readonly Label lblConveniado = new Label { Location = new Point(230, 15), AutoSize = true, Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Bold) };
-        private readonly Label lblSelecionado = new Label { Location = new Point(10, 360), AutoSize = true, Font = new Font("Microsoft Sans Serif", 10f, FontStyle.Bold) };
-        private readonly NumericUpDown numDesc = new NumericUpDown { Location = new Point(330, 357), Width = 100, DecimalPlaces = 2, Maximum = 9999999 };
-        private readonly ComboBox cmbForma = new ComboBox { Location = new Point(500, 357), Width = 170, DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly DataGridView dgv = new DataGridView
-        {
-            Location = new Point(10, 45), Size = new Size(740, 300), ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-            MultiSelect = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false
-        };
-
         public bool Imprimir { get; private set; }
         public eTipoRelatorio _eTipoRelatorio { get; private set; }
         public int CodConveniado { get; private set; }
@@ -86,67 +76,70 @@ namespace DalnoMex
 
         public FrmPagtoConvenio()
         {
-            Text = "RECEBIMENTO DE CONVÊNIO";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(760, 430);
-            KeyPreview = true;
-            dgv.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "", DataPropertyName = "Selecionado", Width = 30 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Autorização", DataPropertyName = "Autorizacao", Width = 100 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Parc.", DataPropertyName = "Parcela", Width = 50 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "De", DataPropertyName = "TotParc", Width = 50 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Compra", DataPropertyName = "Data", Width = 110 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Vencimento", DataPropertyName = "DataVencimento", Width = 90, DefaultCellStyle = { Format = "d" } });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Valor", DataPropertyName = "Valor", Width = 90, DefaultCellStyle = { Format = "N2" } });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Status", DataPropertyName = "Status", Width = 50 });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Loja", DataPropertyName = "CodEmpresa", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
-            cmbForma.DisplayMember = "Value";
+            InitializeComponent();
             cmbForma.DataSource = Formas;
-            var pesquisar = new Button { Text = "...", Location = new Point(185, 11), Width = 30 };
-            var receber = new Button { Text = "F5 Receber", Location = new Point(10, 395), Width = 110 };
-            var receberPos = new Button { Text = "F6 Receber POS", Location = new Point(125, 395), Width = 110 };
-            var extrato = new Button { Text = "F7 Extrato", Location = new Point(240, 395), Width = 110 };
-            var compra = new Button { Text = "F8 Comp. Compra", Location = new Point(355, 395), Width = 110 };
-            var fechar = new Button { Text = "Esc Fechar", Location = new Point(640, 395), Width = 110 };
-            Controls.AddRange(new Control[]
-            {
-                new Label { Text = "Conveniado", Location = new Point(10, 15), AutoSize = true }, txtCodigo, pesquisar, lblConveniado, dgv, lblSelecionado,
-                new Label { Text = "Desconto", Location = new Point(270, 360), AutoSize = true }, numDesc,
-                new Label { Text = "Forma", Location = new Point(455, 360), AutoSize = true }, cmbForma, receber, receberPos, extrato, compra, fechar
-            });
-            pesquisar.Click += (s, e) => Pesquisar();
-            receber.Click += (s, e) => Receber(eTipoRelatorio.PagtoDinheiro);
-            receberPos.Click += (s, e) => Receber(eTipoRelatorio.ComprovantePagto);
-            extrato.Click += (s, e) => Extrato();
-            compra.Click += (s, e) => ComprovanteCompra();
-            fechar.Click += (s, e) => Close();
-            dgv.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex == 0) Marcar(e.RowIndex); };
-            dgv.RowPrePaint += (s, e) =>
-            {
-                var p = _ltCc[e.RowIndex];
-                dgv.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Aberta(p) && p.DataVencimento < DateTime.Today ? Color.Red : Color.Black;
-            };
-            KeyDown += (s, e) =>
-            {
-                switch (e.KeyCode)
-                {
-                    case Keys.Enter when txtCodigo.Focused:
-                        e.SuppressKeyPress = true;
-                        if (int.TryParse(txtCodigo.Text.Trim(), out var codigo)) Carregar(codigo);
-                        break;
-                    case Keys.Space when dgv.Focused && dgv.CurrentRow != null:
-                        e.SuppressKeyPress = true;
-                        Marcar(dgv.CurrentRow.Index);
-                        break;
-                    case Keys.F5: Receber(eTipoRelatorio.PagtoDinheiro); break;
-                    case Keys.F6: Receber(eTipoRelatorio.ComprovantePagto); break;
-                    case Keys.F7: Extrato(); break;
-                    case Keys.F8: ComprovanteCompra(); break;
-                    case Keys.Escape: Close(); break;
-                }
-            };
             ActiveControl = txtCodigo;
+        }
+
+        private void btnPesquisar_Click(object sender, EventArgs e)
+        {
+            Pesquisar();
+        }
+
+        private void btnReceber_Click(object sender, EventArgs e)
+        {
+            Receber(eTipoRelatorio.PagtoDinheiro);
+        }
+
+        private void btnReceberPos_Click(object sender, EventArgs e)
+        {
+            Receber(eTipoRelatorio.ComprovantePagto);
+        }
+
+        private void btnExtrato_Click(object sender, EventArgs e)
+        {
+            Extrato();
+        }
+
+        private void btnCompra_Click(object sender, EventArgs e)
+        {
+            ComprovanteCompra();
+        }
+
+        private void btnFechar_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void dgv_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex == 0) Marcar(e.RowIndex);
+        }
+
+        private void dgv_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+        {
+            var p = _ltCc[e.RowIndex];
+            dgv.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Aberta(p) && p.DataVencimento < DateTime.Today ? Color.Red : Color.Black;
+        }
+
+        private void FrmPagtoConvenio_KeyDown(object sender, KeyEventArgs e)
+        {
+            switch (e.KeyCode)
+            {
+                case Keys.Enter when txtCodigo.Focused:
+                    e.SuppressKeyPress = true;
+                    if (int.TryParse(txtCodigo.Text.Trim(), out var codigo)) Carregar(codigo);
+                    break;
+                case Keys.Space when dgv.Focused && dgv.CurrentRow != null:
+                    e.SuppressKeyPress = true;
+                    Marcar(dgv.CurrentRow.Index);
+                    break;
+                case Keys.F5: Receber(eTipoRelatorio.PagtoDinheiro); break;
+                case Keys.F6: Receber(eTipoRelatorio.ComprovantePagto); break;
+                case Keys.F7: Extrato(); break;
+                case Keys.F8: ComprovanteCompra(); break;
+                case Keys.Escape: Close(); break;
+            }
         }
 
         private static bool Aberta(ParcelaConvenio p)
