@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using DalnoMex.Gerenciadores;
 using DalnoMex.NFCeClasses;
+using DevExpress.XtraEditors;
 using NFCe.Classes.NFE;
 using Soldaren.Comp.Classes.AcessoDados;
 using SelroVia._ClassesUtil;
@@ -15,66 +15,33 @@ namespace DalnoMex
     /// the reason (15 to 255 characters, as SEFAZ takes it) go to ProcInutNFCe, which sends the request and
     /// stores each number with the protocol. The voidings of a period are listed below.
     /// </summary>
-    public class FrmNFCeInutilizacao : Form
+    public partial class FrmNFCeInutilizacao : XtraForm
     {
-        private readonly TextBox txtSerie = new TextBox { Location = new Point(60, 10), Width = 50 };
-        private readonly NumericUpDown numInicial = Numero(170);
-        private readonly NumericUpDown numFinal = Numero(320);
-        private readonly TextBox txtJustificativa = new TextBox { Location = new Point(90, 40), Width = 520, MaxLength = 255 };
-        private readonly DateTimePicker dtInicial = new DateTimePicker { Location = new Point(90, 75), Width = 110, Format = DateTimePickerFormat.Short };
-        private readonly DateTimePicker dtFinal = new DateTimePicker { Location = new Point(235, 75), Width = 110, Format = DateTimePickerFormat.Short };
-        private readonly DataGridView dgvInutilizadas = new DataGridView
-        {
-            Location = new Point(10, 105), Size = new Size(600, 250), ReadOnly = true, AllowUserToAddRows = false,
-            AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false,
-            RowHeadersVisible = false
-        };
-
         public FrmNFCeInutilizacao()
         {
-            Text = "INUTILIZAÇÃO DE NÚMEROS NFC-e";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(620, 400);
+            InitializeComponent();
             txtSerie.Text = NFCeConfig.NFCeSerie;
             dtInicial.Value = DateTime.Today.AddDays(-30);
-            Coluna("Data", "DataLanc", 120, "dd/MM/yyyy HH:mm");
-            Coluna("Série", "SerieNF", 50, null);
-            Coluna("Número", "NumNF", 80, null);
-            Coluna("Protocolo", "NumProtAut", 130, null);
-            Coluna("Justificativa", "Justificativa", 200, null).AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            var inutilizar = new Button { Text = "&Inutilizar", Location = new Point(440, 365), Size = new Size(80, 25) };
-            var pesquisar = new Button { Text = "&Pesquisar", Location = new Point(355, 74), Size = new Size(85, 23) };
-            var sair = new Button { Text = "&Sair", Location = new Point(530, 365), Size = new Size(80, 25), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[]
-            {
-                new Label { Text = "Série", Location = new Point(10, 14), AutoSize = true }, txtSerie,
-                new Label { Text = "Nº inicial", Location = new Point(115, 14), AutoSize = true }, numInicial,
-                new Label { Text = "Nº final", Location = new Point(270, 14), AutoSize = true }, numFinal,
-                new Label { Text = "Justificativa", Location = new Point(10, 44), AutoSize = true }, txtJustificativa,
-                new Label { Text = "Inutilizadas de", Location = new Point(10, 79), AutoSize = true }, dtInicial,
-                new Label { Text = "até", Location = new Point(208, 79), AutoSize = true }, dtFinal,
-                pesquisar, dgvInutilizadas, inutilizar, sair
-            });
-            CancelButton = sair;
-            numInicial.ValueChanged += (s, e) => numFinal.Value = Math.Max(numFinal.Value, numInicial.Value);
-            pesquisar.Click += (s, e) => Pesquisar();
-            inutilizar.Click += (s, e) => Inutilizar();
-            Load += (s, e) => Pesquisar();
         }
 
-        private static NumericUpDown Numero(int x)
+        private void FrmNFCeInutilizacao_Load(object sender, EventArgs e)
         {
-            return new NumericUpDown { Location = new Point(x, 10), Width = 90, Minimum = 1, Maximum = 999999999 };
+            Pesquisar();
         }
 
-        private DataGridViewColumn Coluna(string titulo, string campo, int largura, string formato)
+        private void numInicial_ValueChanged(object sender, EventArgs e)
         {
-            var col = new DataGridViewTextBoxColumn { HeaderText = titulo, DataPropertyName = campo, Width = largura };
-            col.DefaultCellStyle.Format = formato;
-            dgvInutilizadas.Columns.Add(col);
-            return col;
+            numFinal.Value = Math.Max(numFinal.Value, numInicial.Value);
+        }
+
+        private void btnPesquisar_Click(object sender, EventArgs e)
+        {
+            Pesquisar();
+        }
+
+        private void btnInutilizar_Click(object sender, EventArgs e)
+        {
+            Inutilizar();
         }
 
         private void Pesquisar()
