@@ -97,24 +97,6 @@ namespace DalnoMex
             this.btnGravar.Text = "&Gravar";
             this.btnGravar.Click += new System.EventHandler(this.btnGravar_Click);
             // 
-            // dgv
-            // 
-            this.dgv.AllowUserToAddRows = false;
-            this.dgv.AllowUserToDeleteRows = false;
-            this.dgv.AutoGenerateColumns = false;
-            this.dgv.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.colSequencia,
-            this.colData,
-            this.colDescricao,
-            this.colValor});
-            this.dgv.Location = new System.Drawing.Point(10, 135);
-            this.dgv.MultiSelect = false;
-            this.dgv.Name = "dgv";
-            this.dgv.ReadOnly = true;
-            this.dgv.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dgv.Size = new System.Drawing.Size(470, 200);
-            this.dgv.TabIndex = 7;
-            // 
             // colSequencia
             // 
             this.colSequencia.DataPropertyName = "Sequencia";
@@ -144,6 +126,24 @@ namespace DalnoMex
             this.colValor.HeaderText = "Valor";
             this.colValor.Name = "colValor";
             this.colValor.Width = 80;
+            // 
+            // dgv
+            // 
+            this.dgv.AllowUserToAddRows = false;
+            this.dgv.AllowUserToDeleteRows = false;
+            this.dgv.AutoGenerateColumns = false;
+            this.dgv.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colSequencia,
+            this.colData,
+            this.colDescricao,
+            this.colValor});
+            this.dgv.Location = new System.Drawing.Point(10, 135);
+            this.dgv.MultiSelect = false;
+            this.dgv.Name = "dgv";
+            this.dgv.ReadOnly = true;
+            this.dgv.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgv.Size = new System.Drawing.Size(470, 200);
+            this.dgv.TabIndex = 7;
             // 
             // btnExcluir
             // 
