@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DalnoMex;
+using DalnoMex.Gerenciadores;
 using DevExpress.XtraGrid;
 using Soldaren.Comp.Classes.Caixa;
 using Soldaren.Comp.Forms.CAIXA;
@@ -34,7 +36,6 @@ namespace Tests.Admin
                 case "FrmMudaVendedor": return new FrmMudaVendedor();
                 case "FrmAlterarMoeda": return new FrmAlterarMoeda();
                 case "FrmFechamentoOperador": return new FrmFechamentoOperador();
-                case "FrmNFCeInutilizacao": return new FrmNFCeInutilizacao();
                 default: return new FrmFechamentoOperadorNovo(new AbertFechamentoCaixa { DataAbertura = DateTime.Today }, false);
             }
         }
@@ -50,7 +51,6 @@ namespace Tests.Admin
         [InlineData("FrmAlterarMoeda")]            // today's card sales of the operator
         [InlineData("FrmFechamentoOperador")]      // the shift's closing
         [InlineData("FrmFechamentoOperadorNovo")]  // the 24-hour shift's closing
-        [InlineData("FrmNFCeInutilizacao")]        // the numbers voided in the period
         public void Abrir_para_sem_banco(string nome)
         {
             using (var form = Criar(nome))
@@ -70,6 +70,48 @@ namespace Tests.Admin
                 form.Show();
                 form.Botao("Gravar").PerformClick();
                 Assert.Equal("INFORME O TIPO E O VALOR DA MOVIMENTAÇÃO.", dialogos.Ultimo);
+            }
+        }
+
+        [Fact]
+        public void Movimentacao_ao_fechar_solta_os_relogios_da_tela_principal()
+        {
+            Geral.EmProcesso = true; // as the main screen's menu leaves it when it opens the form
+            using (var form = new FrmMovimentacao(false))
+            using (new Dialogos())
+            {
+                form.Show();
+                form.Close();
+                Assert.False(Geral.EmProcesso);
+            }
+        }
+
+        [Fact]
+        public void Movimentacao_pede_a_senha_so_para_a_sangria()
+        {
+            var senha = _Terminal.SenhaSangria;
+            _Terminal.SenhaSangria = true;
+            try
+            {
+                using (var form = new FrmMovimentacao(false))
+                using (var dialogos = new Dialogos())
+                {
+                    form.Show();
+                    var tipo = form.Campo<ComboBox>("cmbTipo");
+                    tipo.DataSource = new List<DalnoMex.Movimentacao> { new DalnoMex.Movimentacao { Codigo = 1, Descricao = "SANGRIA" }, new DalnoMex.Movimentacao { Codigo = 2, Descricao = "SUPRIMENTO" } };
+                    form.Campo<NumericUpDown>("numValor").Value = 50;
+                    tipo.SelectedIndex = 1;
+                    Assert.Equal(SemBanco, Assert.Throws<InvalidOperationException>(() => form.Botao("Gravar").PerformClick()).Message);
+                    Assert.Empty(dialogos.Textos);
+
+                    tipo.SelectedIndex = 0;
+                    form.Botao("Gravar").PerformClick(); // the supervisor's login, left with Esc
+                    Assert.Contains("Autorização para a movimentação do caixa.", dialogos.Ultimo);
+                }
+            }
+            finally
+            {
+                _Terminal.SenhaSangria = senha;
             }
         }
 
@@ -195,6 +237,24 @@ namespace Tests.Admin
                 form.Campo<TextBox>("txtJustificativa").Text = justificativa;
                 form.Botao("Inutilizar").PerformClick();
                 Assert.Equal(aviso, dialogos.Ultimo);
+            }
+        }
+
+        [Fact]
+        public void Inutilizacao_sem_banco_mostra_o_erro_na_mensagem_do_programa()
+        {
+            using (var form = new FrmNFCeInutilizacao())
+            using (var dialogos = new Dialogos())
+            {
+                form.Show(); // the numbers voided in the period
+                Assert.EndsWith("Erro " + SemBanco, dialogos.Ultimo);
+
+                dialogos.Respostas.Enqueue("Sim");
+                form.Campo<TextBox>("txtSerie").Text = "1";
+                form.Campo<TextBox>("txtJustificativa").Text = "NUMERACAO PULADA NO SISTEMA";
+                form.Botao("Inutilizar").PerformClick();
+                Assert.EndsWith("Erro " + SemBanco, dialogos.Ultimo);
+                Assert.Empty(dialogos.Erros);
             }
         }
 
