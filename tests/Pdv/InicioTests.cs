@@ -126,9 +126,7 @@ namespace Tests.Pdv
             new Dialogos().Executar(() =>
             {
                 var tela = Caixa.TelaPrincipal();
-                // The form scales with its font, designed at 6x13 (Mono's is wider): a 1024x768 screen in its units.
-                var fonte = tela.CurrentAutoScaleDimensions;
-                tela.Size = Size.Round(new SizeF(1024 * fonte.Width / 6, 768 * fonte.Height / 13));
+                tela.Size = new Size(1024, 768);
                 var abas = Caixa.Campo<TabControl>(tela, "TcCaixa");
                 // Its window lays the pages out, as showing the screen does, without the load (which needs the database).
                 Assert.NotEqual(IntPtr.Zero, abas.Handle);
