@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -10,10 +11,11 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// While a test runs, on its thread: answers the modal windows that open (keeps their texts, clicks the
-    /// button named by the next answer, else the window's Cancel button, as Esc would), keeps the errors that
-    /// reach the message loop (Application.ThreadException: a form's Load, a timer), and runs under the
-    /// program's culture (pt-BR, set by Program.Main).
+    /// While a test runs, on its thread: answers the modal windows that open (keeps their texts, runs the next
+    /// of Acoes on the window, else clicks the button named by the next answer, else the window's Cancel button,
+    /// as Esc would), keeps the errors that reach the message loop (Application.ThreadException: a form's Load,
+    /// a timer) or that an answer throws (its window then closed), and runs under the program's culture (pt-BR,
+    /// set by Program.Main).
     /// </summary>
     public sealed class Dialogos : IDisposable
     {
@@ -24,14 +26,14 @@ namespace Tests
         public readonly Queue<Action<Form>> Acoes = new Queue<Action<Form>>();
         readonly HashSet<Form> vistas = new HashSet<Form>();
         readonly Thread thread = Thread.CurrentThread;
-        readonly CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+        readonly CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
         public readonly List<string> Textos = new List<string>();
         public readonly List<Exception> Erros = new List<Exception>();
 
         public Dialogos(params string[] respostas)
         {
             Respostas = new Queue<string>(respostas);
-            Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("pt-BR");
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture("pt-BR");
             Application.ThreadException += Erro;
             timer.Tick += Responder;
             timer.Start();
@@ -70,16 +72,23 @@ namespace Tests
             var texto = new[] { janela.Text, janela.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(janela) as string } // Mono's MessageBox draws its text
                 .Concat(Privado.Todos(janela).Where(c => c is Label || c is TextBoxBase).Select(c => c.Text));
             Textos.Add(string.Join("\n", texto.Where(t => !string.IsNullOrEmpty(t))));
-            if (Acoes.Count > 0)
+            // Answered from the window's message loop, not inside this tick: a window the answer opens runs its own loop, where the timer ticks again.
+            janela.BeginInvoke((Action)(() =>
             {
-                try { Acoes.Dequeue()(janela); }
+                try
+                {
+                    if (Acoes.Count > 0)
+                    {
+                        Acoes.Dequeue()(janela);
+                        return;
+                    }
+                    var resposta = Respostas.Count > 0 ? Respostas.Dequeue() : null;
+                    var botao = (IButtonControl)Privado.Todos(janela).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == resposta) ?? janela.CancelButton;
+                    if (botao != null) botao.PerformClick();
+                    else janela.Close();
+                }
                 catch (Exception erro) { Erros.Add(erro); janela.Close(); }
-                return;
-            }
-            var resposta = Respostas.Count > 0 ? Respostas.Dequeue() : null;
-            var botao = (IButtonControl)Privado.Todos(janela).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == resposta) ?? janela.CancelButton;
-            if (botao != null) botao.PerformClick();
-            else janela.Close();
+            }));
         }
 
         public void Dispose()
@@ -87,10 +96,11 @@ namespace Tests
             timer.Dispose();
             Application.ThreadException -= Erro;
             Thread.CurrentThread.CurrentCulture = cultura;
+            Thread.CurrentThread.CurrentUICulture = culturaUI;
         }
     }
 
-    /// <summary>The forms' own controls and handlers are private: the tests reach them by name.</summary>
+    /// <summary>The program's controls, handlers and methods are private: the tests reach them by name.</summary>
     public static class Privado
     {
         const BindingFlags Instancia = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -105,7 +115,7 @@ namespace Tests
             throw new MissingFieldException(o.GetType().Name, nome);
         }
 
-        /// <summary>The button of a form with that caption (the forms built in code keep theirs in locals).</summary>
+        /// <summary>The button of a form with that caption, as the user finds it.</summary>
         public static Button Botao(this Control form, string texto)
         {
             return Todos(form).OfType<Button>().First(b => b.Text.Replace("&", "") == texto);
@@ -117,13 +127,36 @@ namespace Tests
         public static void Clicar(this DevComponents.DotNetBar.BaseItem item) => item.Campo<ToolStripItem>("Vista").PerformClick();
 
         /// <summary>Raises a control's event as the user's action would (OnKeyDown, OnDoubleClick…).</summary>
-        public static void Disparar(this Control c, string metodo, EventArgs e)
+        public static void Disparar(this Control c, string metodo, EventArgs e) => Chamar(c, c.GetType(), metodo, e);
+
+        /// <summary>A key typed on a control, as its KeyPress handlers see it; true when a handler refused it.</summary>
+        public static bool Tecla(this Control c, char tecla)
         {
-            c.GetType().GetMethod(metodo, Instancia).Invoke(c, new object[] { e });
+            var e = new KeyPressEventArgs(tecla);
+            c.Disparar("OnKeyPress", e);
+            return e.Handled;
+        }
+
+        /// <summary>A method of the program that is not public, called as its own callers do (its exception as it throws it).</summary>
+        public static object Chamar(object dono, Type tipo, string metodo, params object[] argumentos)
+        {
+            try
+            {
+                return tipo.GetMethod(metodo, Instancia | BindingFlags.Static).Invoke(dono, argumentos);
+            }
+            catch (TargetInvocationException ex)
+            {
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
         }
     }
 
     /// <summary>Form tests share the message loop's error event, the open forms and the program's statics.</summary>
     [CollectionDefinition("Formularios", DisableParallelization = true)]
     public class ColecaoFormularios { }
+
+    /// <summary>The PDV's tests share its static state (Geral, _Terminal, the caches, the ECF) and run one at a time.</summary>
+    [CollectionDefinition("Pdv", DisableParallelization = true)]
+    public class ColecaoPdv { }
 }

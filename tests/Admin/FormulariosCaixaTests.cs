@@ -305,8 +305,8 @@ namespace Tests.Admin
                 form.Show();
                 var numero = form.Campo<TextBox>("txtNumCupom");
                 numero.Text = "345";
-                var erro = Assert.Throws<System.Reflection.TargetInvocationException>(() => numero.Disparar("OnKeyDown", new KeyEventArgs(Keys.Enter)));
-                Assert.Equal(SemBanco, erro.InnerException.Message);
+                var erro = Assert.Throws<InvalidOperationException>(() => numero.Disparar("OnKeyDown", new KeyEventArgs(Keys.Enter)));
+                Assert.Equal(SemBanco, erro.Message);
             }
         }
 

@@ -18,6 +18,7 @@ using NFeLib.NFE.BaseNF.Protocolo;
 using NFeLib.NFE.Utils;
 using Soldaren.Comp.Classes.Geral;
 using Soldaren.Comp.Classes.Produtos;
+using Tests;
 using Tests.Pdv;
 using Xunit;
 using Geral = DalnoMex.Geral;
@@ -221,7 +222,8 @@ namespace TestesNFCe
             var dialogos = new Dialogos();
             var gravou = true;
 
-            dialogos.Executar(() => gravou = _NFCE.GravaItensVenda());
+            using (dialogos)
+                gravou = _NFCE.GravaItensVenda();
 
             Assert.False(gravou);
             Assert.Equal("Houve Erros na Gravação da Venda !!! Comunique o Suporte Técnico. " + Environment.NewLine + "Mensagem de Erro " + SemBanco,
@@ -246,7 +248,8 @@ namespace TestesNFCe
             var autorizacao = new ProcAutNFCe { _nfceBase = Venda() };
             var dialogos = new Dialogos();
 
-            dialogos.Executar(() => autorizacao.Autorizacao());
+            using (dialogos)
+                autorizacao.Autorizacao();
 
             var processo = Caixa.Campo<FrmProcess>(autorizacao, "_frmProc");
             Assert.Equal("Erro na Aplicação Comunique o erro com o Suporte Técnico.", processo.txtMsg.Lines[1]);
@@ -284,7 +287,8 @@ namespace TestesNFCe
                     venda.NFCeCab.JustContigencia = "SEM COMUNICACAO COM A SEFAZ";
                 }
 
-                new Dialogos().Executar(() => Print.ImprimirNFCe(venda, 10m));
+                using (new Dialogos())
+                    Print.ImprimirNFCe(venda, 10m);
 
                 var danfes = impressora.Trabalhos;
                 Assert.Equal(vias, danfes.Count);
@@ -328,7 +332,8 @@ namespace TestesNFCe
                 var linhas = string.Join("\n", Enumerable.Range(1, 12).Select(i => "LINHA " + i.ToString("00") + new string('.', 24)));
                 var retorno = 0;
 
-                new Dialogos().Executar(() => retorno = Geral.bema.GerarRelatoriosGerenciais("<n><ce>EXTRATO</ce></n>\n" + linhas));
+                using (new Dialogos())
+                    retorno = Geral.bema.GerarRelatoriosGerenciais("<n><ce>EXTRATO</ce></n>\n" + linhas);
 
                 Assert.Equal(1, retorno);
                 var relatorio = Assert.Single(impressora.Trabalhos);

@@ -38,15 +38,15 @@ namespace Tests.Pdv
             Caixa.Reiniciar();
         }
 
-        /// <summary>FrmInformacoes shown as VendaAbertura_Click shows it, the operator's actions given.</summary>
-        private static void Informacoes(Dialogos dialogos, Action<FrmInformacoes> operador)
+        /// <summary>FrmInformacoes shown as VendaAbertura_Click shows it, the operator's actions given, then those on the windows it opens.</summary>
+        private static void Informacoes(Dialogos dialogos, Action<FrmInformacoes> operador, params Action<Form>[] janelas)
         {
-            dialogos.Responder(operador);
-            dialogos.Executar(() =>
-            {
-                using (var informacoes = new FrmInformacoes())
-                    informacoes.ShowDialog();
-            });
+            dialogos.Acoes.Enqueue(f => operador((FrmInformacoes)f));
+            foreach (var janela in janelas)
+                dialogos.Acoes.Enqueue(janela);
+            using (dialogos)
+            using (var informacoes = new FrmInformacoes())
+                informacoes.ShowDialog();
         }
 
         private static T Controle<T>(Form tela, string nome) where T : Control
@@ -54,11 +54,12 @@ namespace Tests.Pdv
             return (T)tela.Controls.Find(nome, true)[0];
         }
 
-        private static Action<FrmCPF> Documento(string documento)
+        private static Action<Form> Documento(string documento)
         {
             return cpf =>
             {
-                Dialogos.Todos(cpf).OfType<TextBox>().Last().Text = documento;
+                Assert.IsType<FrmCPF>(cpf);
+                Privado.Todos(cpf).OfType<TextBox>().Last().Text = documento;
                 cpf.AcceptButton.PerformClick();
                 if (cpf.DialogResult == DialogResult.None)
                     cpf.DialogResult = DialogResult.Cancel;
@@ -75,13 +76,13 @@ namespace Tests.Pdv
             using (var servico = new ServidorSoap("<GravaPreVendasResponse xmlns=\"" + Ns + "\"><GravaPreVendasResult>77</GravaPreVendasResult></GravaPreVendasResponse>"))
             {
                 _PreVenda.apiWsPbm.Url = servico.Url;
-                var dialogos = new Dialogos().Responder(Documento(digitado));
+                var dialogos = new Dialogos();
 
                 Informacoes(dialogos, informacoes =>
                 {
                     Controle<TextBox>(informacoes, "txtCodVen").Text = "5";
                     Controle<Button>(informacoes, "BtnConfirmar").PerformClick();
-                });
+                }, Documento(digitado));
                 servico.Aguardar();
 
                 var aut = XDocument.Parse(servico.Requisicao).Descendants(XName.Get("Aut", Ns)).Single();
@@ -93,8 +94,7 @@ namespace Tests.Pdv
                 Assert.True(Geral.VendaAberta);
                 Assert.Equal(5, Geral.Vendedor);
                 Assert.Equal(1, Geral.Cliente);
-                // FrmCPF opens because the placeholder customer has no valid document.
-                Assert.Equal(typeof(FrmCPF), dialogos.Janelas[1]);
+                // FrmCPF opens because the placeholder customer has no valid document (Documento checks the window, its failure kept in Erros).
                 Assert.Equal(documento, _Cliente.CliAtual.CPF);
                 Assert.Equal(aviso == null ? new string[0] : new[] { aviso }, dialogos.Textos.Skip(2));
                 Assert.Empty(dialogos.Erros);
@@ -115,7 +115,7 @@ namespace Tests.Pdv
                 var codigo = Controle<TextBox>(informacoes, "txtCodVen");
                 codigo.Text = vendedor;
                 if (vendedor.Length > 0)
-                    Dialogos.Tecla(codigo, '\r');
+                    codigo.Tecla('\r');
                 else
                     Controle<Button>(informacoes, "BtnConfirmar").PerformClick();
                 Controle<Button>(informacoes, "BtnCancela").PerformClick();
@@ -133,17 +133,14 @@ namespace Tests.Pdv
         public void Sem_venda_direta_abre_a_lista_de_pre_vendas_que_sem_banco_nao_carrega_e_a_venda_nao_abre()
         {
             _Terminal.UsaVendaDireta = false;
-            var dialogos = new Dialogos();
             var resultado = DialogResult.None;
 
-            dialogos.Executar(() =>
+            using (new Dialogos())
+            using (var informacoes = new FrmInformacoes())
             {
-                using (var informacoes = new FrmInformacoes())
-                {
-                    Record.Exception(() => informacoes.ShowDialog());
-                    resultado = informacoes.DialogResult;
-                }
-            });
+                Record.Exception(() => informacoes.ShowDialog());
+                resultado = informacoes.DialogResult;
+            }
 
             Assert.NotEqual(DialogResult.OK, resultado);
             Assert.False(Geral.VendaAberta);

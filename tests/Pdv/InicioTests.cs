@@ -37,8 +37,8 @@ namespace Tests.Pdv
             var culturaUI = CultureInfo.DefaultThreadCurrentUICulture;
             try
             {
-                Caixa.ComConfiguracao(configuracao, () => dialogos.Executar(() =>
-                    Dialogos.Chamar(null, typeof(FrmInicial).Assembly.GetType("DalnoMex.Program"), "Main")));
+                using (dialogos)
+                    Caixa.ComConfiguracao(configuracao, () => Privado.Chamar(null, typeof(FrmInicial).Assembly.GetType("DalnoMex.Program"), "Main"));
             }
             finally
             {
@@ -68,7 +68,8 @@ namespace Tests.Pdv
             _Persistencia.stringdeconexao1 = "sem servidor";
             try
             {
-                dialogos.Executar(() => Application.Run(inicial = new FrmInicial()));
+                using (dialogos)
+                    Application.Run(inicial = new FrmInicial());
             }
             finally
             {
@@ -111,11 +112,9 @@ namespace Tests.Pdv
             Iniciar(new Dialogos());
 
             // Closing it ends the TEF progress window, which the start makes.
-            new Dialogos().Executar(() =>
-            {
-                using (var fechamento = new FrmFechamento(10m))
-                    Dialogos.Chamar(fechamento, typeof(Form), "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
-            });
+            using (new Dialogos())
+            using (var fechamento = new FrmFechamento(10m))
+                Privado.Chamar(fechamento, typeof(Form), "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
 
             Assert.True(Geral.frmTef.blnFim);
         }
@@ -123,7 +122,7 @@ namespace Tests.Pdv
         [Fact]
         public void Abas_do_caixa_mostram_todos_os_controles_na_tela_de_1024x768()
         {
-            new Dialogos().Executar(() =>
+            using (new Dialogos())
             {
                 var tela = Caixa.TelaPrincipal();
                 tela.Size = new Size(1024, 768);
@@ -137,13 +136,13 @@ namespace Tests.Pdv
                         Assert.True(pagina.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Bounds + " fora de " + pagina.ClientRectangle);
                 }
                 tela.Dispose();
-            });
+            }
         }
 
         [Fact]
         public void Tela_principal_sem_banco_para_no_construtor_ao_ler_a_configuracao_de_estoque()
         {
-            var erro = Assert.Throws<InvalidOperationException>(() => new Dialogos().Executar(() => new FrmPrincipal()));
+            var erro = Assert.Throws<InvalidOperationException>(() => { using (new Dialogos()) new FrmPrincipal(); });
 
             Assert.Equal(SemBanco, erro.Message);
             Assert.Contains("get_W_BLOQVENDANEGATIVO", erro.StackTrace);
@@ -156,13 +155,14 @@ namespace Tests.Pdv
         {
             _Terminal.Nfce = nfce;
             var dialogos = new Dialogos();
-            FrmPrincipal tela = null;
+            FrmPrincipal tela;
 
-            dialogos.Executar(() =>
+            using (dialogos)
             {
                 tela = Caixa.TelaPrincipal();
                 tela.Show();
-            });
+                tela.Dispose();
+            }
 
             // The title carries the version and the build date read back from it.
             Assert.Contains(" Versão.: 1.0.", tela.Text);
@@ -170,8 +170,8 @@ namespace Tests.Pdv
             Assert.Equal(nfce, Caixa.Campo<System.Windows.Forms.ToolStripMenuItem>(tela, "nFCEToolStripMenuItem").Available);
             Assert.Equal(!nfce, Caixa.Campo<System.Windows.Forms.ToolStripMenuItem>(tela, "MenuECF").Available);
             Assert.Equal(!nfce, Caixa.Campo<System.Windows.Forms.ToolStripMenuItem>(tela, "ECFReducaoZ").Enabled);
-            // The load goes no further than the open-coupon check, which needs the database: the screen does not stay open.
-            Assert.False(tela.Visible);
+            // The load goes no further than the open-coupon check, which needs the database.
+            Assert.Equal(SemBanco, Assert.Single(dialogos.Erros).Message);
             Assert.False(Geral.obj.CaixaAberto);
         }
     }

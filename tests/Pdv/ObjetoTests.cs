@@ -66,7 +66,7 @@ namespace Tests.Pdv
             Caixa.Vendedores(new List<Usuario> { new Usuario { Codigo = 5, Nome = "ANA" } });
             string mensagem = null;
 
-            new Dialogos().Executar(() =>
+            using (new Dialogos())
             {
                 var desconto = Produto(1001, 77, 9m, 2);
                 desconto.Desconto = 2m;
@@ -79,7 +79,7 @@ namespace Tests.Pdv
                 Geral.Vendedor = 5;
                 Geral.NumeroVenda = "77";
                 mensagem = Geral.obj.RetornaMensagemNFCE();
-            });
+            }
 
             Assert.Equal("| Operador: 4  Vendedor: 5 ANA| Prevenda : 77" +
                          "| DE: R$ 25.00 POR: R$ 23.00| NESTA COMPRA VOCE ECONOMIZOU R$ 2.00 " +
@@ -95,7 +95,7 @@ namespace Tests.Pdv
             var dialogos = new Dialogos();
             var fechada = false;
 
-            dialogos.Executar(() =>
+            using (dialogos)
             {
                 var tela = Caixa.TelaPrincipal();
                 Assert.Equal(1, Geral.bema.AbriCupom());
@@ -108,7 +108,7 @@ namespace Tests.Pdv
                 Geral.obj.PagtoCupom = new FormaPagto { Codigo = -1, Descricao = "TROCO", NroEcf = "", Valor = -10m };
                 fechada = Geral.obj.GravaVenda(0, ref Geral.GrandeTotal);
                 tela.Dispose();
-            });
+            }
 
             Assert.True(fechada);
             Assert.Empty(dialogos.Textos);
@@ -125,7 +125,8 @@ namespace Tests.Pdv
             var ecf = Caixa.Ecf();
             _Cliente.CliAtual = new Cliente { id = 1, CPF = "1111111111111" };
 
-            new Dialogos().Executar(() => Assert.Equal(1, Geral.bema.AbriCupom()));
+            using (new Dialogos())
+                Assert.Equal(1, Geral.bema.AbriCupom());
 
             // The linked receipts (Objeto's slips, the separation list's) pass Geral.CupomBema as the coupon's COO.
             Assert.Equal(long.Parse(ecf.NumCOO).ToString(), Geral.CupomBema);
@@ -145,11 +146,11 @@ namespace Tests.Pdv
             produto.CodCEST = cest;
             var vendido = 0;
 
-            new Dialogos().Executar(() =>
+            using (new Dialogos())
             {
                 ecf.AbreCupom("", "", "", false);
                 vendido = Geral.bema.IncluiItem(produto);
-            });
+            }
 
             Assert.Equal(1, vendido);
             Assert.Equal(esperado, produto.CodCEST);
@@ -163,22 +164,24 @@ namespace Tests.Pdv
         public void Cancelar_NFCe_autorizada_pede_motivo_de_15_caracteres_e_o_envio_precisa_do_banco(string motivo, string aviso)
         {
             _NFCE.NFCEATUAL = new NFCeBase { NFCeCab = new NFCeCab { NumNF = "123", Status = "F" } };
-            var dialogos = new Dialogos().Responder<FrmInput>(f =>
+            var dialogos = new Dialogos();
+            dialogos.Acoes.Enqueue(f =>
             {
-                Dialogos.Todos(f).OfType<TextBox>().Single().Text = motivo;
+                Assert.IsType<FrmInput>(f);
+                Privado.Todos(f).OfType<TextBox>().Single().Text = motivo;
                 f.AcceptButton.PerformClick();
             });
             Exception erro = null;
 
-            dialogos.Executar(() =>
+            using (dialogos)
             {
                 var tela = Caixa.TelaPrincipal();
                 Geral.obj.AddProdutoCupom(Produto(1001, 0, 10m));
                 erro = Record.Exception(() => Geral.obj.CancelaVenda("CANCELADO MANUAL"));
                 tela.Dispose();
-            });
+            }
 
-            Assert.Equal(typeof(FrmInput), dialogos.Janelas[0]);
+            Assert.Empty(dialogos.Erros); // the motive is asked in FrmInput: its answer checks the window
             if (aviso != null)
             {
                 Assert.Null(erro);
@@ -198,14 +201,14 @@ namespace Tests.Pdv
             _NFCE.NFCEATUAL = new NFCeBase { NFCeCab = new NFCeCab { NumLanc = 9, NumNF = "123", CodEmpresa = 1 } };
             Exception erro = null;
 
-            new Dialogos().Executar(() =>
+            using (new Dialogos())
             {
                 var tela = Caixa.TelaPrincipal();
                 Geral.obj.AddProdutoCupom(Produto(1001, 0, 10m));
                 Geral.obj.PagtoCupom = new FormaPagto { Codigo = 1, Descricao = "DINHEIRO", NroEcf = "01", Valor = 10m };
                 erro = Record.Exception(() => Geral.obj.GravaVenda(0, ref Geral.GrandeTotal));
                 tela.Dispose();
-            });
+            }
 
             Assert.Equal(SemBanco, erro?.Message);
             Assert.Equal(SemBanco, _NFCE.NFCEATUAL.Erros);
