@@ -251,7 +251,7 @@ namespace TestesNFCe
             using (dialogos)
                 autorizacao.Autorizacao();
 
-            var processo = Caixa.Campo<FrmProcess>(autorizacao, "_frmProc");
+            var processo = autorizacao.Campo<FrmProcess>("_frmProc");
             Assert.Equal("Erro na Aplicação Comunique o erro com o Suporte Técnico.", processo.txtMsg.Lines[1]);
             Assert.Equal(SemBanco, processo.txtMsg.Lines[2]);
             Assert.True(processo.btnSair.Enabled);

@@ -109,11 +109,6 @@ namespace Tests.Pdv
             Estatico("_Vendedor").GetField("Vendedores").SetValue(null, vendedores);
         }
 
-        public static T Campo<T>(object dono, string nome)
-        {
-            return (T)Membro(dono.GetType(), nome).GetValue(dono);
-        }
-
         public static void Definir(object dono, string nome, object valor)
         {
             Membro(dono.GetType(), nome).SetValue(dono, valor);
@@ -133,7 +128,7 @@ namespace Tests.Pdv
         /// <summary>A menu item of the screen clicked as the user does.</summary>
         public static void Clicar(Form tela, string item)
         {
-            Campo<ToolStripMenuItem>(tela, item).PerformClick();
+            tela.Campo<ToolStripMenuItem>(item).PerformClick();
         }
 
         /// <summary>Runs the code with the program's .config holding these appSettings (the test host has none).</summary>

@@ -87,7 +87,7 @@ namespace Tests.Pdv
             var inicial = Iniciar(dialogos);
 
             // The NFC-e settings are the terminal's query that stops it, before the products are loaded.
-            Assert.Equal("Carregando o terminal...", Caixa.Campo<Label>(inicial, "lblMensagem").Text);
+            Assert.Equal("Carregando o terminal...", inicial.Campo<Label>("lblMensagem").Text);
             Assert.Equal("Não foi possível iniciar o sistema: " + SemBanco, Assert.Single(dialogos.Textos));
         }
 
@@ -126,7 +126,7 @@ namespace Tests.Pdv
             {
                 var tela = Caixa.TelaPrincipal();
                 tela.Size = new Size(1024, 768);
-                var abas = Caixa.Campo<TabControl>(tela, "TcCaixa");
+                var abas = tela.Campo<TabControl>("TcCaixa");
                 // Its window lays the pages out, as showing the screen does, without the load (which needs the database).
                 Assert.NotEqual(IntPtr.Zero, abas.Handle);
                 foreach (TabPage pagina in abas.TabPages)
@@ -167,9 +167,9 @@ namespace Tests.Pdv
             // The title carries the version and the build date read back from it.
             Assert.Contains(" Versão.: 1.0.", tela.Text);
             // NFC-e terminals have the NFC-e menu; ECF terminals the ECF and fiscal menus and the X and Z readings.
-            Assert.Equal(nfce, Caixa.Campo<System.Windows.Forms.ToolStripMenuItem>(tela, "nFCEToolStripMenuItem").Available);
-            Assert.Equal(!nfce, Caixa.Campo<System.Windows.Forms.ToolStripMenuItem>(tela, "MenuECF").Available);
-            Assert.Equal(!nfce, Caixa.Campo<System.Windows.Forms.ToolStripMenuItem>(tela, "ECFReducaoZ").Enabled);
+            Assert.Equal(nfce, tela.Campo<System.Windows.Forms.ToolStripMenuItem>("nFCEToolStripMenuItem").Available);
+            Assert.Equal(!nfce, tela.Campo<System.Windows.Forms.ToolStripMenuItem>("MenuECF").Available);
+            Assert.Equal(!nfce, tela.Campo<System.Windows.Forms.ToolStripMenuItem>("ECFReducaoZ").Enabled);
             // The load goes no further than the open-coupon check, which needs the database.
             Assert.Equal(SemBanco, Assert.Single(dialogos.Erros).Message);
             Assert.False(Geral.obj.CaixaAberto);
