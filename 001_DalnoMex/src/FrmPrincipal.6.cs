@@ -230,7 +230,7 @@ namespace DalnoMex
 
         private void VendaConsultaPreco_Click(object sender, EventArgs e)
         {
-
+            new FrmPesquisaProdutosVendas().ShowDialog();
         }
         #endregion
 

@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using ACBrFramework.ECF;
 using DalnoMex;
 using DalnoMex.Gerenciadores;
 using MaximusHelper;
+using Soldaren.Comp.Classes.Produtos;
 using Xunit;
 
 namespace Tests.Pdv
@@ -137,6 +139,33 @@ namespace Tests.Pdv
                 }
                 tela.Dispose();
             }
+        }
+
+        [Fact]
+        public void Consulta_de_preco_abre_a_pesquisa_de_produtos_e_nada_entra_na_venda()
+        {
+            _Produtos.Produtos = new List<ProdutoGeral2> { new ProdutoGeral2 { CodProduto = 1001, DescricaoProduto = "DIPIRONA 500MG", Preco = 9.5m } };
+            object[] linha = null;
+            using (var dialogos = new Dialogos())
+            {
+                var tela = Caixa.TelaPrincipal();
+                dialogos.Acoes.Enqueue(f =>
+                {
+                    var pesquisa = (FrmPesquisaProdutosVendas)f;
+                    pesquisa.Campo<TextBox>("txtPesquisa").Text = "dipirona";
+                    Privado.Chamar(pesquisa, typeof(FrmPesquisaProdutosVendas), "Pesquisar");
+                    var grade = pesquisa.Campo<DataGridView>("dgv");
+                    linha = grade.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
+                    Privado.Chamar(pesquisa, typeof(FrmPesquisaProdutosVendas), "Escolher"); // Enter on the row closes the search
+                });
+                Caixa.Clicar(tela, "VendaConsultaPreco");
+                Assert.Empty(dialogos.Erros);
+                Assert.True(string.IsNullOrEmpty(tela.Campo<Control>("TxtCodigoProduto").Text));
+                tela.Dispose();
+            }
+
+            Assert.Equal(new object[] { 1001L, "DIPIRONA 500MG", 9.5m }, linha);
+            Assert.Empty(Geral.obj.ProdutosCupom);
         }
 
         [Fact]
