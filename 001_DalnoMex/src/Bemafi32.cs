@@ -391,9 +391,9 @@ namespace DalnoMex
         {
             MaximusHelper.Db.DataBaseHelper Bdados = new MaximusHelper.Db.DataBaseHelper();
             Bdados.LimparParametros();
-            // "0" is prefixed so that an empty table (DBNull or null) gives 0. The new row reuses
-            // the current MAX instead of adding 1.
-            long Seqdocto = Convert.ToInt64("0" + Bdados.ExecuteScalar("SELECT MAX(seqdocto) from CAIXA..Doctos", false, CommandType.Text));
+            // "0" is prefixed so that an empty table (DBNull or null) gives 0. The new row takes
+            // the current MAX plus 1.
+            long Seqdocto = Convert.ToInt64("0" + Bdados.ExecuteScalar("SELECT MAX(seqdocto) from CAIXA..Doctos", false, CommandType.Text)) + 1;
             Bdados.ExecuteNonQuery("INSERT INTO CAIXA..Doctos(seqdocto,dtamovimento,serie,cro,coo,gnf,ccf,grg,cdc,especie,sequsuario,CodEmpresa)  VALUES(" + Seqdocto.ToString() + ",'" + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + "','" + Geral.NumSerieECF + "'," + UDataEcf.ACBrECF.NumCRO + "," + UDataEcf.ACBrECF.NumCOO + "," + UDataEcf.ACBrECF.NumGNF + "," + UDataEcf.ACBrECF.NumCCF + "," + UDataEcf.ACBrECF.NumGRG + "," + UDataEcf.ACBrECF.NumCDC + ",'" + Tipo + "'," + Geral.operador +","+ _Terminal.Dados.CodEmpresa +");", MaximusHelper.Db.eTipoReplicacao.Imediato, null, true, CommandType.Text);
         }
 
@@ -706,7 +706,7 @@ namespace DalnoMex
                 {
                     UDataEcf.ACBrECF.AbreCupomVinculado(nrcup, formapagto, valor);
                     UDataEcf.ACBrECF.LinhaCupomVinculado(mensagem);
-                    UDataEcf.ACBrECF.FechaNaoFiscal();
+                    UDataEcf.ACBrECF.FechaRelatorio();
                     GravaDocto("CC");
                 }
                 Ok();
@@ -716,7 +716,7 @@ namespace DalnoMex
                 Erros.TrataException(e);
                 try
                 {
-                    UDataEcf.ACBrECF.FechaNaoFiscal();
+                    UDataEcf.ACBrECF.FechaRelatorio();
                 }
                 catch { }
             }
