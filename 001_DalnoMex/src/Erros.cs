@@ -23,6 +23,7 @@ namespace DalnoMex
                         return;
                     }
                     UDataEcf.ACBrECF.Ativar();
+                    return;
                 }
                 catch
                 {
