@@ -85,5 +85,18 @@ namespace Tests.Admin
                 Assert.Equal(Erro, dialogos.Ultimo);
             }
         }
+
+        [Fact]
+        public void Enviar_contingencias_deixa_de_fora_as_ja_autorizadas_e_as_canceladas()
+        {
+            using (var contingencia = new FrmNFCeConsulta { _consultarContigencia = true })
+            {
+                contingencia.Show();
+                Tests.Pdv.Caixa.Definir(contingencia, "lstNotas", new List<NFCeCab> { new NFCeCab { StatusNFCe = "F" }, new NFCeCab { Status = "C" } }); // as an earlier send leaves them
+                dialogos.Respostas.Enqueue("Sim");
+                contingencia.Campo<ButtonItem>("btnEnviarContigencias").Clicar();
+                Assert.Contains("Deseja enviar todos os cupons que estão em contigência?", Assert.Single(dialogos.Textos));
+            }
+        }
     }
 }

@@ -253,11 +253,12 @@ namespace DalnoMex.Forms.NFCe
 
                 if (dr != DialogResult.Yes) return;
 
-                // Every loaded receipt is sent in list order without validacaoNFCeCab, so rows
-                // already authorized or cancelled are not skipped here. An exception from one send
+                // Every loaded receipt is sent in list order, skipping rows already authorized or
+                // cancelled, without showing a message for them. An exception from one send
                 // stops the loop, and receipts already sent keep their updated status in memory.
                 foreach (NFCeCab nfceCab in lstNotas)
-                    EnviarNFCeCab(nfceCab);
+                    if (nfceCab.StatusNFCe != "F" && nfceCab.Status != "C")
+                        EnviarNFCeCab(nfceCab);
 
                 dgc.RefreshDataSource();
             }
