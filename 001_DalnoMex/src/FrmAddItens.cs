@@ -306,7 +306,7 @@ namespace DalnoMex
 			// A zero result means no promotion tier applies, so the regular sale price is used
 			// instead.
 			if (_precoFinal == 0)
-				_precoFinal = Prd.BProdPreco.PrecoVenda.ToDecimal();
+				_precoFinal = Prd.BProdPreco.PrecoVenda.ToDecimal() * qtdProd;
 
 			produto.ValorBase = Prd.BProdPreco.PrecoMaximo.ToDecimal();
 			// The discount is the maximum price minus the per-unit promotional price, so ValorLiq

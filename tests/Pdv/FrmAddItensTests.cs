@@ -20,7 +20,8 @@ namespace Tests.Pdv
         [Theory]
         [InlineData(4, 8.25)] // the largest pack first: 3 for 24.00, the unit left at 9.00, 33.00 / 4
         [InlineData(1, 9)]    // no pack fits: the sale price
-        public void Preco_do_item_pelas_promocoes_de_quantidade(int quantidade, decimal valorLiq)
+        [InlineData(3, 9, 1002)] // a product with no promotion: the sale price for each unit
+        public void Preco_do_item_pelas_promocoes_de_quantidade(int quantidade, decimal valorLiq, long codProduto = 1001)
         {
             var lista = typeof(ProdPromocaoMult).GetField("_listaGeral", BindingFlags.NonPublic | BindingFlags.Static);
             lista.SetValue(null, new Dictionary<long, List<ProdPromocaoMult>>
@@ -35,7 +36,7 @@ namespace Tests.Pdv
             GC.SuppressFinalize(form);
             try
             {
-                var produto = new ProdutoGeral { BProduto = new Produto { CodProduto = 1001 }, BProdPreco = new ProdPreco { PrecoVenda = 9m, PrecoMaximo = 10m } };
+                var produto = new ProdutoGeral { BProduto = new Produto { CodProduto = codProduto }, BProdPreco = new ProdPreco { PrecoVenda = 9m, PrecoMaximo = 10m } };
                 var item = (ProdAutorizacao)typeof(FrmAddItens).GetMethod("RetornaPrecoPromoMult", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { produto, new ProdAutorizacao(), quantidade });
                 Assert.Equal(valorLiq, item.ValorLiq);
