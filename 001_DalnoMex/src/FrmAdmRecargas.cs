@@ -135,8 +135,8 @@ namespace DalnoMex
         private void BtnResumoVenda_Click(object sender, EventArgs e)
         {
             var r = _rec.ConsultaResumoDia(Convert.ToDateTime(DtpDataConsulta.EditValue));
-            // Only the venda list is checked for null, but the loop below walks operadora.
-            if (r.venda == null) return;
+            // Both lists are checked for null, and the loop below walks operadora.
+            if (r.venda == null || r.operadora == null) return;
 
             StringBuilder relatorio = new StringBuilder();
             relatorio.AppendLine("<n><ce> Resumo Vendas </ce></n>");
