@@ -182,7 +182,7 @@ namespace DalnoMex
 
                 // The first branch yields the issued-sale total only when it is above zero;
                 // otherwise the HAVING drops it and the LogCaixa sum is used. When neither is
-                // above zero the result is empty, and later float.Parse of this label throws.
+                // above zero the result is empty, and later decimal.Parse of this label throws.
                 lblValorTotSelec.Text = Convert.ToString(db.ExecuteScalar(("SELECT COALESCE( SUM(PrecoTotal_cf),-1) from CAIXA..CupomFiscal where CodEmpresa_cf = " + _Terminal.Dados.CodEmpresa + " and NroCupom_cf = " + cupom +
                                                                                  $" and NroEcf_cf='{Geral.NumSerieECF}'" +
                 " having COALESCE( SUM(PrecoTotal_cf),0) > 0" +
@@ -202,15 +202,15 @@ namespace DalnoMex
         {
             if (Mudancas.Count > 0)
             {
-                // The comparison is an exact float equality, so for example 10.10 + 5.05 must
-                // match the parsed label value bit for bit.
-                float total = 0;
+                // The comparison is an exact decimal equality, so for example 10.10 + 5.05 must
+                // match the parsed label value.
+                decimal total = 0;
                 foreach (DataGridViewRow row in dgFormaPagto.Rows)
                 {
-                    total += float.Parse(row.Cells[3].Value.ToString());
+                    total += decimal.Parse(row.Cells[3].Value.ToString());
                 }
 
-                if (total == float.Parse(lblValorTotSelec.Text))
+                if (total == decimal.Parse(lblValorTotSelec.Text))
                 {
                     foreach (string mudanca in Mudancas)
                     {
@@ -219,13 +219,13 @@ namespace DalnoMex
                         if (mudanca.Substring(0, 1) != "1")
                             continue;
                         var vector = mudanca.Split(';');
-                        Pdv.DeletaFPagamento(_Terminal.Dados.CodEmpresa, ToInt64(txtCupom.Text), ToInt32(vector[3]), ToDouble(vector[4]), NroTerminal);
+                        Pdv.DeletaFPagamento(_Terminal.Dados.CodEmpresa, ToInt64(vector[2]), ToInt32(vector[3]), ToDouble(vector[4]), NroTerminal);
 
                     }
                 }
                 else
                 {
-                    if (total > float.Parse(lblValorTotSelec.Text))
+                    if (total > decimal.Parse(lblValorTotSelec.Text))
                     {
                         Mbox.Show("NÃO É POSSÍVEL CONFIRMAR FORMA DE PAGAMENTO COM VALOR MAIOR DO QUE A VENDA");
                         return;
@@ -402,10 +402,10 @@ namespace DalnoMex
                     if (vector[0].Equals("2")
                         && vector[2].Equals(txtCupom.Text)
                         && vector[3].Equals(CodFpAtual.ToString())
-                        && vector[4].Equals(ValorFptAtual.ToString()))
+                        && vector[4].Equals(ValorFptAtual.ToString("F")))
                     {
                         Mudancas.Remove(Mudancas[i]);
-                        Mudancas.Add("2;" + _Terminal.Dados.CodEmpresa.ToString() + ";" + txtCupom.Text + ";" + ToInt32(cmbFormaPagt.SelectedValue).ToString() + ";" + ValorFptAtual.ToString());
+                        Mudancas.Add("2;" + _Terminal.Dados.CodEmpresa.ToString() + ";" + txtCupom.Text + ";" + ToInt32(cmbFormaPagt.SelectedValue).ToString() + ";" + ValorFptAtual.ToString("F"));
                     }
                 }
             }
@@ -538,10 +538,10 @@ namespace DalnoMex
                 Mbox.Show("Não e possivel alterar uma forma de pagamento para uma forma vinculada a um PBM ou CONVENIO!", icon: MboxImg.Info);
                 return;
             }
-            float total = 0;
+            decimal total = 0;
             foreach (DataGridViewRow row in dgFormaPagto.Rows)
             {
-                total += float.Parse(row.Cells[3].Value.ToString());
+                total += decimal.Parse(row.Cells[3].Value.ToString());
                 // A code already present for the same terminal is refused, so each code appears
                 // once per terminal in the sale.
                 if (Extension.ToInt32(row.Cells[1].Value) == Extension.ToInt32(cmbFormaPagt.SelectedValue) && row.Cells[5].Value.ToString() == NroTerminal)
@@ -579,7 +579,7 @@ namespace DalnoMex
             Mudancas.Add("2;" + _Terminal.Dados.CodEmpresa + ";" + txtCupom.Text + ";" + ToInt32(cmbFormaPagt.SelectedValue).ToString() + ";" + Extension.ToDouble(txtValor.EditValue).ToString("F"));
             // Suggests the remaining amount, for example total 100, existing 60 and new 30 leaves
             // 10.
-            txtValor.Text = (float.Parse(lblValorTotSelec.Text) - (total + Extension.ToFloat(txtValor.EditValue))).ToString();
+            txtValor.Text = (decimal.Parse(lblValorTotSelec.Text) - (total + Extension.ToDecimal(txtValor.EditValue))).ToString();
 
             dgFormaPagto.ClearSelection();
         }
@@ -597,7 +597,7 @@ namespace DalnoMex
                 if (mudanca.Substring(0, 1) != "2")
                     continue;
                 var vector = mudanca.Split(';');
-                Pdv.DeletaFPagamento(_Terminal.Dados.CodEmpresa, ToInt64(txtCupom.Text), ToInt32(vector[3]), ToDouble(vector[4]), NroTerminal);
+                Pdv.DeletaFPagamento(_Terminal.Dados.CodEmpresa, ToInt64(vector[2]), ToInt32(vector[3]), ToDouble(vector[4]), NroTerminal);
 
             }
         }

@@ -138,6 +138,29 @@ namespace Tests.Admin
         }
 
         [Fact]
+        public void Alterar_moeda_confirma_as_formas_que_somam_o_total_da_venda()
+        {
+            using (var form = new FrmAlterarMoeda())
+            using (var dialogos = new Dialogos())
+            {
+                form.Show();
+                var formas = new DataTable(); // as the sale's query gives it, with the "add" flag
+                foreach (var coluna in new[] { "CodFPagto_cfp", "Descricao_fp", "Valor_Cfp", "Nsu_cfp", "NroEcf_cfp", "DataHora_cfp", "add" })
+                    formas.Columns.Add(coluna, coluna == "Valor_Cfp" ? typeof(decimal) : coluna == "add" ? typeof(bool) : typeof(string));
+                formas.Rows.Add("2", "CARTAO", 10.10m, "", "1", "", false);
+                formas.Rows.Add("1", "DINHEIRO", 5.05m, "", "1", "", true);
+                form.Campo<DataGridView>("dgFormaPagto").DataSource = formas;
+                form.Campo<Label>("lblValorTotSelec").Text = "15,15";
+                form.Mudancas.Add("2;1;7;1;5,05"); // the cash added to the sale
+
+                form.Campo<Button>("btnConfirma").PerformClick();
+
+                Assert.Equal("Alterado com sucesso", dialogos.Ultimo);
+                Assert.Null(form.Mudancas);
+            }
+        }
+
+        [Fact]
         public void Associacao_nova_bandeira_valida_o_codigo_e_a_descricao()
         {
             using (var form = new FrmAssociacaoFormaPagamento())
