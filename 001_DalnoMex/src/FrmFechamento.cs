@@ -348,8 +348,7 @@ namespace DalnoMex
                             }
                         // "CHEQU" also matches "CHEQUE", so a cheque row goes through the
                         // consultation above and then through this data-entry dialog. If this
-                        // dialog is cancelled, the rows are removed but the loop carries on
-                        // without returning.
+                        // dialog is cancelled, the rows are removed and closing stops.
                         if (formTemp[i].Descricao.ToUpper().Contains("CHEQU"))
                         {
                             var f = new FrmCheque();
@@ -377,6 +376,8 @@ namespace DalnoMex
                                 TxtValor.EditValue = _vlratual.ToString("F");
                                 TxtValor.Focus();
                                 TxtValor.SelectAll();
+                                BtnConfirmarFechamentoPrevenda.Enabled = true;
+                                return;
                             }
                         }
 
@@ -803,10 +804,9 @@ namespace DalnoMex
             dgc.DataSource = null;
             dgc.DataSource = _formasAtual;
             dgc.RefreshDataSource();
-            // Unlike the other places, this remainder sums every row, change, discount and return
-            // rows included.
-            _vlratual = _valor - _formasAtual.Sum(i => i.Valor);
-            TxtValor.EditValue = (_valor - _formasAtual.Sum(i => i.Valor)).ToString("F");
+            // As in the other places, this remainder sums only rows with a non-negative code.
+            _vlratual = _valor - _formasAtual.FindAll(c => c.Codigo >= 0).Sum(i => i.Valor);
+            TxtValor.EditValue = (_valor - _formasAtual.FindAll(c => c.Codigo >= 0).Sum(i => i.Valor)).ToString("F");
         }
 
         private void BtnDevolucaoVenda_Click(object sender, EventArgs e)
@@ -1235,7 +1235,7 @@ namespace DalnoMex
         {
             if (Convert.ToInt32(e.KeyChar) == 13)
             {
-                if (Gerenciadores._Persistencia.DevolucaoValida(Convert.ToInt64(txtNumDev.Text), out var vlrTrocar))
+                if (long.TryParse(txtNumDev.Text, out var numDev) && Gerenciadores._Persistencia.DevolucaoValida(numDev, out var vlrTrocar))
                 {
                     var idTef = Gerenciadores._FormaPagto.FormasPgto.Find(i => i.Codigo == 1).NroEcf;
 
@@ -1372,8 +1372,8 @@ namespace DalnoMex
                 // disabled in the grid.
                 _formasAtual[linhaSelecionada] = fp;
             }
-            _vlratual = _valor - _formasAtual.Sum(i => i.Valor);
-            TxtValor.EditValue = (_valor - _formasAtual.Sum(i => i.Valor)).ToString("F");
+            _vlratual = _valor - _formasAtual.FindAll(c => c.Codigo >= 0).Sum(i => i.Valor);
+            TxtValor.EditValue = (_valor - _formasAtual.FindAll(c => c.Codigo >= 0).Sum(i => i.Valor)).ToString("F");
             // Editing is locked again after each change unless editing is allowed by
             // configuration.
             if (!_permiteEditarFp)
