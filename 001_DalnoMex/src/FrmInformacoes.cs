@@ -306,6 +306,14 @@ namespace DalnoMex
             // sale is created.
             if (Geral.Vendedor > 0)
             {
+                int codCliente;
+                if (!int.TryParse(this.TxtCodigo.Text, out codCliente))
+                {
+                    Mbox.Show("Cliente Inválido!", MboxBtn.OKOnly, MboxImg.X, MboxTamanho.AutoSmall, MboxRedimensionar.Fit);
+                    this.TxtCodigo.SelectAll();
+                    this.TxtCodigo.Focus();
+                    return;
+                }
                 Geral.VendaAberta = true;
                 Geral.Cliente = Convert.ToInt32(this.TxtCodigo.Text);
                 Gerenciadores._Cliente.CliAtual = Gerenciadores._Cliente.Buscar(Convert.ToInt32(this.TxtCodigo.Text));
@@ -334,7 +342,7 @@ namespace DalnoMex
                 Geral.LimparTextoSimbolos(cliAtual.Nome);
                 // For CodPBM 1, the card number takes the place of the CPF on a copy of the
                 // current customer. A null card number becomes an empty string.
-                if (Gerenciadores._PreVenda.PreVendaAtual != null && Gerenciadores._PreVenda.PreVendaAtual[0].CodPBM == 1)
+                if (Gerenciadores._PreVenda.PreVendaAtual != null && Gerenciadores._PreVenda.PreVendaAtual.Count > 0 && Gerenciadores._PreVenda.PreVendaAtual[0].CodPBM == 1)
                 {
                     cliAtual = new Cliente
                     {
