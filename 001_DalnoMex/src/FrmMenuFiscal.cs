@@ -113,9 +113,9 @@ namespace DalnoMex
                         UDataEcf.ACBrECF.PafMF_GerarCAT52(this.dtDe.Value, this.dtate.Value, Application.StartupPath + "\\CAT52\\MES" + this.dtDe.Value.Month.ToString());
                         break;
                     case 1:
-                        // In counter mode the range is treated as COO numbers (coCOO) and the
+                        // In counter mode the range is treated as CRZ numbers (coCRZ) and the
                         // result goes to LMFC_Completa.txt, the same file as the serial read.
-                        UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(this.txtde.Text), Convert.ToInt32(this.txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, ACBrFramework.ECF.TipoContador.coCOO, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
+                        UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(this.txtde.Text), Convert.ToInt32(this.txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, ACBrFramework.ECF.TipoContador.coCRZ, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
                         break;
                 }
             }
@@ -184,11 +184,11 @@ namespace DalnoMex
             {
                 case 0:
                     // The date overload takes no counter type. Only the counter case below passes
-                    // coCOO.
+                    // coCRZ.
                     UDataEcf.ACBrECF.ArquivoMFD_DLL(dtDe.Value, dtate.Value, StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
                     break;
                 case 1:
-                    UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(txtde.Text), Convert.ToInt32(txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, ACBrFramework.ECF.TipoContador.coCOO, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
+                    UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(txtde.Text), Convert.ToInt32(txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, ACBrFramework.ECF.TipoContador.coCRZ, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
                     break;
             }
         }

@@ -27,7 +27,7 @@ namespace ACBrFramework.ECF
 
     public enum FinalizaArqMFD { finMFD }
 
-    public enum TipoContador { coCOO }
+    public enum TipoContador { coCOO, coCRZ }
 
     /// <summary>Document types to pick out of the MFD.</summary>
     public enum TipoDocumento { }
@@ -300,7 +300,7 @@ namespace ACBrFramework.ECF
 
         public void ArquivoMFD_DLL(int ContInicial, int ContFinal, string NomeArquivo, FinalizaArqMFD Finalidade, TipoContador TipoContador, TipoDocumento[] Documentos)
         {
-            Arquivo(NomeArquivo, "COO " + ContInicial + " a " + ContFinal);
+            Arquivo(NomeArquivo, TipoContador.ToString().Substring(2).ToUpper() + " " + ContInicial + " a " + ContFinal);
         }
 
         /// <summary>Writes &lt;serial number&gt;.txt in DirArquivos.</summary>
