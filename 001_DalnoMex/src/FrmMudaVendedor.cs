@@ -24,7 +24,11 @@ namespace DalnoMex
             if (string.IsNullOrEmpty(this.txtCodVend.Text))
                 return;
 
-            Geral.Vendedor = Convert.ToInt32(this.txtCodVend.Text);
+            int codigo;
+            if (!int.TryParse(this.txtCodVend.Text, out codigo))
+                return;
+
+            Geral.Vendedor = codigo;
 
             this.Close();
         }
