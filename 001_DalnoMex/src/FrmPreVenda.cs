@@ -365,7 +365,7 @@ namespace DalnoMex
                     catch
                     {
                     }
-                    if (autorizacao.Entrega.NumPrevenda > 0)
+                    if (autorizacao.Entrega?.NumPrevenda > 0)
                     {
                         _Pdv.GravaEntrega(autorizacao.Entrega);
                         var auts = new List<Autorizacao> {autorizacao};
@@ -690,6 +690,11 @@ namespace DalnoMex
                     IsPos = codFp >= 2,
                     Descricao = "REC. CONVENIO " + tipoMovimento
                 };
+                // Form of payment 4 needs the PAGTOCONVCHEQUPRE permission. Without it the method
+                // returns before anything is saved or printed.
+                string MSG = null;
+                if (codFp == 4 && !_Persistencia.ValidarPermissao("CAIXA", "PAGTOCONVCHEQUPRE", out MSG))
+                    return;
                 // The discount is recorded as its own movement, and only when it is positive.
                 if (ValorDesc > 0)
                 {
@@ -722,16 +727,10 @@ namespace DalnoMex
                         comprasConvenioPagamentoDetalhe);
                 }
 
-                // Form of payment 4 is recorded under 15. It needs the PAGTOCONVCHEQUPRE
-                // permission. Without it the method returns before the receipt is printed and
-                // before the movement is saved, although the discount movement and payment details
-                // above are already written.
+                // Form of payment 4 is recorded under 15. Its permission was checked above.
                 var itv = codFp == 4 ? 15 : codFp;
                 if (itv == 15)
                 {
-                    string MSG;
-                    if (!_Persistencia.ValidarPermissao("CAIXA", "PAGTOCONVCHEQUPRE", out MSG))
-                        return;
                     // MSG has its single quotes doubled, and the value uses a dot as the decimal
                     // separator, because the text is concatenated into the SQL statement.
                     dele.ExecuteNonQuery(
@@ -878,7 +877,7 @@ namespace DalnoMex
             if (Retorno.Count > 1)
             {
                 // Returns are never grouped with other pre-sales.
-                if (Retorno.Count(autorizacao => autorizacao.Devolucao.IsDevolucao) > 0)
+                if (Retorno.Count(autorizacao => autorizacao.Devolucao != null && autorizacao.Devolucao.IsDevolucao) > 0)
                 {
                     Mbox.Show("Pré-vendas do tipo devolução não podem ser agrupadas.");
                     return;
@@ -1723,6 +1722,8 @@ namespace DalnoMex
         private void timer1_Tick(object sender, EventArgs e)
         {
             // Reloads the list on each tick. The designer sets a 30-second interval.
+            if (grpFinaliza.Visible)
+                return;
             Atualizar();
         }
 
