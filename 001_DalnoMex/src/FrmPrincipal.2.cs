@@ -108,8 +108,8 @@ namespace DalnoMex
                     txt.AppendLine("<n><ce>COMPRAS VENCIDAS </ce></n>");
                     txt.AppendLine("<n>ATIVAS / PENDENTES.:</n>" + tela._ltCc.Count(o => o.Status == "A" && o.DataVencimento < DateTime.Now).ToString());
                     txt.AppendLine("<n>VALOR VENCIDO.:</n>" + Convert.ToDecimal(tela._ltCc.Where(o => o.Status == "A" && o.DataVencimento < DateTime.Now).Sum(o => o.Valor)).ToString("C"));
-                    txt.AppendLine("<n>VALOR JUROS.:</n>" + Convert.ToDecimal(tela._ltCc.Where(o => o.Status == "A" || o.Status == "P" && o.DataVencimento < DateTime.Now).Sum(o => o.Juro)).ToString("C"));
-                    txt.AppendLine("<n>VALOR TOTAL.:</n>" + Convert.ToDecimal(tela._ltCc.Where(o => o.Status == "A" || o.Status == "P" && o.DataVencimento < DateTime.Now).Sum(o => o.Juro) + tela._ltCc.Where(o => o.Status == "A" && o.DataVencimento < DateTime.Now).Sum(o => o.Valor)).ToString("C"));
+                    txt.AppendLine("<n>VALOR JUROS.:</n>" + Convert.ToDecimal(tela._ltCc.Where(o => (o.Status == "A" || o.Status == "P") && o.DataVencimento < DateTime.Now).Sum(o => o.Juro)).ToString("C"));
+                    txt.AppendLine("<n>VALOR TOTAL.:</n>" + Convert.ToDecimal(tela._ltCc.Where(o => (o.Status == "A" || o.Status == "P") && o.DataVencimento < DateTime.Now).Sum(o => o.Juro) + tela._ltCc.Where(o => o.Status == "A" && o.DataVencimento < DateTime.Now).Sum(o => o.Valor)).ToString("C"));
                     txt.AppendLine("<ce>".PadRight(48, '-') + "</ce>");
                     Geral.bema.GerarRelatoriosGerenciais(txt.ToString());
                 }
