@@ -44,8 +44,8 @@ namespace DalnoMex
 
             MenuECF.Visible = !_Terminal.Nfce;
             menuFiscal.Visible = !_Terminal.Nfce;
-            nFCEToolStripMenuItem.Visible = !MenuECF.Visible;
-            if (!MenuECF.Visible)
+            nFCEToolStripMenuItem.Visible = _Terminal.Nfce;
+            if (_Terminal.Nfce)
             {
                 ECFReducaoZ.Enabled = false;
                 ECFLeituraX.Enabled = false;
