@@ -195,7 +195,7 @@ namespace DalnoMex
                                 {
                                     CodFormaPagto = 8,
                                     Descricao = "PEC",
-                                    Valor = Convert.ToDecimal(frmPbm.TotalConv.ToString(CultureInfo.InvariantCulture))
+                                    Valor = Convert.ToDecimal(frmPbm.TotalConv.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture)
                                 });
                                 _PV.Fechamento = Fintamento.ToArray();
 
