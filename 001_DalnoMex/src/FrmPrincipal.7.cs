@@ -238,6 +238,7 @@ namespace DalnoMex
                 return true;
 
             if (EasyTEF == null) CarregarEasyTEF();
+            if (EasyTEF == null) return false;
 
             EasyTEF.ConsultarCheque(Convert.ToDouble(valor), Geral.NroCupom.ToString(), nroEcf);
 

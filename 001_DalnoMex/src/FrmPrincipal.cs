@@ -91,6 +91,7 @@ namespace DalnoMex
         public bool IniciaTransacao(string FormaPagto, double Valor)
         {
             if (EasyTEF == null) CarregarEasyTEF();
+            if (EasyTEF == null) return false;
 
             EasyTEF.PagarNoCartao(Valor, TipoMoeda.tmReal, Geral.NroCupom.ToString(), true, true, FORMA_PGTO_CARTAO);
 

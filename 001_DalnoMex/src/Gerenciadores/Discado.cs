@@ -189,8 +189,9 @@ namespace DalnoMex.Gerenciadores
         {
             if (EasyTEF == null)
                 carregarEasyTEF();
-            // If carregarEasyTEF failed, EasyTEF may still be null here and this call throws
-            // NullReferenceException.
+            // If carregarEasyTEF failed, EasyTEF is null here and no payment is attempted.
+            if (EasyTEF == null)
+                return false;
             EasyTEF.PagarNoCartao(Valor, TipoMoeda.tmReal, Geral.NroCupom.ToString(), true, true, FORMA_PGTO_CARTAO);
             return EasyTEF.TransacaoAprovada;
         }
@@ -252,6 +253,7 @@ namespace DalnoMex.Gerenciadores
             }
             catch (System.Exception e)
             {
+                EasyTEF = null;
                 MessageBox.Show("Erro ao carregar a biblioteca EasyTEF: \r\n\r\n" +
                     e.Message, "Carregar EasyTEF", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
