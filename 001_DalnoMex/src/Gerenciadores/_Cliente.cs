@@ -184,7 +184,7 @@ namespace DalnoMex.Gerenciadores
                                                              DECLARE @PontosGerado INT = (SELECT PontosGerado FROM soldarenNEW..BeneficioPrevendaPontos
                                                                                                   WHERE NumPrevenda = {NumPrevendaOriginal} AND CodEmpresa = {GerenciadorStatico.NumeroLoja});
                                                              DECLARE @NovoPontosGerado INT = 0;
-                                                             UPDATE soldarenNEW..CartoesBeneficio set PontosAcum = PontosAcum - @PontosGerado + GeraPontos, @NovoPontosGerado = @NovoPontosGerado + GeraPontos FROM soldarenNEW..CartoesBeneficio
+                                                             UPDATE soldarenNEW..CartoesBeneficio set PontosAcum = PontosAcum - COALESCE((SELECT TOP 1 Orig.GeraPontos FROM soldarenNEW..BeneficioFaixaPontuacao Orig WHERE Orig.CodBeneficio = Beneficios.CodBeneficio AND Orig.VendasAcimaIgual <= @PrecoTotal AND @PontosGerado IS NOT NULL ORDER BY Orig.VendasAcimaIgual DESC), 0) + GeraPontos, @NovoPontosGerado = @NovoPontosGerado + GeraPontos FROM soldarenNEW..CartoesBeneficio
                                                                 inner join DETNEW..Beneficios on Beneficios.CodBeneficio = CartoesBeneficio.CodBeneficio
                                                                 inner join soldarenNEW..BeneficioFaixaPontuacao ON Beneficios.CodBeneficio = BeneficioFaixaPontuacao.CodBeneficio
                                                                 inner join DETNEW..CartaoPessoa on CartaoPessoa.NumCartao = CartoesBeneficio.NumCartao
@@ -195,7 +195,7 @@ namespace DalnoMex.Gerenciadores
                                                                     GROUP BY CodBeneficio
                                                                 ) as FaixaSelecionada on Beneficios.CodBeneficio = FaixaSelecionada.CodBeneficio 
                                                                 AND FaixaSelecionada.VendasAcimaIgual = BeneficioFaixaPontuacao.VendasAcimaIgual 
-                                                                WHERE CodPessoa = {CodCli} AND Beneficios.AcumPonto =1;
+                                                                WHERE CodPessoa = {CodCli} AND Beneficios.AcumPonto =1 AND @PontosGerado IS NOT NULL;
                                                              UPDATE soldarenNEW..BeneficioPrevendaPontos SET PontosGerado = @NovoPontosGerado WHERE NumPrevenda = {NumPrevendaOriginal} AND CodEmpresa = {GerenciadorStatico.NumeroLoja}";
 
 
