@@ -103,6 +103,7 @@ namespace DalnoMex.Gerenciadores
                         db.ExecuteNonQuery("Update CAIXA..Config set status_cof=1,operador_cof='" + Geral.operador.ToString() +
                                                                  "',DataULTAbertura_cof ='" + DateTime.Now.ToString("dd/MM/yyyy") + "' WHERE CodTerminal_cof =" + _Terminal.NumTerminal.ToString(), eTipoReplicacao.Nenhum, null, true, CommandType.Text);
                         DataAbertura = DateTime.Now;
+                        return true;
                     }//Já finaliza o dia anterior.
 
                 }
