@@ -31,6 +31,7 @@ namespace DalnoMex.Gerenciadores
             // The serial number is overwritten while the receipt is built and restored at the end,
             // in both the normal and the failure path.
             string Bck = Geral.NumSerieECF;
+            bool ItensInseridos = false;
             try
             {
                 DataBaseHelper db = new DataBaseHelper();
@@ -53,7 +54,14 @@ namespace DalnoMex.Gerenciadores
                 Geral.NroCupom = _Pdv.GetNumeroProxCupomF();
                 // When no next receipt number is available the method returns before anything is
                 // written, and the queue row is kept for the next poll.
-                if (Geral.NroCupom == 0) return;
+                if (Geral.NroCupom == 0)
+                {
+                    if (_Terminal.Nfce)
+                        Geral.NumSerieECF = "NFCE0" + _Terminal.NumTerminal;
+                    else
+                        Geral.NumSerieECF = Bck;
+                    return;
+                }
                 List<ProdutoGeral2> Prods = new List<ProdutoGeral2>();
                 foreach (ProdAutorizacao aut in au.Produtos)
                 {
@@ -75,11 +83,17 @@ namespace DalnoMex.Gerenciadores
                     Prods.Add(pl);
                 }
                 _Pdv.InsereListaProdutoCupom(Prods);
+                ItensInseridos = true;
                 // A pre-sale with no payment data is cancelled after its items were inserted.
                 if (au.Fechamento == null)
                 {
                     _Pdv.CancelaVenda();
+                    ItensInseridos = false;
                     db.ExecuteNonQuery("DELETE FROM CAIXA..PDVESC WHERE CodEmpresa =" + _Terminal.NumLoja + " AND NumPrevenda =" + Convert.ToString(NumPrevenda));
+                    if (_Terminal.Nfce)
+                        Geral.NumSerieECF = "NFCE0" + _Terminal.NumTerminal;
+                    else
+                        Geral.NumSerieECF = Bck;
                     return;
                 }
                 List<FormaPagto> FPagto = new List<FormaPagto>();
@@ -97,6 +111,7 @@ namespace DalnoMex.Gerenciadores
                     FPagto.Add(f);
                 }
                 _Pdv.FinalizaItensCupom();
+                ItensInseridos = false;
 
                 au.Status = "B";
                 _PreVenda.AtualizaPv(au);
@@ -118,8 +133,10 @@ namespace DalnoMex.Gerenciadores
                 else
                     Geral.NumSerieECF = Bck;
             }
-            catch
+            catch (Exception ex)
             {
+                if (ItensInseridos)
+                    _Pdv.CancelaVenda();
                 DataBaseHelper db = new DataBaseHelper();
                 db.LimparParametros();
                 db.ExecuteNonQuery("DELETE FROM CAIXA..PDVESC WHERE CodEmpresa =" + _Terminal.NumLoja + " AND NumPrevenda =" + NumPrevenda);
@@ -127,6 +144,8 @@ namespace DalnoMex.Gerenciadores
                     Geral.NumSerieECF = "NFCE0" + _Terminal.NumTerminal;
                 else
                     Geral.NumSerieECF = Bck;
+                if (!(ex is ThreadAbortException))
+                    Mbox.Show("Erro ao finalizar a pré-venda " + NumPrevenda + ": " + ex.Message);
             }
         }
 
@@ -234,6 +253,7 @@ namespace DalnoMex.Gerenciadores
         /// </summary>
         public static void RegistrarVenda(long NumPrevenda)
         {
+            bool VendaIniciada = false;
             try
             {
                 DataBaseHelper db = new DataBaseHelper();
@@ -273,7 +293,7 @@ namespace DalnoMex.Gerenciadores
                     Geral.obj.AddProdutoCupom(pl);
                 }
 
-                _NFCE.GravaItensVenda(false);
+                VendaIniciada = _NFCE.GravaItensVenda(false);
                 Ncupom = Convert.ToString(_NFCE.NFCEATUAL.NFCeCab.NumLanc);
                 // The buyer CPF is cleared on both the header and the receipt.
                 _NFCE.NFCEATUAL.NFCeCab.CpfPessoa = "";
@@ -294,6 +314,7 @@ namespace DalnoMex.Gerenciadores
                 }).ToList();
                 foreach (var f in FPagto)
                     Geral.obj.PagtoCupom = f;
+                VendaIniciada = false;
                 if (Geral.obj.GravaVenda(0, ref Geral.GrandeTotal))
                 {
                     _Pdv.FechaItensCupom();
@@ -328,11 +349,15 @@ namespace DalnoMex.Gerenciadores
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (VendaIniciada)
+                    _Pdv.CancelaVenda();
                 DataBaseHelper db = new DataBaseHelper();
                 db.LimparParametros();
                 db.ExecuteNonQuery("DELETE FROM CAIXA..PDVESC WHERE CodEmpresa =" + _Terminal.NumLoja + " AND NumPrevenda =" + NumPrevenda);
+                if (!(ex is ThreadAbortException))
+                    Mbox.Show("Erro ao registrar a pré-venda " + NumPrevenda + ": " + ex.Message);
 
 
             }
