@@ -481,6 +481,10 @@ namespace DalnoMex.Gerenciadores
                     if (s.Contains("TotalICMS")) TotalI = Convert.ToDouble(s.Substring(s.IndexOf("=") + 1));
                 }
 
+                var anterior = new DataBaseHelper();
+                anterior.LimparParametros();
+                acumuladoant = Convert.ToDouble("0" + anterior.ExecuteScalar("Select MAX(AcumuladoAtual_Red) from CAIXA..reducoes WHERE NroEcf_red ='" + Geral.NumSerieECF + "'", false)?.ToString());
+
                 string instrucao1 = "SET DATEFORMAT DMY;Insert into CAIXA..reducoes(CodEmpresa_red,NroECF_Red,data_Red,acumuladoant_red,acumuladoatual_red,totaldiario_red,TotalIcm_Red,TotalSt_Red,operador_red,coo_red,crz_red,cro_red,DataEmi_red) " +
                              "values(" + _Terminal.Dados.CodEmpresa + ",'" + Geral.NumSerieECF + "','" + EscapaTexto(data) + "','" + acumuladoant.ToString("F").LimpaPrecoSql() + "','" + acumuladoatual.ToString("F").LimpaPrecoSql() + "','" + Atual.ToString("F").LimpaPrecoSql() + "','" + TotalI.ToString("F").LimpaPrecoSql() + "','" + TotalST.ToString("F").LimpaPrecoSql() + "'," + Geral.operador + "," + COO + "," + CRZ + "," + CRO + ",'" + DateTime.Now.ToString("dd/MM/yyyy") + "')";
                 var local = new DataBaseHelper();
