@@ -52,6 +52,7 @@ namespace DalnoMex.Gerenciadores
             };
             Soldaren.Comp.Classes.AcessoDados.DAL.StringConnection = conn + (!conn.Contains("Initial Cata") ? ";Initial Catalog=DETNEW" : "");
             cnn.Open();
+            stringdeconexao1 = conn + (!conn.Contains("Initial Cata") ? ";Initial Catalog=DETNEW" : "");
 
         }
 
