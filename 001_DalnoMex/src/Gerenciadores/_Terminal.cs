@@ -107,11 +107,12 @@ namespace DalnoMex.Gerenciadores
             dbHelper.LimparParametros();
             // Upsert by count: a row is inserted only when none exists for this company and
             // terminal number, otherwise the printer model and port are updated.
-            int c = Convert.ToInt32(dbHelper.ExecuteScalar("select count(*) from caixa..config_terminal   WHERE CodEmpresa_cft=" + Dados.CodEmpresa.ToString() + " AND NroTerminal_cft ='" + EscaparSql(Dados.Numero) + "'", false, System.Data.CommandType.Text));
+            string numero = string.IsNullOrEmpty(Dados.Numero) ? NumTerminal.ToString() : Dados.Numero;
+            int c = Convert.ToInt32(dbHelper.ExecuteScalar("select count(*) from caixa..config_terminal   WHERE CodEmpresa_cft=" + Dados.CodEmpresa.ToString() + " AND NroTerminal_cft ='" + EscaparSql(numero) + "'", false, System.Data.CommandType.Text));
             if (c <= 0)
-                dbHelper.ExecuteNonQuery("insert into caixa..config_terminal(nroecf_Cft,nroterminal_cft,codempresa_cft,marcaimp_cft,portaimp_cft,TipoDescPbm_cft)  VALUES('" + EscaparSql(Dados.Numero) + "'," + Dados.Numero + "," + Dados.CodEmpresa.ToString() + ",'" + EscaparSql(Modelo) + "','" + EscaparSql(Porta) + "',1)");
+                dbHelper.ExecuteNonQuery("insert into caixa..config_terminal(nroecf_Cft,nroterminal_cft,codempresa_cft,marcaimp_cft,portaimp_cft,TipoDescPbm_cft)  VALUES('" + EscaparSql(numero) + "','" + EscaparSql(numero) + "'," + Dados.CodEmpresa.ToString() + ",'" + EscaparSql(Modelo) + "','" + EscaparSql(Porta) + "',1)");
             else
-                dbHelper.ExecuteNonQuery("UPDATE CAIXA..Config_terminal set  MarcaImp_cft='" + EscaparSql(Modelo) + "',PortaImp_cft ='" + EscaparSql(Porta) + "'  WHERE CodEmpresa_cft=" + Dados.CodEmpresa.ToString() + " AND NroTerminal_cft ='" + EscaparSql(Dados.Numero) + "'");
+                dbHelper.ExecuteNonQuery("UPDATE CAIXA..Config_terminal set  MarcaImp_cft='" + EscaparSql(Modelo) + "',PortaImp_cft ='" + EscaparSql(Porta) + "'  WHERE CodEmpresa_cft=" + Dados.CodEmpresa.ToString() + " AND NroTerminal_cft ='" + EscaparSql(numero) + "'");
         }
         /// <summary>
         /// Altera o tipo de TEF nas configurações gerais e ativa o uso de TEF.
