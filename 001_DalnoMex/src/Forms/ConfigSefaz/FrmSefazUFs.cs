@@ -95,7 +95,10 @@ namespace DalnoMex.Forms.ConfigSefaz
                 // shown.
                 sql.ExecuteNonQueryObjeto(lRegistro, eTipoPersistencia.Alterar, eTipoReplicacao.Down, null, true);
 
-                (gridUFs.DataSource as List<SefazUFs>)[gridUFs.CurrentRow.RowIndex] = lRegistro;
+                var lista = gridUFs.DataSource as List<SefazUFs>;
+                int i = lista.FindIndex(x => x.Id == lRegistro.Id);
+                if (i >= 0)
+                    lista[i] = lRegistro;
                 gridUFs.Refresh();
 
                 MessageBox.Show("Registro alterado com Sucesso!!! ", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -102,7 +102,10 @@ namespace NFCe.Forms.NFE
                 // from the grid on double-click; after New it holds "0".
                 db.ExecuteNonQueryObjeto<SefazWSUrls>(url, eTipoPersistencia.ptUpdate, eTipoReplicacao.ptSTL);
 
-                (this.gridUrls.DataSource as List<SefazWSUrls>)[this.gridUrls.CurrentRow.RowIndex] = url;
+                var lista = this.gridUrls.DataSource as List<SefazWSUrls>;
+                int i = lista.FindIndex(x => x.Id == url.Id);
+                if (i >= 0)
+                    lista[i] = url;
                 this.gridUrls.Refresh();
 
                 MessageBox.Show("Registro alterado com Sucesso!!! ", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -105,9 +105,11 @@ namespace NFCe.Forms.NFE
                 // The database write runs first. If it throws, the catch shows the error and the
                 // grid list is left untouched.
                 List<SefazXmlWsdl> ss = (List<SefazXmlWsdl>) gridXmlWsdl.DataSource;
-                // This assumes the grid's row index equals the position in the bound list. That
-                // holds while the rows keep the list's own order, with no sorting or grouping.
-                ss [ gridXmlWsdl.CurrentRow.RowIndex ] = s;
+                // The entry is located in the bound list by its Id, so the grid's current row,
+                // sorting or grouping do not affect which entry is replaced.
+                int i = ss.FindIndex ( x => x.Id == s.Id );
+                if ( i >= 0 )
+                    ss [ i ] = s;
                 gridXmlWsdl.Refresh ();
                 MessageBox.Show ( "Registro alterado com Sucesso!!! " , "Atenção" , MessageBoxButtons.OK , MessageBoxIcon.Information );
             }
