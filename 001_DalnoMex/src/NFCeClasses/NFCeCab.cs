@@ -906,8 +906,8 @@ namespace DalnoMex.NFCeClasses
         public static int VerificarNotasContigencia(int codEmpresa)
         {
             StringBuilder sql = new StringBuilder();
-            sql.Append($" DECLARE @dataInicial Date = '{DateTime.Now.Date}' ");
-            sql.Append($" DECLARE @dataFinal Date = '{DateTime.Now.Date}' ");
+            sql.Append($" DECLARE @dataInicial Date = '{DateTime.Now.Date.ToString("yyyyMMdd")}' ");
+            sql.Append($" DECLARE @dataFinal Date = '{DateTime.Now.Date.ToString("yyyyMMdd")}' ");
             sql.Append($" DECLARE @codEmpresa int = '{codEmpresa}' ");
             sql.Append(" SELECT COUNT(*) FROM (SELECT ");
             sql.Append("NC.CodEmpresa,NC.NumLanc,NC.NumNF,NC.SerieNF,NC.ChaveNFe, ");
