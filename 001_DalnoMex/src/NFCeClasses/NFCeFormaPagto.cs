@@ -33,8 +33,8 @@ namespace DalnoMex.NFCeClasses
         public int TipoIntegra { get; set; }
 
         /// <summary>
-        /// "99" is kept only when the value is not set; SqlCommandInsert always overwrites it with
-        /// the card brand code.
+        /// "99" is kept when the value is not set; SqlCommandInsert sets it to the card brand code,
+        /// or to "99" when the brand is not registered.
         /// </summary>
         public string TipoBandeira { get; set; } = "99";
 
@@ -84,8 +84,8 @@ namespace DalnoMex.NFCeClasses
             foreach (var item in lstFormaPagto)
             {
                 seqItem += 1;
-                // BandeiraCart.Buscar must find the code, otherwise band is null and the
-                // initializer throws.
+                // When BandeiraCart.Buscar does not find the code, band is null and the
+                // default brand "99" is used with no CNPJAdm.
                 var band = BandeiraCart.Buscar(item.CodBand);
                 lstAux.Add(new NFCeFormaPagto()
                 {
@@ -94,10 +94,10 @@ namespace DalnoMex.NFCeClasses
                     NumNF = nfceCab.NumNF,
                     TipoPagto = item.NroEcf,
                     ValorPagto = Convert.ToDecimal(item.Valor),
-                    TipoBandeira = band.CodBandeira.ToString().PadLeft(2, '0'),
+                    TipoBandeira = band?.CodBandeira.ToString().PadLeft(2, '0') ?? "99",
                     TipoIntegra = item.TipoTef,
                     NSU = item.Nsu,
-                    CNPJAdm = band.CnpjAdmin,
+                    CNPJAdm = band?.CnpjAdmin,
                     SeqItem = seqItem,
                     SerieNF = nfceCab.SerieNF
                 });
