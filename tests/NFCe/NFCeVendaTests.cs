@@ -143,6 +143,19 @@ namespace TestesNFCe
             Assert.NotNull(nfe.infRespTec);
         }
 
+        [Fact]
+        public void Pagamento_99_vai_como_dinheiro_e_fica_com_a_diferenca_do_troco()
+        {
+            var venda = Venda();
+            venda.NFCeFormaPagto[0].TipoPagto = "99";
+
+            var nfe = NFeXml.GerarNFe(venda, "4.00").infNFe;
+
+            Assert.Equal("01", nfe.pag.detPag[0].tPag);
+            Assert.Equal(new[] { 20m, 40m }, nfe.pag.detPag.Select(p => p.vPag));
+            Assert.Equal(20m, venda.NFCeFormaPagto[0].ValorPagto);
+        }
+
         [Theory]
         [InlineData(3, "SP", "T", "00", "5102", 1.8)]
         [InlineData(3, "SP", "F", "60", "5405", 0)]

@@ -89,8 +89,8 @@ namespace DalnoMex.NFCeClasses
             // sales only carry the CPF or CNPJ typed at checkout, or no buyer at all.
             if (nfceBase.NFCeCab.TotalNF >= 10000M)
             {
-                // An IE of "0", empty or "ISENTO" counts as no IE, which makes indIEDest "9". Any
-                // other IE keeps only its digits and gives "1".
+                // An IE of "0", empty or "ISENTO" counts as no IE. Any other IE keeps only its
+                // digits. Model 65 always goes out without IE and with indIEDest "9".
                 var xIE = string.Empty;
                 if (nfceBase.Destinatario.IE == "0" || nfceBase.Destinatario.IE == string.Empty || nfceBase.Destinatario.IE == "ISENTO")
                 {
@@ -120,8 +120,8 @@ namespace DalnoMex.NFCeClasses
                         xPais = "BRASIL",
                         fone = nfceBase.Destinatario.TelFixo.Length > 8 ? nfceBase.Destinatario.TelFixo.RemoverAcentos().ValuesNumeric() : null
                     },
-                    IE = xIE,
-                    indIEDest = xIE != null ? "1" : "9",
+                    IE = null,
+                    indIEDest = "9",
                     email = null
                 };
             }
@@ -572,14 +572,14 @@ namespace DalnoMex.NFCeClasses
             var valorPagto = _nfe.infNFe.pag.detPag.Sum(o => o.vPag);
 
             // When the payment lines don't add up to vNF, the whole difference goes on the first
-            // payment line, and that amount is copied back to the source payment whose TipoPagto
-            // equals the line's tPag. For example, with vNF 50.00 and payments of 30.00 and 25.00,
+            // payment line, and that amount is copied back to the source payment whose mapped
+            // TipoPagto equals the line's tPag. For example, with vNF 50.00 and payments of 30.00 and 25.00,
             // the first line becomes 25.00 and the sum matches vNF.
             if (valorPagto != totalNf)
             {
                 var pagParaCorrigir = _nfe.infNFe.pag.detPag.FirstOrDefault();
                 pagParaCorrigir.vPag = pagParaCorrigir.vPag + (totalNf - valorPagto);
-                nfceBase.NFCeFormaPagto.Find(o => o.TipoPagto == pagParaCorrigir.tPag).ValorPagto = pagParaCorrigir.vPag;
+                nfceBase.NFCeFormaPagto.Find(o => (o.TipoPagto.Equals("99") ? "01" : o.TipoPagto) == pagParaCorrigir.tPag).ValorPagto = pagParaCorrigir.vPag;
             }
 
             // totalPago was summed before the correction above, so change is based on what was
