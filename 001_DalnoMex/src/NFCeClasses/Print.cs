@@ -163,8 +163,9 @@ namespace DalnoMex.NFCeClasses
                     }
 
 
+                    if (Geral.obj.ProdutosCupom != null && Geral.obj.ProdutosCupom.Any())
+                        nfceBase.NFCeCab.ValorProd -= nfceBase.NFCeCab.ValorDesconto;
                     nfceBase.NFCeCab.ValorDesconto = 0;
-                    nfceBase.NFCeCab.ValorProd += nfceBase.NFCeItens.Sum(o => o.ValorProd);
 
 
                     nfceBase.NFCeCab.InfAdicionais = nfceBase.NFCeCab.InfAdicionais.Replace(Environment.NewLine, "|");
