@@ -342,9 +342,10 @@ namespace DalnoMex.NFCeClasses
 
                         nfceBase.NFCeCab.ChaveNFe = chave;
                         nfceBase.NFCeCab.TipoEmissao = tipoEmissao;
-                        // Calls itself again with the key from the message. A reply that keeps
-                        // returning 562 or 613 keeps recursing.
-                        consulta = ConsultaProtocoloNFCe(chave, nfceBase);
+                        // Calls itself again with the key from the message, unless that is the key
+                        // just queried.
+                        if (chave != chaveNFCe)
+                            consulta = ConsultaProtocoloNFCe(chave, nfceBase);
                     }
                 }
                 else

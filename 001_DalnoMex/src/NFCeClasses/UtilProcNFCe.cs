@@ -81,10 +81,13 @@ namespace DalnoMex.NFCeClasses
                         _nfceBase.NFCeCab.ChaveNFe = ChaveCodNumero; 
                         _nfceBase.NFCeCab.TipoEmissao = tipoEmissao;
 
-                        // Retries the query with the same key once the header has taken on the
+                        // Retries the query with the reported key once the header has taken on the
                         // reported key and emission type, so the second answer reflects those
                         // values.
-                        retornoSefaz = ConsultaProtocoloNFCe(chaveNFCe);
+                        if (ChaveCodNumero != chaveNFCe)
+                        {
+                            retornoSefaz = ConsultaProtocoloNFCe(ChaveCodNumero);
+                        }
                     }
                 }
                 else
