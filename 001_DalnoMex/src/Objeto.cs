@@ -222,6 +222,11 @@ namespace DalnoMex
                                 bool ok;
                                 pc.Enviar(nfcAux, retInput.ToUpper(), out ok);
                                 if (ok) nfcAux.Status = "C";
+                                else
+                                {
+                                    Mbox.Show("Cancelamento não efetuado, tente novamente!!!");
+                                    return;
+                                }
                             }
                         }
                     }
@@ -231,8 +236,8 @@ namespace DalnoMex
             }
             #endregion
 
-            // The sale is cleared locally even when the electronic receipt cancellation fails in
-            // the "F" branch, because that path does not return.
+            // The sale is cleared locally here; a refused cancellation in the "F" branch returns
+            // before this point.
             _Pdv.CancelaVenda();
             _ECF.LimparCupons();
             Geral.obj.LimparProdutosCupom();
