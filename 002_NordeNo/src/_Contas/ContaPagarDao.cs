@@ -202,6 +202,13 @@ namespace NordeNo._Contas
 
         private static long Editar(ContaPagarModel conta)
         {
+            if (conta.Tipo != 0)
+            {
+                NfEntradaBoletoItens nfbol = NfEntradaBoletoItensDao.Convert(conta);
+                NfEntradaBoletoItensDao.UpdateBoleto(nfbol);
+                return conta.NumeroLanc;
+            }
+
             // An edit with no entry number yet is treated as a new payable.
             if (conta.NumeroLanc == 0) return Inserir(conta);
 
@@ -266,6 +273,7 @@ namespace NordeNo._Contas
         private static void GerarArqFrebraban(EmpresaModel Empresa, List<ContaPagarModel> Titulos, DadosBancariosModel Banco)
         {
             int novemMilhoes = 0;
+            int qtdLotes = 0;
             PessoaModel forn = new PessoaModel();
             List<ContaPagarModel> BkpTitulos = new List<ContaPagarModel>();
             BkpTitulos.AddRange(Titulos);
@@ -302,6 +310,7 @@ namespace NordeNo._Contas
                 }
                 if (Titulos.Count > 0)
                 {
+                    qtdLotes++;
                     linha.Append(Banco.NumBanco.FormatNumeric(3) + "000" + (i + 1).ToString() + "1");
                     linha.Append("C01" + NumLote.FormatNumeric(2) + "030");
                     linha.Append(" ");
@@ -317,7 +326,7 @@ namespace NordeNo._Contas
                     {
                         PessoaModel pesF = PessoaDao.Buscar(Titulos[x].CodFornecedor);
                         linha.Append(Banco.NumBanco.FormatNumeric(3) + "000" + (i + 1).ToString() + "3");
-                        linha.Append(x.FormatNumeric(5) + "J000");
+                        linha.Append((x + 1).FormatNumeric(5) + "J000");
                         // NumeroDuplicata is read as a typeable line and converted to the 44-digit
                         // barcode that the J segment needs.
                         linha.Append(CalcularCodigoBarra(Titulos[x].NumeroDuplicata).FormatNumeric(44) + pesF.Nome.FormatString(30) +
@@ -347,8 +356,8 @@ namespace NordeNo._Contas
             linha.Append("".FormatString(9));
             int valor = 0;
             if (Banco.NumBanco == 399) valor = BkpTitulos.Count;
-            linha.Append(1.FormatNumeric(6) +
-                        (BkpTitulos.Count + 4).FormatNumeric(6) + valor.FormatNumeric(6) + "".FormatString(205));
+            linha.Append(qtdLotes.FormatNumeric(6) +
+                        (BkpTitulos.Count + (qtdLotes * 2) + 2).FormatNumeric(6) + valor.FormatNumeric(6) + "".FormatString(205));
             sArq.WriteLine(linha.ToString()); linha.Remove(0, linha.Length);
 
 
@@ -461,7 +470,7 @@ namespace NordeNo._Contas
             
             sArq.Close();
 
-            DbExtensao.GravarConfigGeral("W_ARQGERADOCAIXA", numArq.ToString());
+            DbExtensao.GravarConfigGeral("W_ARQGERADOCAIXA", (numArq + 1).ToString());
 
             AlterarStatus(BkpTitulos, "P");
         }
@@ -730,9 +739,9 @@ namespace NordeNo._Contas
         }
 
         /// <summary>
-        /// Single-item status change. A boleto instalment is updated by barcode first, then the
-        /// ContasAPagar row with the same NumeroLanc. Both statements go through replication for
-        /// the item's company.
+        /// Single-item status change. A boleto instalment is updated by barcode, and any other
+        /// item updates the ContasAPagar row with its NumeroLanc. The statement goes through
+        /// replication for the item's company.
         /// </summary>
         public static void AlterarStatusConta(ContaPagarModel Contas, char Status)
         {
@@ -749,7 +758,7 @@ namespace NordeNo._Contas
                 cmdBoleto.AddParametro("@CodBarra", Contas.NumeroDuplicata ?? "");
                 db.ExecuteNonQuery(cmdBoleto, eTipoReplicacao.Update, new int[] { Contas.CodEmpresa }, true);
             }
-
+            else
             db.ExecuteNonQuery(DbHelper.CriarComando(@"UPDATE contasAPagar Set Status ='" + Status.ToString() + "'"
                                                                           + " Where CodEmpresa=" + Contas.CodEmpresa.ToString() + " AND NumeroLanc =" + Contas.NumeroLanc.ToString()
                                                   , 120, CommandType.Text), eTipoReplicacao.Update, new int[] { Contas.CodEmpresa }, true);
