@@ -139,7 +139,7 @@ namespace NordeNo._Contas {
                     SELECT Result.*,Pessoa.Nome as NomeFornecedor FROM 
                     (
                         select NumeroLanc,CodEmpresa,CodFornecedor,DataLancamento,ChaveNFE,NumeroDuplicata,DataVencimento,ValorTotal,Desconto,Acrescimos,ValorLiquido,
-                               Status,COALESCE(TipoNota,0) as TipoNota,CentroCusto,NumParc,0 as Tipo from ContasAReceber  WHERE CodEmpresa =" + GerenciadorStatico.NumeroLoja + " AND ChaveNFE =" + Chave + " AND CentroCusto = " + CentroCusto.ToString() + @" 
+                               Status,COALESCE(TipoNota,0) as TipoNota,CentroCusto,NumParc,0 as Tipo from ContasAReceber  WHERE CodEmpresa =" + GerenciadorStatico.NumeroLoja + " AND ChaveNFE ='" + (Chave ?? "").Replace("'", "''") + "' AND CentroCusto = " + CentroCusto.ToString() + @" 
                         ) AS Result LEFT JOIN Pessoa On Pessoa.CodPessoa = Result.CodFornecedor ";
 
                     var result = new DbHelper().GetListaObjetos<ContaReceberModel>(DbHelper.CriarComando(Comando));
@@ -358,7 +358,7 @@ namespace NordeNo._Contas {
                     NossoNumero = conta.NumArquivo.FormatNumeric(10),                
                 };
                 if (Banco.NumBanco == 104)
-                    conta.NumArquivo.FormatNumeric(17);
+                    bol.NossoNumero = conta.NumArquivo.FormatNumeric(17);
                 bol.EspecieDocumento = new EspecieDocumento(Banco.NumBanco, EspDoc);
                 var fornecedor = PessoaDao.Buscar(conta.CodFornecedor);
                 var cidade = CidadeDao.Buscar(fornecedor.CodCidade);
