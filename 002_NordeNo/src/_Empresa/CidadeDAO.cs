@@ -19,7 +19,8 @@ namespace NordeNo._Empresa
         {
             IDbCommand cmd = DbHelper.CriarComando("Select AliquotaFCP From EstadosUf Where Sigla = @sigla ");
             cmd.AddParametro("@sigla", sigla ?? string.Empty);
-            return Convert.ToSingle(new DbHelper().ExecuteScalar(cmd, false));
+            object valor = new DbHelper().ExecuteScalar(cmd, false);
+            return valor == null || valor is DBNull ? 0 : Convert.ToSingle(valor);
         }
         /// <summary>
         /// Lista o nome das cidades
