@@ -57,13 +57,9 @@ namespace NordeNo._Empresa
         {
             // Delete then insert acts as an upsert keyed by Numero and CodEnum, so saving an
             // existing code replaces it instead of duplicating it.
-            IDbCommand cmdDelete = DbHelper.CriarComando("DELETE FROM DETNEW..Enumeradores WHERE Numero = @numero AND CodEnum = @codEnum", 120, CommandType.Text);
-            cmdDelete.AddParametro("@numero", Enu.Numero);
+            // Both statements run in one transaction, so a failed insert leaves the original row.
             // Null values are sent as empty strings so the parameter always has a value.
-            cmdDelete.AddParametro("@codEnum", (object)Enu.CodEnum ?? string.Empty);
-            new DbHelper().ExecuteNonQuery(cmdDelete, eTipoReplicacao.Unitaria, null, true);
-
-            IDbCommand cmdInsert = DbHelper.CriarComando("INSERT INTO DETNEW..Enumeradores(Numero,DescrEnum,CodEnum,Descricao) VALUES(@numero,@descrEnum,@codEnum,@descricao)", 120, CommandType.Text);
+            IDbCommand cmdInsert = DbHelper.CriarComando("SET XACT_ABORT ON; BEGIN TRAN; DELETE FROM DETNEW..Enumeradores WHERE Numero = @numero AND CodEnum = @codEnum; INSERT INTO DETNEW..Enumeradores(Numero,DescrEnum,CodEnum,Descricao) VALUES(@numero,@descrEnum,@codEnum,@descricao); COMMIT TRAN;", 120, CommandType.Text);
             cmdInsert.AddParametro("@numero", Enu.Numero);
             cmdInsert.AddParametro("@descrEnum", (object)Enu.DescrEnum ?? string.Empty);
             cmdInsert.AddParametro("@codEnum", (object)Enu.CodEnum ?? string.Empty);
