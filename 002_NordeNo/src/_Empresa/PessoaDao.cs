@@ -59,7 +59,7 @@ namespace NordeNo._Empresa
                 // code below 850000, plus one.
                 if (codConv > 0) //PARAMETRO DE CONVENIADO UTILIZADO
                 {
-                    codpessoa = Convert.ToInt32(new DbHelper().ExecuteScalar(DbHelper.CriarComando("Select Max(CodPessoa) from Detnew..Pessoa where CodPessoa <" + (codConv - (50000)),120,System.Data.CommandType.Text),false))+1;
+                    codpessoa = Convert.ToInt32(new DbHelper().ExecuteScalar(DbHelper.CriarComando("Select COALESCE(Max(CodPessoa),0) from Detnew..Pessoa where CodPessoa <" + (codConv - (50000)),120,System.Data.CommandType.Text),false))+1;
                     
                 }
                 else
