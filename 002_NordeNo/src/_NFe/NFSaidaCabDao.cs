@@ -657,13 +657,11 @@ namespace NordeNo._NFe
             if (baixaEstoque)
                 if (lstNatOper.Contains(nfCab.CodNatOper))
                 {
-                    // Stock is lowered only when the return marks the note authorised ('F'). The
-                    // receivable below is still created for any status whenever baixaEstoque is
-                    // set and the nature is listed.
+                    // Stock is lowered and the receivable created only when the return marks the
+                    // note authorised ('F').
                     if (nfCab.Status == "F")
                     {
                         lstComandos.Add(CommandBaixaEstoqueNFe(lstNFItens));
-                    }
 
                     // One installment, due 30 days after DataLanc, carrying the full TotalNF as
                     // both the total and the net value.
@@ -689,6 +687,7 @@ namespace NordeNo._NFe
                             ValorLiquido = Convert.ToDecimal(nfCab.TotalNF),
                             ValorTotal = Convert.ToDecimal(nfCab.TotalNF)
                         }.GerarComando(eTipoPersistencia.Insert));
+                    }
                 }
 
             new DbHelper().ExecuteNonQueryListaComandos(lstComandos, eTipoReplicacao.Normal, null, true);
@@ -774,6 +773,27 @@ namespace NordeNo._NFe
                 sql.Append("On PR.CodProduto = Tmp.CodProduto ");
                 sql.Append("And PR.CodEmpresa = Tmp.CodEmpresa ");
                 sql.Append("And PR.Lote = Tmp.Lote ");
+
+                // Items with no lots are lowered by product in a second statement.
+                var semLote = lstNFItens.Where(x => x != null && !x.ProdLotes.Any())
+                    .GroupBy(g => new { g.CodEmpresa, g.CodProduto })
+                    .Select(x => new { x.Key.CodEmpresa, x.Key.CodProduto, Quantidade = x.Sum(l => l.Quantidade) })
+                    .ToList();
+                if (semLote.Count > 0)
+                {
+                    sql.Append("; ");
+                    sql.Append(base_sql);
+                    ij = 0;
+                    foreach (var i in semLote)
+                    {
+                        ij += 1;
+                        ch = ij < semLote.Count ? "," : " ";
+                        sql.Append("(" + i.CodProduto.ToString() + "," + i.CodEmpresa.ToString() + "," + Convert.ToInt32(i.Quantidade).ToString() + ")" + ch);
+                    }
+                    sql.Append(") Tmp (CodProduto,CodEmpresa,Quantidade) ");
+                    sql.Append("On PR.CodProduto = Tmp.CodProduto ");
+                    sql.Append("And PR.CodEmpresa = Tmp.CodEmpresa ");
+                }
             }
             else
             {
@@ -856,13 +876,15 @@ namespace NordeNo._NFe
                 sql.Append("Join ( ");
                 sql.Append("Values ");
 
-                // Items are not grouped here. When one product appears on several lines, the join
-                // matches several source rows to one target, and which row's quantity is applied
-                // is not determined.
-                foreach (var i in lstNFItens)
+                // Quantities are summed per company and product, so repeated lines of one product
+                // join a single stock row.
+                var ite = lstNFItens.GroupBy(g => new { g.CodEmpresa, g.CodProduto })
+                   .Select(x => new { x.Key.CodEmpresa, x.Key.CodProduto, Quantidade = x.Sum(l => l.Quantidade) })
+                   .ToList();
+                foreach (var i in ite)
                 {
                     ij += 1;
-                    var ch = ij < lstNFItens.Count ? "," : " ";
+                    var ch = ij < ite.Count ? "," : " ";
 
                     sql.Append("(");
                     sql.Append(i.CodProduto.ToString() + ",");
