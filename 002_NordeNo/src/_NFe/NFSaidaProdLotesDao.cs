@@ -45,14 +45,14 @@ namespace NordeNo._NFe
         public static List<NfSaidaProdLotes> GetLotesProdutoNF(long numLanc, int codEmpresa)
         {
             StringBuilder sql = new StringBuilder();
-            sql.Append("Select L.NumLanc,L.CodEmpresa,L.ChaveNFE,L.SeqItem, ");
+            sql.Append("Select distinct L.NumLanc,L.CodEmpresa,L.ChaveNFE,L.SeqItem, ");
             sql.Append("L.NumNF,L.CodProdFornec,L.CodProduto, ");
             sql.Append("L.CodBarra,L.NumLote,L.QuantLote, ");
             sql.Append("L.DataValidade,L.DataFabr, L.CodProdAnvisa,");
             sql.Append("P.DescricaoProduto,P.MedControlado,L.PrecoMaximo ");
             sql.Append("From NfSaidaProdLotes L ");
             // The join to items is on entry and product only, so a product on several item lines
-            // yields each lot once per such line.
+            // matches each lot once per such line; distinct keeps one row per lot.
             sql.Append("Inner join NfSaidaItens N ");
             sql.Append("On L.NumLanc = N.NumLanc ");
             sql.Append("And L.CodProduto = N.CodProduto ");
