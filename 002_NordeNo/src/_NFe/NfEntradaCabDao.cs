@@ -274,7 +274,7 @@ namespace NordeNo._NFe
             query.Append("Select ");
             // Values are summed per supplier and company, so each returned object is a total, not
             // a single note.
-            query.Append("NC.CodPessoa,NC.CodEmpresa,SUM(NC.ValorProd) as ValorProd,PE.Nome NomePessoa");
+            query.Append("NC.CodPessoa,NC.CodEmpresa,SUM(NC.ValorProd) as ValorProd,PE.Nome NomePessoa ");
             query.Append("From DetNEW..NfEntradaCab NC ");
             query.Append("Inner Join DetNEW..Pessoa PE ");
             query.Append("On NC.CodPessoa = PE.CodPessoa ");
@@ -283,6 +283,7 @@ namespace NordeNo._NFe
             query.Append("GROUP BY NC.CodPessoa,NC.CodEmpresa,PE.Nome ");
 
             var cmd = DbHelper.CriarComando(query.ToString());
+            cmd.AddParametro("@2", "%");
 
             return new DbHelper().GetListaObjetos<NfEntradaCab>(cmd);
         }
@@ -351,11 +352,10 @@ namespace NordeNo._NFe
 
             List<IDbCommand> cmds = new List<IDbCommand>();
             cmds.Add(nfCab.GerarComando());
-            // Bank slip item commands are added here and, when the list is not empty, again
-            // further down, so each slip item yields two insert commands in the batch.
-            cmds.AddRange(lstBoletoItens.GerarListaComandos());
-            // Stock is raised from the items in memory; item rows themselves are not inserted in
-            // this method, only the header, slips and stock updates.
+            // Item rows are inserted here; bank slip item commands are added further down, after
+            // their header, when the list is not empty.
+            cmds.AddRange(lstNfItens.GerarListaComandos());
+            // Stock is raised from the items in memory, alongside the item inserts.
             cmds.AddRange(NfEntradaItensDao.GetAtualizarEstoque(lstNfItens));
 
             // An empty slip list skips the slip header entirely, so a note with no slips never
@@ -415,8 +415,9 @@ namespace NordeNo._NFe
 
             // Must stay first: it subtracts the quantities of the items still stored under this
             // NumLanc, so it has to run before those items are deleted, or the old stock would
-            // never be taken back out.
-            IDbCommand cmdAtuEstoque = DbHelper.CriarComando("UPDATE ProdEstoque Set Quantidade =(ProdEstoque.Quantidade - Nfentradaitens.Quantidade) FROM DETNEW..Nfentradaitens inner join DETNEW..ProdEstoque on Nfentradaitens.CodProduto = ProdEstoque.CodProduto and Nfentradaitens.CodEmpresa = ProdEstoque.CodEmpresa Where NumLanc = @NumLanc And Nfentradaitens.CodEmpresa = @CodEmpresa;");
+            // never be taken back out. The quantities are summed per product, so a product on
+            // several lines is taken out once per line.
+            IDbCommand cmdAtuEstoque = DbHelper.CriarComando("UPDATE ProdEstoque Set Quantidade =(ProdEstoque.Quantidade - Tmp.Quantidade) FROM DETNEW..ProdEstoque inner join (SELECT CodProduto, CodEmpresa, SUM(Quantidade) as Quantidade FROM DETNEW..Nfentradaitens Where NumLanc = @NumLanc And CodEmpresa = @CodEmpresa GROUP BY CodProduto, CodEmpresa) Tmp on Tmp.CodProduto = ProdEstoque.CodProduto and Tmp.CodEmpresa = ProdEstoque.CodEmpresa;");
             cmdAtuEstoque.AddParametro("@NumLanc", nfCab.NumLanc);
             cmdAtuEstoque.AddParametro("@CodEmpresa", nfCab.CodEmpresa);
             cmds.Add(cmdAtuEstoque);
@@ -463,13 +464,9 @@ namespace NordeNo._NFe
                     NumNF = nfCab.NumNF
                 };
 
-                // This check reads the database before the batch runs, when the old slip header
-                // still exists, so it is usually true-skipped and the delete above then leaves the
-                // note without a slip header.
-                if (!NfEntradaBoletoCabDao.ExistBoletoCab(nfBoletoCab))
-                {
-                    cmds.AddRange(new List<NfEntradaBoletoCab>() { nfBoletoCab }.GerarListaComandos());
-                }
+                // The old slip header is deleted earlier in this same batch, so the new one is
+                // always inserted.
+                cmds.AddRange(new List<NfEntradaBoletoCab>() { nfBoletoCab }.GerarListaComandos());
 
                 cmds.AddRange(lstBoletoItens.GerarListaComandos());
             }
