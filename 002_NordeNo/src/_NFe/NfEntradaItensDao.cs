@@ -337,9 +337,9 @@ namespace NordeNo._NFe
             stb.Append("PF.NomeFantasia,PE.PrecoCusto,PE.PrecoVenda,PE.PrecoFabrica, ");
             stb.Append("PE.PrecoMaximo,PE.PrecoVenda2, ");
             // PMCNF is the invoice maximum price per selling unit: PrecoMaximo 120.00 over
-            // QtdEmbCompra 12 gives 10.00. When QtdEmbCompra is 0, the value 1 is used instead of
-            // dividing.
-            stb.Append("CASE WHEN  NI.QtdEmbCompra = 0 THEN  1 ELSE CAST(NI.PrecoMaximo / NI.QtdEmbCompra AS NUMERIC(18,2)) END as PMCNF, ");
+            // QtdEmbCompra 12 gives 10.00. When QtdEmbCompra is 0, the value 0 is used instead of
+            // dividing, so no invoice maximum is taken.
+            stb.Append("CASE WHEN  NI.QtdEmbCompra = 0 THEN  0 ELSE CAST(NI.PrecoMaximo / NI.QtdEmbCompra AS NUMERIC(18,2)) END as PMCNF, ");
             stb.Append("PE.PrecoVenda3,PE.PrecoVenda4,PE.PrecoPromocao, ");
             stb.Append("PE.PrecoVenda2 as PrecoVenda2Antigo,PE.PrecoVenda3 as PrecoVenda3Antigo,PE.PrecoVenda4 as PrecoVenda4Antigo,");
             stb.Append("PPR.DescricaoPrecificacao,PPR.Arredondamento,PPR.RefCalcPmaximo,PPR.PrecCalcPmaximo,PPR.MargemLucro2,PPR.MargemLucro3,PPR.MargemLucro4, ");
@@ -371,12 +371,14 @@ namespace NordeNo._NFe
             stb.Append("Where CAST(CAST(DataHoraAceiteNF as datetime) as date) BETWEEN '" + DataIni.ToString("dd/MM/yyyy") + "' AND '" + DataFim.ToString("dd/MM/yyyy") + "'");
             // When W_NAOEXIBCANCALL is "1", products with status 'C' are left out.
             if (AUX_NAOEXIBCANCALL) stb.Append(" AND PP.Status <>'C'  ");
+            // With zones active, only invoices of the zone's companies are included.
+            if (usaZona) stb.Append(" AND NC.CodEmpresa in(" + localZona.ToStringIn() + ") ");
 
             stb.Append(") as result ");
 
-            stb.Append("  where rank = 1 ");
+            if (incluiUltCusto) stb.Append("  where rank = 1 ");
 
-            stb.Append("Order by SeqItem ");
+            if (incluiUltCusto) stb.Append("Order by SeqItem ");
 
             IDbCommand cmd = DbHelper.CriarComando("");
 
@@ -400,8 +402,8 @@ namespace NordeNo._NFe
             Dictionary<string, double> dicVendaSugerido = new Dictionary<string, double>();
             Dictionary<string, double> dicCustoSugerido = new Dictionary<string, double>();
             // First pass: for each product, remember the highest VendaSugerido and the highest
-            // CustoSugerido among its rows. For example, rows (12.00, 8.00) and (13.50, 7.90) give
-            // 13.50 and 8.00.
+            // CustoSugerido among the rows with that sale price. For example, rows (12.00, 8.00)
+            // and (13.50, 7.90) give 13.50 and 7.90.
             foreach (DataRow dr in sortedDT.Rows)
             {
                 if (codProdLote != Convert.ToString(dr[0]))
@@ -415,8 +417,9 @@ namespace NordeNo._NFe
                     if (Convert.ToDouble(dr["VendaSugerido"]) > dicVendaSugerido[codProdLote])
                     {
                         dicVendaSugerido[codProdLote] = Convert.ToDouble(dr["VendaSugerido"]);
+                        dicCustoSugerido[codProdLote] = Convert.ToDouble(dr["CustoSugerido"]);
                     }
-                    if (Convert.ToDouble(dr["CustoSugerido"]) > dicCustoSugerido[codProdLote])
+                    else if (Convert.ToDouble(dr["VendaSugerido"]).ToString("F") == dicVendaSugerido[codProdLote].ToString("F") && Convert.ToDouble(dr["CustoSugerido"]) > dicCustoSugerido[codProdLote])
                     {
                         dicCustoSugerido[codProdLote] = Convert.ToDouble(dr["CustoSugerido"]);
                     }
@@ -428,9 +431,8 @@ namespace NordeNo._NFe
             dt.Load(sortedDT.CreateDataReader());
             codProdLote = "";
             // Second pass: a row survives only if its sale price matches the product's maximum,
-            // and its cost matches the maximum cost, both compared as two-decimal strings.
-            // Otherwise it is removed. With the values above, neither row holds both maxima, so
-            // both are removed and the product disappears.
+            // and its cost matches the maximum cost among those rows, both compared as two-decimal
+            // strings. Otherwise it is removed. With the values above, the second row is kept.
             for (int i = 0; i < sortedDT.Rows.Count; i++)
             {
                 if (Convert.ToDouble(sortedDT.Rows[i]["VendaSugerido"]).ToString("F") != dicVendaSugerido[Convert.ToString(sortedDT.Rows[i]["CodProduto"])].ToString("F"))
@@ -614,15 +616,15 @@ namespace NordeNo._NFe
                         // exists for that level.
                         if (Convert.ToDouble(item["PrecoVenda2"]) > 0)
                         {
-                            item["MargemVenda2Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda2"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda2Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda2"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                         if (Convert.ToDouble(item["PrecoVenda3"]) > 0)
                         {
-                            item["MargemVenda3Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda3"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda3Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda3"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                         if (Convert.ToDouble(item["PrecoVenda4"]) > 0)
                         {
-                            item["MargemVenda4Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda4"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda4Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda4"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                     }
                     else
@@ -803,11 +805,11 @@ namespace NordeNo._NFe
                     item["PercPrecoDelimitador"] = 0;
                 }
                 // Margins over factory price and invoice cost are written as two-decimal strings
-                // into decimal columns. A zero FabricaSugerido or CustoSugerido makes the double
-                // division yield infinity or NaN.
-                item["MargemFabricaPerc"] = ((Convert.ToDouble(item["VendaSugerido"]) - Convert.ToDouble(item["FabricaSugerido"])) / Convert.ToDouble(item["FabricaSugerido"]) * 100).ToString("F");
+                // into decimal columns. A zero FabricaSugerido or CustoSugerido gives a margin
+                // of 0.
+                item["MargemFabricaPerc"] = (Convert.ToDouble(item["FabricaSugerido"]) == 0 ? 0 : (Convert.ToDouble(item["VendaSugerido"]) - Convert.ToDouble(item["FabricaSugerido"])) / Convert.ToDouble(item["FabricaSugerido"]) * 100).ToString("F");
                 item["FabricaDifValor"] = (Convert.ToDouble(item["FabricaSugerido"]) - Convert.ToDouble(item["PrecoFabrica"])).ToString("F");
-                item["MargemCustoPerc"] = ((Convert.ToDouble(item["VendaSugerido"]) - Convert.ToDouble(item["CustoSugerido"])) / Convert.ToDouble(item["CustoSugerido"]) * 100).ToString("F");
+                item["MargemCustoPerc"] = (Convert.ToDouble(item["CustoSugerido"]) == 0 ? 0 : (Convert.ToDouble(item["VendaSugerido"]) - Convert.ToDouble(item["CustoSugerido"])) / Convert.ToDouble(item["CustoSugerido"]) * 100).ToString("F");
                 item["CustoDifValor"] = (Convert.ToDouble(item["CustoSugerido"]) - Convert.ToDouble(item["PrecoCusto"])).ToString("F");
             }
 
@@ -887,9 +889,9 @@ namespace NordeNo._NFe
 
 
 
-            // The freight share is divided by TotalNF and then multiplied back, so ValorFrete ends
-            // up as the typed freight rounded to two decimals. For example, 30.00 over 1000.00
-            // gives 30.00. Freight of zero or less gives 0.
+            // valorFreteDigitado is the freight as a share of TotalNF, and each item gets that
+            // share of its TotalItem, rounded to two decimals. For example, 30.00 over 1000.00
+            // gives 0.03. Freight of zero or less gives 0.
             decimal valorFreteDigitado = valorFrete > 0 ? valorFrete / (decimal)nfCab.TotalNF : 0;
             decimal ValorFrete = Extensao.RoundDecimal(valorFreteDigitado * (decimal)nfCab.TotalNF, 2);
             foreach (DataRow item in dt.Rows)
@@ -907,8 +909,9 @@ namespace NordeNo._NFe
                 item["Venda2Sugerido"] = 0;
                 item["Venda3Sugerido"] = 0;
                 item["Venda4Sugerido"] = 0;
+                ValorFrete = Extensao.RoundDecimal(valorFreteDigitado * Extensao.ToDecimal(item["TotalItem"]), 2);
                 item["ValorFrete"] = ValorFrete;
-                // Each item's cost adds the whole ValorFrete to its TotalItem before dividing by
+                // Each item's cost adds its freight share to its TotalItem before dividing by
                 // its quantity. For example, (48.00 + 30.00) / 24 = 3.25.
                 item["CustoSugerido"] = Extensao.RoundDecimal((Extensao.ToDecimal(item["TotalItem"]) + ValorFrete) / Extensao.ToDecimal(item["Quantidade"]), 2);
                 string colunaSugerida = string.Empty;
@@ -932,19 +935,19 @@ namespace NordeNo._NFe
                     {
                         decimal precoReferencia = Extensao.ToDecimal(item[item["PrecoReferencia"].ToString()]);
                         decimal margemVendaValor = Extensao.ToDecimal(item["MargemVendaValor"]);
-                        item["MargemVendaPerc"] = Extensao.RoundDecimal(margemVendaValor / precoReferencia * 100, 2);
+                        item["MargemVendaPerc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(margemVendaValor / precoReferencia * 100, 2);
 
                         if (Convert.ToDouble(item["PrecoVenda2"]) > 0)
                         {
-                            item["MargemVenda2Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda2"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda2Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda2"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                         if (Convert.ToDouble(item["PrecoVenda3"]) > 0)
                         {
-                            item["MargemVenda3Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda3"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda3Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda3"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                         if (Convert.ToDouble(item["PrecoVenda4"]) > 0)
                         {
-                            item["MargemVenda4Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda4"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda4Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda4"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                     }
                     else
@@ -1236,8 +1239,9 @@ namespace NordeNo._NFe
                     if (Convert.ToDouble(dr["VendaSugerido"]) > dicVendaSugerido[codProdLote])
                     {
                         dicVendaSugerido[codProdLote] = Convert.ToDouble(dr["VendaSugerido"]);
+                        dicCustoSugerido[codProdLote] = Convert.ToDouble(dr["CustoSugerido"]);
                     }
-                    if (Convert.ToDouble(dr["CustoSugerido"]) > dicCustoSugerido[codProdLote])
+                    else if (Convert.ToDouble(dr["VendaSugerido"]).ToString("F") == dicVendaSugerido[codProdLote].ToString("F") && Convert.ToDouble(dr["CustoSugerido"]) > dicCustoSugerido[codProdLote])
                     {
                         dicCustoSugerido[codProdLote] = Convert.ToDouble(dr["CustoSugerido"]);
                     }
@@ -1390,19 +1394,19 @@ namespace NordeNo._NFe
                     {
                         decimal precoReferencia = Extensao.ToDecimal(item[item["PrecoReferencia"].ToString()]);
                         decimal margemVendaValor = Extensao.ToDecimal(item["MargemVendaValor"]);
-                        item["MargemVendaPerc"] = Extensao.RoundDecimal(margemVendaValor / precoReferencia * 100, 2);
+                        item["MargemVendaPerc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(margemVendaValor / precoReferencia * 100, 2);
 
                         if (Convert.ToDouble(item["PrecoVenda2"]) > 0)
                         {
-                            item["MargemVenda2Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda2"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda2Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda2"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                         if (Convert.ToDouble(item["PrecoVenda3"]) > 0)
                         {
-                            item["MargemVenda3Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda3"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda3Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda3"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                         if (Convert.ToDouble(item["PrecoVenda4"]) > 0)
                         {
-                            item["MargemVenda4Perc"] = Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda4"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
+                            item["MargemVenda4Perc"] = precoReferencia == 0 ? 0 : Extensao.RoundDecimal(Convert.ToDecimal((Convert.ToDouble(item["PrecoVenda4"]) - Convert.ToDouble(precoReferencia)) * (colunaSugerida == "PrecoMaximo" ? -1 : 1)) / precoReferencia * 100, 2);
                         }
                     }
                     else
