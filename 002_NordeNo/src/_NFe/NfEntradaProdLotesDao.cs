@@ -238,11 +238,12 @@ namespace NordeNo._NFe
                 "select coalesce(MAX(Id_Not),0) from SNGPC..Notas where Loja_Not =" + loja.ToString())))
                 + 1;
 
-            // The date is formatted into the text with the current culture. The operation type is
+            // The date is passed as a parameter. The operation type is
             // fixed at 1, the same value the movements use.
             IDbCommand cmdInsertNota = DbHelper.CriarComando(
                     string.Format("INSERT INTO SNGPC..[Notas]([Loja_Not],[Id_Not],[Chave_Not],[Numero_Not],[Fornecedor_Not],[Data_Not],[TipoOper_Not])"
-                    + " VALUES ({0}, {1}, @Chave, @Numero, @Fornecedor, '{2}', {3})", loja, ret, lote.DataLanc, 1));
+                    + " VALUES ({0}, {1}, @Chave, @Numero, @Fornecedor, @Data, {3})", loja, ret, lote.DataLanc, 1));
+            cmdInsertNota.AddParametro("@Data", lote.DataLanc);
             cmdInsertNota.AddParametro("@Chave", lote.ChaveNFE ?? string.Empty);
             cmdInsertNota.AddParametro("@Numero", lote.NumNF);
             cmdInsertNota.AddParametro("@Fornecedor", lote.CodPessoa);
@@ -265,8 +266,9 @@ namespace NordeNo._NFe
                     // sees the row just inserted.
                     updates.AppendFormat(
                         "INSERT INTO sngpc..[Movimentacoes]([Loja_Mov],[Tipo_Mov],[Data_Mov],[NumDocumento_Mov],[CodProd_Mov],[Lote_Mov],[Quantidade_Mov],[Status_Mov],[AConfirm_Mov],[ID_Mov],[Obs_Mov],[UsoProlo_Mov])"
-                        + " VALUES({0},{1},'{2:d}',{3},@CodProd{4},@Lote{4},{5},0,0,(select coalesce(MAX(ID_Mov),0)+1 from SNGPC..[Movimentacoes]),'','');"
+                        + " VALUES({0},{1},@Data{4},{3},@CodProd{4},@Lote{4},{5},0,0,(select coalesce(MAX(ID_Mov),0)+1 from SNGPC..[Movimentacoes]),'','');"
                         , loja, 1, DateTime.Now, id, i, lote.QuantLote.ToInt32());
+                    cmd.AddParametro("@Data" + i, DateTime.Now.Date);
                     cmd.AddParametro("@CodProd" + i, lote.CodProduto);
                     // The batch number is upper-cased, the same as in the stock step and in
                     // UpdateLoteProdNF, so the register keys match.
@@ -279,6 +281,10 @@ namespace NordeNo._NFe
             }
             catch 
             {
+                IDbCommand cmdDesfazer = DbHelper.CriarComando(
+                    "DELETE FROM SNGPC..[Movimentacoes] WHERE Loja_Mov = " + loja.ToString() + " AND Tipo_Mov = 1 AND NumDocumento_Mov = " + id.ToString()
+                    + "; DELETE FROM SNGPC..Notas WHERE Loja_Not = " + loja.ToString() + " AND Id_Not = " + id.ToString());
+                new DbHelper().ExecuteNonQuery(cmdDesfazer, throwException: false);
                 return false;
             }
         }
