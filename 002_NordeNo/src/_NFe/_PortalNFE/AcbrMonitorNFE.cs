@@ -25,9 +25,13 @@ namespace NordeNo._NFe._PortalNFE
             sw.WriteLine("NFe.SetAmbiente(1)");
             sw.Close();
 
-            // The wait result is ignored, so after a timeout the read below fails on the missing
-            // file.
-            AguardarResposta(DirAcbr+"\\SAINFE.TXT");
+            // On timeout there is no reply to read, so the pending command is withdrawn and the
+            // test reports failure.
+            if (!AguardarResposta(DirAcbr+"\\SAINFE.TXT"))
+            {
+                File.Delete(DirAcbr + "\\ENTNFE.TXT");
+                return false;
+            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadLine();
@@ -50,16 +54,20 @@ namespace NordeNo._NFe._PortalNFE
             sw.WriteLine("NFE.EnviarNFe(" + Arquivo + ",1,0,1)");
             sw.Close();
 
-            AguardarResposta(DirAcbr + "\\SAINFE.TXT");
+            if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
+            {
+                File.Delete(DirAcbr + "\\ENTNFE.TXT");
+                return false;
+            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadToEnd();
             sr.Close();
             File.Delete(DirAcbr + "\\SAINFE.TXT");
 
-            // Success is the absence of "REJEICAO:" anywhere in the reply, checked
-            // case-insensitively, so any other error text passes as true.
-            if (!R.ToUpper().Contains("REJEICAO:"))
+            // Success is the absence of "REJEICAO:" (checked case-insensitively) and of "ERRO:"
+            // anywhere in the reply.
+            if (!R.ToUpper().Contains("REJEICAO:") && !R.Contains("ERRO:"))
                 return true;
             else
                 MessageBox.Show(R);
@@ -72,7 +80,11 @@ namespace NordeNo._NFe._PortalNFE
             sw.WriteLine("NFE.ASSINARNFE(" + Arquivo + ")");
             sw.Close();
 
-            AguardarResposta(DirAcbr + "\\SAINFE.TXT");
+            if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
+            {
+                File.Delete(DirAcbr + "\\ENTNFE.TXT");
+                return false;
+            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadToEnd();
@@ -94,7 +106,11 @@ namespace NordeNo._NFe._PortalNFE
             sw.WriteLine("NFE.VALIDARNFE(" + Arquivo + ")");
             sw.Close();
 
-            AguardarResposta(DirAcbr + "\\SAINFE.TXT");
+            if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
+            {
+                File.Delete(DirAcbr + "\\ENTNFE.TXT");
+                return false;
+            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadToEnd();
@@ -115,7 +131,11 @@ namespace NordeNo._NFe._PortalNFE
             sw.WriteLine("NFE.VALIDARNFE('" + Chave + "')");
             sw.Close();
 
-            AguardarResposta(DirAcbr + "\\SAINFE.TXT");
+            if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
+            {
+                File.Delete(DirAcbr + "\\ENTNFE.TXT");
+                return false;
+            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             // Only the first line of the reply is checked.
@@ -137,7 +157,11 @@ namespace NordeNo._NFe._PortalNFE
             sw.WriteLine("NFE.CANCELARNFE(" + Chave + ")");
             sw.Close();
 
-            AguardarResposta(DirAcbr + "\\SAINFE.TXT");
+            if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
+            {
+                File.Delete(DirAcbr + "\\ENTNFE.TXT");
+                return false;
+            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadLine();
@@ -158,7 +182,11 @@ namespace NordeNo._NFe._PortalNFE
             sw.WriteLine("NFE.EnviarEmail(" + Email + "," + Arquivo + ",1)");
             sw.Close();
 
-            AguardarResposta(DirAcbr + "\\SAINFE.TXT");
+            if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
+            {
+                File.Delete(DirAcbr + "\\ENTNFE.TXT");
+                return false;
+            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadToEnd();
