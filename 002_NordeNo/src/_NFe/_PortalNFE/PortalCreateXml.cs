@@ -30,7 +30,7 @@ namespace NordeNo._NFe._PortalNFE
             XNamespace ns = XNamespace.Get("http://www.portalSpedFiscal.inf.br/nfe");
 
             XElement xNFeProc = new XElement(ns + "nfeProc",
-                                            new XAttribute("Versao", VersaoLayout ?? "2.0"),
+                                            new XAttribute("versao", VersaoLayout ?? "2.0"),
                                             new XAttribute("xmlns", "http://www.portalSpedFiscal.inf.br/nfe"));
 
             // Must run before MontaChave and CriarNoInfNFeNoId, which both parse CodMunicipio back
@@ -78,6 +78,7 @@ namespace NordeNo._NFe._PortalNFE
 
             //monta o caminho para salvar a NFExml
             string Arquivo = ConfiguracaoGeral.W_DIRETORIONFE + "\\ENT\\" + NfeCab.ChaveNFE + ".xml";
+            Directory.CreateDirectory(Path.GetDirectoryName(Arquivo));
 
             // An earlier file with the same key is replaced so Save never mixes old content; Save
             // itself also overwrites.
@@ -87,8 +88,7 @@ namespace NordeNo._NFe._PortalNFE
             }
 
             xmlNFe.Add(xNFeProc);
-            // Save throws if the ENT subfolder does not exist, since only the other folder is
-            // created above.
+            // The ENT subfolder is created above, before any earlier file is removed.
             xmlNFe.Save(Arquivo);
 
             //iniciar AcbrMonitorNFE e assinar o XML
@@ -138,14 +138,14 @@ namespace NordeNo._NFe._PortalNFE
         {
             XElement xident = new XElement(ns + "ide",
             new XElement(ns + "cUF", CidadeDao.Buscar(Convert.ToInt32(nfeCab.CodMunicipio)).CodUf),
-            new XElement(ns + "cNF", nfeCab.NumNF.PadLeft(8, '0')),
+            new XElement(ns + "cNF", nfeCab.NumLanc.ToString().PadLeft(8, '0')),
             new XElement(ns + "natOp", nfeCab.NatOperacao),
             new XElement(ns + "indPag", 0),
             new XElement(ns + "mod", 55),
             new XElement(ns + "serie", nfeCab.SerieNF),
             new XElement(ns + "nNF", nfeCab.NumNF),
-            new XElement(ns + "dEmi", nfeCab.DataEmissao),
-            new XElement(ns + "dSaiEnt", nfeCab.DataEmissao),
+            new XElement(ns + "dEmi", nfeCab.DataEmissao.ToString("yyyy-MM-dd")),
+            new XElement(ns + "dSaiEnt", nfeCab.DataEmissao.ToString("yyyy-MM-dd")),
             new XElement(ns + "tpNF", nfeCab.TipoNF),
             new XElement(ns + "cMunFG", nfeCab.CodMunicipio),
             new XElement(ns + "tpImp", 1),
@@ -242,8 +242,8 @@ namespace NordeNo._NFe._PortalNFE
                     XElement xMed = new XElement(ns + "med",
                         new XElement(ns + "nLote", lote.NumLote),
                         new XElement(ns + "qLote", lote.QuantLote),
-                        new XElement(ns + "dFab", lote.DataFabr),
-                        new XElement(ns + "dVal", lote.DataValidade),
+                        new XElement(ns + "dFab", lote.DataFabr.ToString("yyyy-MM-dd")),
+                        new XElement(ns + "dVal", lote.DataValidade.ToString("yyyy-MM-dd")),
                         new XElement(ns + "vPMC", lote.PrecoMaximo));
                     xProd.Add(xMed);
                 }
@@ -252,14 +252,14 @@ namespace NordeNo._NFe._PortalNFE
             XElement xImposto = new XElement(ns + "imposto");
 
             XElement xICMS;
-            // The child element name is "ICMS" plus the CST as stored, so "0" gives ICMS0 and "00"
-            // gives ICMS00.
+            // The child element name is "ICMS" plus the CST; "0" and "00" both give ICMS00 with
+            // CST 00.
             if (nfeIten.CST == "00" || nfeIten.CST == "0")
             {
                 xICMS = new XElement(ns + "ICMS",
-                                new XElement(ns + "ICMS" + nfeIten.CST,
+                                new XElement(ns + "ICMS00",
                                     new XElement(ns + "orig", nfeIten.Origem),
-                                    new XElement(ns + "CST", nfeIten.CST),
+                                    new XElement(ns + "CST", "00"),
                                     new XElement(ns + "modBC", nfeIten.ModBCIcms),
                                     new XElement(ns + "vBC", nfeIten.ValorBCIcms),
                                     new XElement(ns + "pICMS", nfeIten.AliquotaIcms),
