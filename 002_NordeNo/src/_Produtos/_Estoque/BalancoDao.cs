@@ -587,7 +587,8 @@ namespace NordeNo._Produtos._Estoque
 
             DataTable dt = new DataTable();
             dt.Load(new DbHelper().GetDataReader(DbHelper.CriarComando(q)));
-            return "PRODUTO.CODPRODUTO IN(" + String.Join(",", dt.Rows.OfType<DataRow>().Select(x => x.Field<int>("CodProduto")).ToList()) + ");";
+            var codigos = dt.Rows.OfType<DataRow>().Select(x => x.Field<int>("CodProduto")).ToList();
+            return "PRODUTO.CODPRODUTO IN(" + (codigos.Count > 0 ? String.Join(",", codigos) : "NULL") + ");";
         }
 
         public static void AlterarQuantSM(BalancoModel balanco, int qtde)
