@@ -70,8 +70,8 @@ namespace BraviMex.Dao
             db.ExecuteNonQuery(DbHelper.CriarComando("SET DATEFORMAT DMY;"
                 + "INSERT INTO SNGPC..Movimentacoes(Loja_Mov,Tipo_Mov,Data_Mov,NumDocumento_Mov,CodProd_Mov,Lote_Mov,Quantidade_Mov,Status_Mov,AConfirm_Mov,Id_Mov,UsoProlo_Mov, NumRegistroMs_Mov) "
                 + "Values(" + Loja.ToString() + ",'" + Mov.Tipo.ToString() + "','" + Mov.Data.ToString("dd/MM/yyyy")
-                + "'," + Mov.NumDocumento + "," + "'" + Mov.CodProduto + "','" + Mov.Lote.ToUpper() + "'," + Mov.Quantidade.ToString() + ","
-                + Mov.Status.ToString() + "," + Mov.Aconfirmar.ToString() + "," + Mov.Id.ToString() + ",'" + Mov.UsoProlongado + "','" + Mov.NumRegistroMs + "' )", 120, CommandType.Text));
+                + "','" + Mov.NumDocumento?.Replace("'", "''") + "'," + "'" + Mov.CodProduto?.Replace("'", "''") + "','" + Mov.Lote.ToUpper().Replace("'", "''") + "'," + Mov.Quantidade.ToString() + ","
+                + Mov.Status.ToString() + "," + Mov.Aconfirmar.ToString() + "," + Mov.Id.ToString() + ",'" + Mov.UsoProlongado + "','" + Mov.NumRegistroMs?.Replace("'", "''") + "' )", 120, CommandType.Text));
 
             if (AtuAConfirm)
             {
@@ -89,9 +89,9 @@ namespace BraviMex.Dao
         public void AlterarObs(int Loja, MovimentacoesModel Mov)
         {
             db.ExecuteNonQuery(DbHelper.CriarComando("UPDATE SNGPC..Movimentacoes " +
-                                                        "SET Obs_Mov =" + Mov.Obs +
+                                                        "SET Obs_Mov ='" + Mov.Obs?.Replace("'", "''") + "'" +
                                                         " WHERE Loja_mov=" + Loja.ToString() +
-                                                        " AND CodProd_mov = '" + Mov.CodProduto + "' AND Lote_mov ='" + Mov.Lote + "' " +
+                                                        " AND CodProd_mov = '" + Mov.CodProduto?.Replace("'", "''") + "' AND Lote_mov ='" + Mov.Lote?.Replace("'", "''") + "' " +
                                                         "and NumDocumento_mov =" + Mov.NumDocumento +
                                                         " and id_mov =" + Mov.Id.ToString(), 120, CommandType.Text));
         }
@@ -138,11 +138,11 @@ namespace BraviMex.Dao
             }
             if (TipoMov == ' ')
                 return;
-            if (Convert.ToInt32((db.ExecuteScalar(DbHelper.CriarComando("Select Count(*) from SNGPC..Prod_Estoque Where Loja_Est=" + Loja.ToString() + " And CodProd_Est='" + Mov.CodProduto + "' AND Lote_Est='" + Mov.Lote + "' And NumRegistroMs_Est = '" + Mov.NumRegistroMs + "'", 120, CommandType.Text)))) > 0)
+            if (Convert.ToInt32((db.ExecuteScalar(DbHelper.CriarComando("Select Count(*) from SNGPC..Prod_Estoque Where Loja_Est=" + Loja.ToString() + " And CodProd_Est='" + Mov.CodProduto?.Replace("'", "''") + "' AND Lote_Est='" + Mov.Lote?.Replace("'", "''") + "' And NumRegistroMs_Est = '" + Mov.NumRegistroMs?.Replace("'", "''") + "'", 120, CommandType.Text)))) > 0)
             {
                 if (Mov.Aconfirmar == 0)
                 {
-                    new DbHelper().ExecuteNonQuery(DbHelper.CriarComando("UPDATE SNGPC..Prod_Estoque set Quantidade_est =(Quantidade_est " + TipoMov.ToString() + " " + Mov.Quantidade.ToString() + ") Where Loja_Est=" + Loja.ToString() + " And CodProd_Est='" + Mov.CodProduto + "' AND Lote_Est='" + Mov.Lote + "' And NumRegistroMs_Est = '" + Mov.NumRegistroMs + "'", 120, CommandType.Text));
+                    new DbHelper().ExecuteNonQuery(DbHelper.CriarComando("UPDATE SNGPC..Prod_Estoque set Quantidade_est =(Quantidade_est " + TipoMov.ToString() + " " + Mov.Quantidade.ToString() + ") Where Loja_Est=" + Loja.ToString() + " And CodProd_Est='" + Mov.CodProduto?.Replace("'", "''") + "' AND Lote_Est='" + Mov.Lote?.Replace("'", "''") + "' And NumRegistroMs_Est = '" + Mov.NumRegistroMs?.Replace("'", "''") + "'", 120, CommandType.Text));
                     if (AtualizaProdEstoque)
                         new DbHelper().ExecuteNonQuery(DbHelper.CriarComando("UPDATE DETNEW..ProdEstoque set Quantidade = Quantidade " + TipoMov.ToString() + " " + Mov.Quantidade.ToString() + " where CodProduto = " + Mov.CodProduto + " and CodEmpresa = " + Loja.ToString(), 120, CommandType.Text), eTipoReplicacao.IgoredDuplicate);
                 }
@@ -153,7 +153,7 @@ namespace BraviMex.Dao
                     return;
                 if (Mov.Aconfirmar == 0)
                 {
-                    db.ExecuteNonQuery(DbHelper.CriarComando("INSERT INTO SNGPC..Prod_Estoque(Loja_Est,CodProd_est,Lote_Est,Quantidade_Est, NumRegistroMS_Est) Values(" + Loja.ToString() + ",'" + Mov.CodProduto + "','" + Mov.Lote + "'," + Mov.Quantidade.ToString() + ",'" + Mov.NumRegistroMs + "')", 120, CommandType.Text));
+                    db.ExecuteNonQuery(DbHelper.CriarComando("INSERT INTO SNGPC..Prod_Estoque(Loja_Est,CodProd_est,Lote_Est,Quantidade_Est, NumRegistroMS_Est) Values(" + Loja.ToString() + ",'" + Mov.CodProduto?.Replace("'", "''") + "','" + Mov.Lote?.Replace("'", "''") + "'," + Mov.Quantidade.ToString() + ",'" + Mov.NumRegistroMs?.Replace("'", "''") + "')", 120, CommandType.Text));
                 }
             }
         }
@@ -175,7 +175,7 @@ namespace BraviMex.Dao
                     TipoMov = '+';
                     break;
             }
-            new DbHelper().ExecuteNonQuery(DbHelper.CriarComando("UPDATE SNGPC..Prod_Estoque set Quantidade_est =(Quantidade_est " + TipoMov.ToString() + " " + Mov.Quantidade.ToString() + ") Where Loja_Est=" + Loja.ToString() + " And CodProd_Est='" + Mov.CodProduto + "' AND Lote_Est='" + Mov.Lote + "'", 120, CommandType.Text));
+            new DbHelper().ExecuteNonQuery(DbHelper.CriarComando("UPDATE SNGPC..Prod_Estoque set Quantidade_est =(Quantidade_est " + TipoMov.ToString() + " " + Mov.Quantidade.ToString() + ") Where Loja_Est=" + Loja.ToString() + " And CodProd_Est='" + Mov.CodProduto?.Replace("'", "''") + "' AND Lote_Est='" + Mov.Lote?.Replace("'", "''") + "'", 120, CommandType.Text));
             new DbHelper().ExecuteNonQuery(DbHelper.CriarComando("UPDATE DETNEW..ProdEstoque set Quantidade = Quantidade " + TipoMov.ToString() + " " + Mov.Quantidade.ToString() + " where CodProduto = " + Mov.CodProduto + " and CodEmpresa = " + Loja.ToString(), 120, CommandType.Text), eTipoReplicacao.IgoredDuplicate);
         }
         public void VerificaAconfirmarNota(int Loja, NotaModel Not)
@@ -200,7 +200,7 @@ namespace BraviMex.Dao
                 int QtdeEstoque = Convert.ToInt32("0"
                     + (db.ExecuteScalar(DbHelper.CriarComando("SELECT Quantidade_est "
                                                                 + "From SNGPC..Prod_Estoque where Loja_est =" + Loja.ToString()
-                                                                + " AND CodProd_Est ='" + Mov.CodProduto + "' AND Lote_Est ='" + Mov.Lote + "'",
+                                                                + " AND CodProd_Est ='" + Mov.CodProduto?.Replace("'", "''") + "' AND Lote_Est ='" + Mov.Lote?.Replace("'", "''") + "'",
                                                             120, CommandType.Text)))?.ToString());
                 if (QtdeEstoque < Mov.Quantidade)
                 {
@@ -334,7 +334,7 @@ namespace BraviMex.Dao
         {
             return db.GetDataTable(DbHelper.CriarComando("SET DATEFORMAT DMY;Select id_Mov,Data_Mov,case Tipo_mov "
                                                             + "WHEN 1 THEN 'Entrada' WHEN 2 THEN 'Saida' WHEN 3 THEN 'Perda' END as Tipo, NumDocumento_Mov,Lote_Mov,Quantidade_Mov,case When Status_Mov = 0 THEN 'Lib' ELSE 'Bloq.' END AS Status from SNGPC..Movimentacoes  "
-                                                            + "where Loja_mov = " + Loja.ToString() + " AND CodProd_Mov='" + Codigo + "' and Lote_Mov ='" + Lote + "' "
+                                                            + "where Loja_mov = " + Loja.ToString() + " AND CodProd_Mov='" + Codigo?.Replace("'", "''") + "' and Lote_Mov ='" + Lote?.Replace("'", "''") + "' "
                                                             + "AND Data_Mov Between '" + DataI.ToString("dd/MM/yyyy 00:00:00") + "' AND '" + DatF.ToString("dd/MM/yyyy 00:00:00") + "'", 120, CommandType.Text));
         }
         public DateTime UltimoEnvio(int Loja)
@@ -361,7 +361,7 @@ namespace BraviMex.Dao
 
         public DataTable BuscarPrimMov(int Loja)
         {
-            int NumInventario = Convert.ToInt32(db.ExecuteScalar(DbHelper.CriarComando("SELECT MAX(Numero_Inv) from Inventario where Loja_inv = " + Loja.ToString(), 120, CommandType.Text)));
+            int NumInventario = Convert.ToInt32(db.ExecuteScalar(DbHelper.CriarComando("SELECT COALESCE(MAX(Numero_Inv),0) from Inventario where Loja_inv = " + Loja.ToString(), 120, CommandType.Text)));
             string SQL = "declare @DataUltInv as datetime " +
                          "  declare @loja int =" + Loja.ToString() +
                          " declare @NumInv int =" + NumInventario.ToString() +
