@@ -397,12 +397,12 @@ namespace SelroVia._FormsCaixa
                 return;
             }
 
-            int qtd = Convert.ToInt32("0" + new DbHelper().ExecuteScalar(("SELECT COUNT(*) from CAIXA..Entregas where Data_ent between '" + dtDataIni.Value.ToString("dd/MM/yyyy 00:00:00") + "' and '" + dtData.Value.ToString("dd/MM/yyyy 23:59:59") + "' And CodOperador_ent =" + CodOpTot.ToString()).CriarComando(), false)?.ToString());
+            int qtd = Convert.ToInt32("0" + new DbHelper().ExecuteScalar(("SET DATEFORMAT DMY;SELECT COUNT(*) from CAIXA..Entregas where Data_ent between '" + dtDataIni.Value.ToString("dd/MM/yyyy 00:00:00") + "' and '" + dtData.Value.ToString("dd/MM/yyyy 23:59:59") + "' And CodOperador_ent =" + CodOpTot.ToString() + " And CodEmpresa_ent =" + Geral.NumeroLoja.ToString()).CriarComando(), false)?.ToString());
 
             if (qtd <= 0) { Mbox.Show("Operador não tem entregas para esse periodo", MboxTamanho.Pequena); pnTotOp.Visible = false; return; }
 
             System.Data.IDataReader dr;
-            dr = new DbHelper().GetDataReader(("select Data_ent,CodOperador_ent,CodFPagto_cfp,case when CodFPagto_cfp =-1 THEN 'TROCO' ELSE Descricao_fp END,Entregador_ent,COALESCE(SUM(Valor_cfp * (case when CodFPagto_cfp =-1 THEN -1 ELSE 1 END)),0)AS Total,count(distinct nrocupom_cfp) as Qtd from CAIXA..entregas left join CAIXA..CupomFormaPagto on NroEcf_cfp = NroEcf_ent and NumCupom_ent = NroCupom_cfp left join CAIXA..FormaPagto on CodFPagto_cfp = Codigo_fp where Data_Ent between '" + dtDataIni.Value.ToString("dd/MM/yyyy 00:00:00") + "' and '" + dtData.Value.ToString("dd/MM/yyyy 23:59:59") + "' And CodOperador_ent =" + CodOpTot.ToString() + " group by Data_ent,CodOperador_ent,CodFPagto_cfp,Entregador_ent,descricao_fp ORDER BY Entregador_ent,CodFPagto_cfp").CriarComando(), false);
+            dr = new DbHelper().GetDataReader(("SET DATEFORMAT DMY;select Data_ent,CodOperador_ent,CodFPagto_cfp,case when CodFPagto_cfp =-1 THEN 'TROCO' ELSE Descricao_fp END,Entregador_ent,COALESCE(SUM(Valor_cfp * (case when CodFPagto_cfp =-1 THEN -1 ELSE 1 END)),0)AS Total,count(distinct nrocupom_cfp) as Qtd from CAIXA..entregas left join CAIXA..CupomFormaPagto on NroEcf_cfp = NroEcf_ent and NumCupom_ent = NroCupom_cfp left join CAIXA..FormaPagto on CodFPagto_cfp = Codigo_fp where Data_Ent between '" + dtDataIni.Value.ToString("dd/MM/yyyy 00:00:00") + "' and '" + dtData.Value.ToString("dd/MM/yyyy 23:59:59") + "' And CodOperador_ent =" + CodOpTot.ToString() + " And CodEmpresa_ent =" + Geral.NumeroLoja.ToString() + " group by Data_ent,CodOperador_ent,CodFPagto_cfp,Entregador_ent,descricao_fp ORDER BY Entregador_ent,CodFPagto_cfp").CriarComando(), false);
 
             double vTotal = 0, vTroco = 0;
             string entrega = "";
@@ -533,7 +533,7 @@ namespace SelroVia._FormsCaixa
 
         private void btnConfTransf_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtOpDestino.Text))
+            if (string.IsNullOrEmpty(txtOpDestino.Text) || !int.TryParse(txtOpDestino.Text, out int OpDestino))
             {
                 Mbox.Show("Informe o operador de destino.", MboxTamanho.Pequena);
                 return;
@@ -549,15 +549,15 @@ namespace SelroVia._FormsCaixa
                     Movimentacao mov = new Movimentacao() { Codigo = 9, Data = DateTime.Now, Operador = Convert.ToInt32(txtOpOrigem.Text), Descricao = "Transferência de troco de entrega para o Op. " + txtOpDestino.Text, Valor = Valor, Completa = 1, Guid = Guid.NewGuid().ToString(), CentroCusto = 0 };
                     Movimentacao.Gravar(ref mov);
 
-                    mov = new Movimentacao() { Codigo = 6, Data = DateTime.Now, Operador = Convert.ToInt32(txtOpDestino.Text), Descricao = "Transferência de troco de entrega do Op. " + txtOpOrigem.Text, Valor = Valor, Completa = 1, Guid = Guid.NewGuid().ToString(), CentroCusto = 0 };
+                    mov = new Movimentacao() { Codigo = 6, Data = DateTime.Now, Operador = OpDestino, Descricao = "Transferência de troco de entrega do Op. " + txtOpOrigem.Text, Valor = Valor, Completa = 1, Guid = Guid.NewGuid().ToString(), CentroCusto = 0 };
                     Movimentacao.Gravar(ref mov);
 
                     MontaComprovanteTransf(Usr.Login);
                 }
 
-                new DbHelper().ExecuteNonQuery($"Update caixa..cupomfiscal Set NroOperador_cf ={txtOpDestino.Text} WHERE nroecf_cf +';' + cast(nrocupom_cf as varchar) in(select nroecf_ent +';' + cast(numcupom_ent as varchar) FROM Caixa..Entregas WHERE codempresa_ent = {Geral.NumeroLoja} AND numero_ent IN({LstEnt}) AND CodOperador_ent = {txtOpOrigem.Text}) AND codempresa_cf = {Geral.NumeroLoja} AND NroOperador_cf = {txtOpOrigem.Text}".CriarComando(), eTipoReplicacao.Comprime, new int[] { Geral.NumeroLoja }, true);
-                new DbHelper().ExecuteNonQuery($"UPDATE Caixa..LogCaixa SET NroOperador_Lc ={txtOpDestino.Text} WHERE SUBSTRING(NroTerminal_Lc, 6, len(NroTerminal_Lc)) +';' + CAST(Numero_Lc AS VARCHAR) IN(SELECT cast(nroecf_ent AS varchar) + ';' + CAST(NumCupom_ent AS VARCHAR) FROM Caixa..entregas WHERE codempresa_ent = {Geral.NumeroLoja} AND CodOperador_ent = {txtOpOrigem.Text} AND CAST(numero_ent AS varchar) IN({LstEnt})) AND codempresa_Lc = {Geral.NumeroLoja} AND NroOperador_Lc = {txtOpOrigem.Text}".CriarComando(), eTipoReplicacao.Comprime, new int[] { Geral.NumeroLoja }, true);
-                new DbHelper().ExecuteNonQuery($"UPDATE CAIXA..entregas SET CodOperador_ent ={txtOpDestino.Text} WHERE codempresa_ent = {Geral.NumeroLoja} AND numero_ent IN({LstEnt}) AND CodOperador_ent = {txtOpOrigem.Text}".CriarComando(), eTipoReplicacao.Comprime, new int[] { Geral.NumeroLoja }, true);
+                new DbHelper().ExecuteNonQuery($"Update caixa..cupomfiscal Set NroOperador_cf ={OpDestino} WHERE nroecf_cf +';' + cast(nrocupom_cf as varchar) in(select nroecf_ent +';' + cast(numcupom_ent as varchar) FROM Caixa..Entregas WHERE codempresa_ent = {Geral.NumeroLoja} AND numero_ent IN({LstEnt}) AND CodOperador_ent = {txtOpOrigem.Text}) AND codempresa_cf = {Geral.NumeroLoja} AND NroOperador_cf = {txtOpOrigem.Text}".CriarComando(), eTipoReplicacao.Comprime, new int[] { Geral.NumeroLoja }, true);
+                new DbHelper().ExecuteNonQuery($"UPDATE Caixa..LogCaixa SET NroOperador_Lc ={OpDestino} WHERE SUBSTRING(NroTerminal_Lc, 6, len(NroTerminal_Lc)) +';' + CAST(Numero_Lc AS VARCHAR) IN(SELECT cast(nroecf_ent AS varchar) + ';' + CAST(NumCupom_ent AS VARCHAR) FROM Caixa..entregas WHERE codempresa_ent = {Geral.NumeroLoja} AND CodOperador_ent = {txtOpOrigem.Text} AND CAST(numero_ent AS varchar) IN({LstEnt})) AND codempresa_Lc = {Geral.NumeroLoja} AND NroOperador_Lc = {txtOpOrigem.Text}".CriarComando(), eTipoReplicacao.Comprime, new int[] { Geral.NumeroLoja }, true);
+                new DbHelper().ExecuteNonQuery($"UPDATE CAIXA..entregas SET CodOperador_ent ={OpDestino} WHERE codempresa_ent = {Geral.NumeroLoja} AND numero_ent IN({LstEnt}) AND CodOperador_ent = {txtOpOrigem.Text}".CriarComando(), eTipoReplicacao.Comprime, new int[] { Geral.NumeroLoja }, true);
 
                 LogSistema.GravaLog("TRANSFERIRENTREGA", Usr.Login, "FrmEntregas", "Transferencia das entregas " + LstEnt.Replace(",", ";") + " do Operador " + txtOpOrigem.Text + " para o Operador " + txtOpDestino.Text + ". Valor do Troco.:" + Valor.ToString("F").Replace(",", "."));
             }
@@ -708,7 +708,7 @@ namespace SelroVia._FormsCaixa
         private void BtnAgrupar_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (!ConfigPermissao.Validar("ENTREGA", "AGRUPAR", out Usuario Usr)) return;
-            int NumAgrup = Convert.ToInt32("0" + new DbHelper().ExecuteScalar(("SELECT MAX(Agrupador_ent) FROM CAIXA..Entregas where CodEmpresa_ent =" + Geral.NumeroLoja.ToString()).CriarComando(), false)?.ToString());
+            int NumAgrup = Convert.ToInt32("0" + new DbHelper().ExecuteScalar(("SELECT MAX(Agrupador_ent) FROM CAIXA..Entregas where CodEmpresa_ent =" + Geral.NumeroLoja.ToString()).CriarComando(), false)?.ToString()) + 1;
 
             for (int i = 0; i < dgEntregas.Rows.Count; i++)
             {
@@ -821,7 +821,7 @@ namespace SelroVia._FormsCaixa
         {
             if (Mbox.Show("Deseja transferir as entregas selecionadas?".ToUpper(), MboxBtn.YesNo, MboxTamanho.Pequena) != DialogResult.Yes) return;
             if (!ConfigPermissao.Validar("ENTREGA", "TRANSF_ENTREGADOR", out Usuario usr)) return;
-            retornaEntregador();
+            novoEntregador = retornaEntregador();
             if (string.IsNullOrEmpty(novoEntregador))
             {
                 Mbox.Show("SELECIONE UM ENTREGADOR.", MboxImg.Informacao, MboxTamanho.Pequena);
