@@ -45,7 +45,7 @@ namespace SelroVia._FormsConvenio
             // below come from that entry.
             if (CartaoSalvo.Count > 0)
                 CartaoSalvo.RemoveAll(i => i.NumCartao != CodCartao);
-            Codbeneficio = CartaoSalvo[0].Cartao.CodBeneficio;
+            Codbeneficio = CartaoSalvo.Count > 0 ? CartaoSalvo[0].Cartao.CodBeneficio : 0;
 
             BenAtu = Beneficios.Buscar(CodCartao);
             // The balance check in btnTrocarPonto_Click reads this label back as text. Changing
