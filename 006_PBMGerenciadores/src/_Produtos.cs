@@ -168,7 +168,7 @@ namespace PBM.Gerenciadores
             // The left joins give one row per barcode, so a product with several barcodes appears
             // several times. A lookup by Codigo then returns the first of those entries.
             var dr = _db.GetDataReader("select Produto.CodProduto,DescricaoProduto,PrecoMaximo,prodpreco.PrecoVenda,ProdCodBarra.CodBarra,prodfpopular.Un,prodfpopular.QuantEmb,prodfpopular.Preco,Produto.MedControlado from DETNEW..Produto " +
-                " left join DETNEW..ProdPreco  on ProdPreco.CodProduto = Produto.CodProduto  and ProdPreco.CodEmpresa = 1 " +
+                " left join DETNEW..ProdPreco  on ProdPreco.CodProduto = Produto.CodProduto  and ProdPreco.CodEmpresa = " + GerenciadorStatico.NumeroLoja + " " +
                 " left join DETNEW..ProdCodBarra  on ProdCodBarra.CodProduto = Produto.CodProduto " +
                 " left join DETNEW..prodfpopular  on prodfpopular.codproduto = Produto.CodProduto");
             while (dr.Read())
