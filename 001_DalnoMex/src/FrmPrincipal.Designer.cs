@@ -2,7 +2,7 @@ namespace DalnoMex
 {
     partial class FrmPrincipal
     {
-        // `components` and Dispose are in the code parts (FrmPrincipal.3.cs and .6.cs).
+        // `components` and Dispose are in the code parts (FrmPrincipal.Produto.cs and FrmPrincipal.Menus.cs).
 
         private void InitializeComponent()
         {
