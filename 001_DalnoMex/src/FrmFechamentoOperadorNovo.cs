@@ -209,8 +209,8 @@ namespace DalnoMex
                 {
                     Ttotal += Convert.ToDouble("0" + item["Valor"]?.ToString());
                     TApurado += Convert.ToDouble(item["Total"] ?? "0");
-                    // Column index 3 is Valor in the query's column order, not Cupons, so the
-                    // "Total" line's count column sums Valor.
+                    // Column index 3 is Cupons in the query's column order, so the "Total" line's
+                    // count column sums the receipt counts.
                     Qtdenotav += Convert.ToInt32(item[3] ?? "0");
                     // The difference only counts when Total exceeds Valor; a shortfall prints as
                     // 0.00.

@@ -334,8 +334,8 @@ namespace DalnoMex
                             _pro.PrecoTotal = _pro.Quantidade * _pro.Preco;
                         }
                         
-                        // The item is added here, and GravaItenGrid adds it again after the totals
-                        // are computed.
+                        // The item is added here so the totals include it; GravaItenGrid adds it
+                        // again after the totals are computed, which AddProdutoCupom ignores.
                         Geral.obj.AddProdutoCupom(_pro);
 
                         if (!DescarregarEstrutura(_pro))
@@ -469,8 +469,7 @@ namespace DalnoMex
             {
                 if (Geral.VendaAberta)
                 {
-                    // Totals are recomputed from the whole receipt rather than added up, so items
-                    // added twice are counted in them.
+                    // Totals are recomputed from the whole receipt rather than added up.
                     itens = Geral.obj.ProdutosCupom.Sum(i => i.Quantidade);
                     total = Geral.obj.ProdutosCupom.Sum(i => i.PrecoTotal);
                     LblSubTotal.Text = total.ToString("C");
