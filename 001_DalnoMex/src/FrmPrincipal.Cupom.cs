@@ -16,7 +16,6 @@ using System.Timers;
 using System.Windows.Forms;
 using static DalnoMex.UDataEcf;
 using Soldaren.Comp.Classes.Geral;
-using System.Globalization;
 using System.Linq;
 using DalnoMex.ApiWsPbmCaixa;
 using MaximusHelper;
@@ -123,7 +122,7 @@ namespace DalnoMex
                     _DbHelper.ExecuteNonQuery(cmdChave, eTipoReplicacao.eNone);
                 }
 
-                var Fintamento = new List<DadosFechamento>();
+                var Fechamentos = new List<DadosFechamento>();
                 Geral.Vendedor = _PV.NumVendedorPv;
                 Geral.Gerente = _PV.Gerente;
 
@@ -191,13 +190,13 @@ namespace DalnoMex
                                 // separators removed. For example, code 3 and 12.50 give "3;1250".
                                 _PV.Aux = frmPbm.CodFP + ";" + frmPbm.TotalConv.ToString("F").Replace(",", "").Replace(".", "");
 
-                                Fintamento.Add(new DadosFechamento
+                                Fechamentos.Add(new DadosFechamento
                                 {
                                     CodFormaPagto = 8,
                                     Descricao = "PEC",
-                                    Valor = Convert.ToDecimal(frmPbm.TotalConv.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture)
+                                    Valor = frmPbm.TotalConv
                                 });
-                                _PV.Fechamento = Fintamento.ToArray();
+                                _PV.Fechamento = Fechamentos.ToArray();
 
                                 PossuiPBMdesconto = false;
                             }
@@ -277,13 +276,13 @@ namespace DalnoMex
                         foreach (var item in _PV.Produtos.ToList())
                             DescontoPbm += (item.ValorBase - item.ValorLiq) * item.Quantidade;
 
-                        Fintamento.Add(new DadosFechamento
+                        Fechamentos.Add(new DadosFechamento
                         {
                             CodFormaPagto = FinPBM.CodFPagto,
                             Descricao = FinPBM.Descricao,
                             Valor = _PV.CodPBM.IN(1, 2) ? Convert.ToDecimal(_PV.Produtos.ToList().Sum(c => c.ValorSubs).ToString("F2")) : Convert.ToDecimal(DescontoPbm.ToString("F2"))
                         });
-                        _PV.Fechamento = Fintamento.ToArray();
+                        _PV.Fechamento = Fechamentos.ToArray();
 
                         // When this is set, item prices below are reset to full price. The
                         // discount is then paid through the entry above instead of being counted
