@@ -529,11 +529,11 @@ namespace DalnoMex
                                 ctrlSiTef._keys = keys;
                                 idsCheckoutCallBack.Add(ctrlSiTef._keys.Id);
 
-                                const string valorPagto = "pt-BR";
+                                const string culturaValorPagto = "pt-BR";
                                 var infoPagto = new IniciaFuncaoSiTef
                                 {
                                     Funcao = 0,
-                                    ValorPagto = form.Valor.ToString("N2", new CultureInfo(valorPagto)),
+                                    ValorPagto = form.Valor.ToString("N2", new CultureInfo(culturaValorPagto)),
                                     CupomFiscal = Gerenciadores._NFCE.NFCEATUAL.NFCeCab.NumNF,
                                     DataFiscal = DateTime.Now.ToString("yyyyMMdd"),
                                     HoraFiscal = DateTime.Now.ToString("HHmmss"),
