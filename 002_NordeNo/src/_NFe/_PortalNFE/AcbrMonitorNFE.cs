@@ -25,13 +25,9 @@ namespace NordeNo._NFe._PortalNFE
             sw.WriteLine("NFe.SetAmbiente(1)");
             sw.Close();
 
-            // On timeout there is no reply to read, so the pending command is withdrawn and the
-            // test reports failure.
+            // On timeout there is no reply to read, and the test reports failure.
             if (!AguardarResposta(DirAcbr+"\\SAINFE.TXT"))
-            {
-                File.Delete(DirAcbr + "\\ENTNFE.TXT");
                 return false;
-            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadLine();
@@ -55,10 +51,7 @@ namespace NordeNo._NFe._PortalNFE
             sw.Close();
 
             if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
-            {
-                File.Delete(DirAcbr + "\\ENTNFE.TXT");
                 return false;
-            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadToEnd();
@@ -81,10 +74,7 @@ namespace NordeNo._NFe._PortalNFE
             sw.Close();
 
             if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
-            {
-                File.Delete(DirAcbr + "\\ENTNFE.TXT");
                 return false;
-            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadToEnd();
@@ -107,10 +97,7 @@ namespace NordeNo._NFe._PortalNFE
             sw.Close();
 
             if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
-            {
-                File.Delete(DirAcbr + "\\ENTNFE.TXT");
                 return false;
-            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadToEnd();
@@ -132,10 +119,7 @@ namespace NordeNo._NFe._PortalNFE
             sw.Close();
 
             if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
-            {
-                File.Delete(DirAcbr + "\\ENTNFE.TXT");
                 return false;
-            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             // Only the first line of the reply is checked.
@@ -158,10 +142,7 @@ namespace NordeNo._NFe._PortalNFE
             sw.Close();
 
             if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
-            {
-                File.Delete(DirAcbr + "\\ENTNFE.TXT");
                 return false;
-            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadLine();
@@ -183,10 +164,7 @@ namespace NordeNo._NFe._PortalNFE
             sw.Close();
 
             if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
-            {
-                File.Delete(DirAcbr + "\\ENTNFE.TXT");
                 return false;
-            }
 
             StreamReader sr = new StreamReader(DirAcbr + "\\SAINFE.TXT");
             string R = sr.ReadToEnd();
@@ -203,7 +181,8 @@ namespace NordeNo._NFe._PortalNFE
 
         /// <summary>
         /// Polls once per second for up to 361 checks, about six minutes; true once the file
-        /// exists, false on timeout.
+        /// exists, false on timeout, when the pending command is withdrawn so that a late reply
+        /// is not left for the next call.
         /// </summary>
         private static bool AguardarResposta(string NomeArq)
         {
@@ -221,6 +200,7 @@ namespace NordeNo._NFe._PortalNFE
                     Thread.Sleep(1000);
                 }
             }
+            File.Delete(DirAcbr + "\\ENTNFE.TXT");
             return false;
         }
 
