@@ -310,14 +310,13 @@ namespace DalnoMex
         }
 
         /// <summary>
-        /// Enter on the payment grid reuses the click handler; with null arguments e.Button throws,
-        /// so nothing is selected this way.
+        /// Enter on the payment grid reuses the click handler as a left click on the current row.
         /// </summary>
         private void dgFormaPagto_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (ToInt32(e.KeyChar) == 13)
             {
-                dgFormaPagto_CellMouseClick(dgFormaPagto, null);
+                dgFormaPagto_CellMouseClick(dgFormaPagto, new DataGridViewCellMouseEventArgs(-1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             }
         }
 

@@ -144,12 +144,7 @@ namespace Tests.Admin
             using (var dialogos = new Dialogos())
             {
                 form.Show();
-                var formas = new DataTable(); // as the sale's query gives it, with the "add" flag
-                foreach (var coluna in new[] { "CodFPagto_cfp", "Descricao_fp", "Valor_Cfp", "Nsu_cfp", "NroEcf_cfp", "DataHora_cfp", "add" })
-                    formas.Columns.Add(coluna, coluna == "Valor_Cfp" ? typeof(decimal) : coluna == "add" ? typeof(bool) : typeof(string));
-                formas.Rows.Add("2", "CARTAO", 10.10m, "", "1", "", false);
-                formas.Rows.Add("1", "DINHEIRO", 5.05m, "", "1", "", true);
-                form.Campo<DataGridView>("dgFormaPagto").DataSource = formas;
+                form.Campo<DataGridView>("dgFormaPagto").DataSource = FormasDaVenda();
                 form.Campo<Label>("lblValorTotSelec").Text = "15,15";
                 form.Mudancas.Add("2;1;7;1;5,05"); // the cash added to the sale
 
@@ -157,6 +152,32 @@ namespace Tests.Admin
 
                 Assert.Equal("Alterado com sucesso", dialogos.Ultimo);
                 Assert.Null(form.Mudancas);
+            }
+        }
+
+        /// <summary>The sale's payments as its query gives them, with the "add" flag.</summary>
+        static DataTable FormasDaVenda()
+        {
+            var formas = new DataTable();
+            foreach (var coluna in new[] { "CodFPagto_cfp", "Descricao_fp", "Valor_Cfp", "Nsu_cfp", "NroEcf_cfp", "DataHora_cfp", "add" })
+                formas.Columns.Add(coluna, coluna == "Valor_Cfp" ? typeof(decimal) : coluna == "add" ? typeof(bool) : typeof(string));
+            formas.Rows.Add("2", "CARTAO", 10.10m, "123", "1", "", false);
+            formas.Rows.Add("1", "DINHEIRO", 5.05m, "", "1", "", true);
+            return formas;
+        }
+
+        [Fact]
+        public void Alterar_moeda_enter_na_grade_escolhe_a_forma_da_linha_atual()
+        {
+            using (var form = new FrmAlterarMoeda())
+            using (new Dialogos())
+            {
+                form.Show();
+                var grade = form.Campo<DataGridView>("dgFormaPagto");
+                grade.DataSource = FormasDaVenda();
+                grade.Tecla('\r');
+                Assert.Equal("10,10", form.Campo<Control>("txtValor").Text);
+                Assert.Equal("123", form.Campo<TextBox>("txtNSU").Text);
             }
         }
 
