@@ -46,7 +46,7 @@ namespace DalnoMex
             }
             else
             {
-                UDataEcf.ACBrECF.LeituraX();
+                UDataEcf.ACBrECF.LeituraXSerial(Application.StartupPath + "\\LeituraX.txt");
             }
         }
 
@@ -171,6 +171,7 @@ namespace DalnoMex
                     UDataEcf.ACBrECF.PafMF_MFD_Espelho(dtDe.Value, dtate.Value, StrFile);
                     break;
                 case 1:
+                case 2:
                     UDataEcf.ACBrECF.PafMF_MFD_Espelho(Convert.ToInt32(txtde.Text), Convert.ToInt32(txtate.Text), StrFile);
                     break;
             }
@@ -183,12 +184,15 @@ namespace DalnoMex
             switch (this.TipoInter)
             {
                 case 0:
-                    // The date overload takes no counter type. Only the counter case below passes
-                    // coCRZ.
+                    // The date overload takes no counter type. The counter cases below pass coCRZ
+                    // or coCOO.
                     UDataEcf.ACBrECF.ArquivoMFD_DLL(dtDe.Value, dtate.Value, StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
                     break;
                 case 1:
                     UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(txtde.Text), Convert.ToInt32(txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, ACBrFramework.ECF.TipoContador.coCRZ, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
+                    break;
+                case 2:
+                    UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(txtde.Text), Convert.ToInt32(txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, ACBrFramework.ECF.TipoContador.coCOO, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
                     break;
             }
         }

@@ -401,5 +401,40 @@ namespace Tests.Admin
                 System.IO.File.Delete(arquivo);
             }
         }
+
+        [Fact]
+        public void Menu_fiscal_grava_a_leitura_x_em_arquivo_e_o_arquivo_mfd_pelo_intervalo_de_coo()
+        {
+            var leituraX = System.IO.Path.Combine(Application.StartupPath, "LeituraX.txt");
+            var mfd = System.IO.Path.Combine(Application.StartupPath, "ArquivoMFD.txt");
+            Tests.Pdv.Caixa.Ecf();
+            try
+            {
+                using (var form = new FrmMenuFiscal())
+                using (var dialogos = new Dialogos())
+                {
+                    form.Show();
+                    dialogos.Acoes.Enqueue(f =>
+                    {
+                        Privado.Todos(f).OfType<RadioButton>().Single(r => r.Text == "&Arquivo").Checked = true;
+                        f.Botao("Confirma").PerformClick();
+                    });
+                    form.Campo<Button>("btLeiturax").PerformClick();
+                    Assert.True(System.IO.File.Exists(leituraX));
+
+                    form.Campo<RadioButton>("RdbCoo").Checked = true;
+                    form.Campo<TextBox>("txtde").Text = "1";
+                    form.Campo<TextBox>("txtate").Text = "5";
+                    form.Campo<Button>("btArqMFd").PerformClick();
+                    Assert.Contains("COO 1 a 5", System.IO.File.ReadAllText(mfd));
+                }
+            }
+            finally
+            {
+                UDataEcf.ACBrECF.Desativar();
+                System.IO.File.Delete(leituraX);
+                System.IO.File.Delete(mfd);
+            }
+        }
     }
 }

@@ -263,6 +263,11 @@ namespace ACBrFramework.ECF
             horarioVerao = !horarioVerao;
         }
 
+        public void LeituraXSerial(string NomeArquivo)
+        {
+            Arquivo(NomeArquivo, "Leitura X");
+        }
+
         public void LeituraMemoriaFiscal(DateTime DataInicial, DateTime DataFinal, bool Simplificada)
         {
             Documento("GNF");
