@@ -204,7 +204,7 @@ namespace DalnoMex
                 // each limited to one per finalization.
                 if (Retorno.Count > 1)
                 {
-                    if (Retorno.FindAll(p => p.Entrega.NumPrevenda > 0).Count > 0)
+                    if (Retorno.FindAll(p => p.Entrega?.NumPrevenda > 0).Count > 0)
                     {
                         Mbox.Show("SÓ É POSSÍVEL FINALIZAR UMA VENDA DE ENTREGA POR VEZ.", MboxBtn.OK, MboxImg.Erro);
                         Button2_Click(Button2, null);
@@ -293,11 +293,11 @@ namespace DalnoMex
                             Valor = _vlrAtual - Convert.ToDecimal(txtTotalFinal.Text)
                         };
                         FormasPagto.Add(pgtoTroco);
-                        if (Retorno.FindIndex(p => p.Entrega.NumPrevenda > 0) != -1)
+                        if (Retorno.FindIndex(p => p.Entrega?.NumPrevenda > 0) != -1)
                         {
                             // The delivery record stores the change as a positive amount. With the
                             // same numbers, TrocoP becomes 2.70.
-                            Retorno[Retorno.FindIndex(p => p.Entrega.NumPrevenda > 0)].Entrega.TrocoP =
+                            Retorno[Retorno.FindIndex(p => p.Entrega?.NumPrevenda > 0)].Entrega.TrocoP =
                                 Math.Abs(_vlrAtual - Convert.ToDecimal(txtTotalFinal.Text));
                         }
                     }
@@ -887,7 +887,7 @@ namespace DalnoMex
                 var anyCodCliWrong = Retorno.Any(x => x.CodCliPV != codCliente);
                 // Mixed customers are refused when the group contains a delivery or an agreement
                 // sale.
-                if (anyCodCliWrong && Retorno.Any(p => p.Entrega.NumPrevenda > 0))
+                if (anyCodCliWrong && Retorno.Any(p => p.Entrega?.NumPrevenda > 0))
                 {
                     RetornarMensagem();
                     return;
@@ -1268,7 +1268,7 @@ namespace DalnoMex
                         return;
                     }
 
-                    if (Retorno.FindAll(p => p.Entrega.NumPrevenda > 0).Count > 0)
+                    if (Retorno.FindAll(p => p.Entrega?.NumPrevenda > 0).Count > 0)
                     {
                         Mbox.Show("SÓ É POSSÍVEL FINALIZAR UMA VENDA DE ENTREGA POR VEZ.", MboxBtn.OK, MboxImg.Erro);
                         Button2_Click(Button2, null);
