@@ -110,6 +110,8 @@ namespace DalnoMex.Gerenciadores
                     };
                     FPagto.Add(f);
                 }
+                foreach (var f in FPagto)
+                    _Pdv.GravaVendaPagto(f, 1, Geral.NroCupom.ToString());
                 _Pdv.FinalizaItensCupom();
                 ItensInseridos = false;
 
