@@ -116,7 +116,8 @@ namespace DalnoMex.Sintegra
                         Situacao = "N"
                     };
                     
-                    Reg50.Inscricao = "ISENTO".PadRight(14,' ');
+                    if (string.IsNullOrEmpty(Reg50.Inscricao))
+                        Reg50.Inscricao = "ISENTO".PadRight(14,' ');
                     UDataEcf.ACBrSintegra.Registro50.Add(Reg50);
                 }
 
@@ -312,11 +313,11 @@ namespace DalnoMex.Sintegra
                 {
                     // Items are matched to the header by store, access key, NumLanc and NumNF. A
                     // header with no matching items produces nothing.
-                    IDataReader dr1 = Convert.ToString(dr.GetValue(12)) == "0" ? helper.GetDataReader("SELECT SeqItem,DescrProdFornec,CST,CodProduto,cfop,Quantidade,TotalItem,ValorBCIcms,ValorBCSubstTrib,IpiValor,AliquotaIcms,CodNCM,UniComer,IpiAliquota,PercRedBCIcms  FROM DETNEW..Nfsaidaitens WHERE CodEmpresa =" + _Terminal.NumLoja.ToString() + " AND ChaveNFE = '" + dr.GetValue(12) + "' and NumLanc = " + dr.GetValue(0) + " AND NumNF = " + dr.GetValue(5) + "", false, System.Data.CommandType.Text) : helper.GetDataReader("SELECT SeqItem,DescrProdFornec,CST,CodProduto,cfop,Quantidade,TotalItem,ValorBCIcms,ValorBCSubstTrib,IpiValor,AliquotaIcms,CodNCM,UniComer,IpiAliquota,PercRedBCIcms  FROM DETNEW..NfEntradaitens WHERE CodEmpresa =" + _Terminal.NumLoja.ToString() + " AND ChaveNFE = '" + dr.GetValue(12) + "' and NumLanc = " + dr.GetValue(0) + " AND NumNF = " + dr.GetValue(5) + "", false, System.Data.CommandType.Text);
+                    IDataReader dr1 = Convert.ToString(dr.GetValue(13)) == "0" ? helper.GetDataReader("SELECT SeqItem,DescrProdFornec,CST,CodProduto,cfop,Quantidade,TotalItem,ValorBCIcms,ValorBCSubstTrib,IpiValor,AliquotaIcms,CodNCM,UniComer,IpiAliquota,PercRedBCIcms  FROM DETNEW..Nfsaidaitens WHERE CodEmpresa =" + _Terminal.NumLoja.ToString() + " AND ChaveNFE = '" + dr.GetValue(12) + "' and NumLanc = " + dr.GetValue(0) + " AND NumNF = " + dr.GetValue(5) + "", false, System.Data.CommandType.Text) : helper.GetDataReader("SELECT SeqItem,DescrProdFornec,CST,CodProduto,cfop,Quantidade,TotalItem,ValorBCIcms,ValorBCSubstTrib,IpiValor,AliquotaIcms,CodNCM,UniComer,IpiAliquota,PercRedBCIcms  FROM DETNEW..NfEntradaitens WHERE CodEmpresa =" + _Terminal.NumLoja.ToString() + " AND ChaveNFE = '" + dr.GetValue(12) + "' and NumLanc = " + dr.GetValue(0) + " AND NumNF = " + dr.GetValue(5) + "", false, System.Data.CommandType.Text);
 
                     while (dr1.Read())
                     {
-                        string Nro = Convert.ToString(dr1.GetValue(5)).PadLeft(6, '0');
+                        string Nro = Convert.ToString(dr.GetValue(5)).PadLeft(6, '0');
                         if (Nro.Length > 6)
                             Nro = Nro.Remove(0, Nro.Length - 6);
 
