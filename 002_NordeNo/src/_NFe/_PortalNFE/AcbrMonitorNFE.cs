@@ -115,7 +115,7 @@ namespace NordeNo._NFe._PortalNFE
         public static bool ConsultaXml(string Chave)
         {
             StreamWriter sw = new StreamWriter(DirAcbr + "\\ENTNFE.TXT");
-            sw.WriteLine("NFE.VALIDARNFE('" + Chave + "')");
+            sw.WriteLine("NFE.CONSULTARNFE('" + Chave + "')");
             sw.Close();
 
             if (!AguardarResposta(DirAcbr + "\\SAINFE.TXT"))
