@@ -12,7 +12,7 @@ namespace BraviMex.Dao
         static DbHelper db = new DbHelper();
         public bool Gravar(int Loja, MovimentacoesModel Mov, out string Mens, bool AtualizaProdEstoque = false)
         {
-            bool AtuAConfirm = false;
+            bool AtuAConfirm = false, EstoqueRevertido = false;
             if (Mov.Id > 0)
             {
                 MovimentacoesModel AntigaMov = Buscar(Loja, Mov.Id);
@@ -41,6 +41,9 @@ namespace BraviMex.Dao
 
                         if (!Excluir(Loja, AntigaMov, out Mens))
                             return false;
+                        // Excluir gave the old quantity back to DETNEW..ProdEstoque too, so the new
+                        // one is taken from it again.
+                        EstoqueRevertido = AntigaMov.Aconfirmar == 0;
                         if (AntigaMov.Aconfirmar == 1 && Mov.Aconfirmar == 0)
                         {
                             AtuAConfirm = true;
@@ -77,7 +80,7 @@ namespace BraviMex.Dao
             {
                 AtualizarDataAconfirm(Loja, Mov.NumDocumento);
             }
-            AtualizarEstoque(Loja, Mov, AtualizaProdEstoque);
+            AtualizarEstoque(Loja, Mov, AtualizaProdEstoque || EstoqueRevertido);
             Mens = "";
             return true;
         }
