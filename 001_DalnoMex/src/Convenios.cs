@@ -35,8 +35,9 @@ namespace DalnoMex
         }
 
         /// <summary>
-        /// Blocks with no timeout until the response file exists, then waits 1 s so the writer can
-        /// finish. It succeeds only if field 001 is "CRT" and field 009 is "0".
+        /// Waits about 6 minutes for the response file, then 1 s more so the writer can finish; with
+        /// no response the request is withdrawn and the transaction fails. It succeeds only if field
+        /// 001 is "CRT" and field 009 is "0".
         /// </summary>
         bool AguardarRetorno()
         {
@@ -46,6 +47,12 @@ namespace DalnoMex
             while (!File.Exists(@"C:\soldaren_tef\Resp\IntPos.001"))
             {
                 Thread.Sleep(10);
+                tempo += 10;
+                if (tempo > 360000)
+                {
+                    File.Delete(@"c:\soldaren_tef\Req\IntPos.001");
+                    return false;
+                }
             }
             Thread.Sleep(1000);
             leitura = new StreamReader(@"C:\soldaren_tef\Resp\IntPos.001");
