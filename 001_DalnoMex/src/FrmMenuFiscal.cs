@@ -189,10 +189,8 @@ namespace DalnoMex
                     UDataEcf.ACBrECF.ArquivoMFD_DLL(dtDe.Value, dtate.Value, StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
                     break;
                 case 1:
-                    UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(txtde.Text), Convert.ToInt32(txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, ACBrFramework.ECF.TipoContador.coCRZ, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
-                    break;
                 case 2:
-                    UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(txtde.Text), Convert.ToInt32(txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, ACBrFramework.ECF.TipoContador.coCOO, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
+                    UDataEcf.ACBrECF.ArquivoMFD_DLL(Convert.ToInt32(txtde.Text), Convert.ToInt32(txtate.Text), StrFile, ACBrFramework.ECF.FinalizaArqMFD.finMFD, TipoInter == 1 ? ACBrFramework.ECF.TipoContador.coCRZ : ACBrFramework.ECF.TipoContador.coCOO, Array.Empty<ACBrFramework.ECF.TipoDocumento>());
                     break;
             }
         }
