@@ -370,6 +370,13 @@ namespace Tests.Admin
             }
         }
 
+        /// <summary>The menu fiscal's output choice (FrmTipoSaidaMF) answered with a file.</summary>
+        static void SaidaEmArquivo(Form saida)
+        {
+            Privado.Todos(saida).OfType<RadioButton>().Single(r => r.Text == "&Arquivo").Checked = true;
+            saida.Botao("Confirma").PerformClick();
+        }
+
         [Fact]
         public void Menu_fiscal_LMFC_pergunta_a_saida_e_em_arquivo_grava_LMFC_Completa()
         {
@@ -386,11 +393,7 @@ namespace Tests.Admin
                     Assert.Equal("SAÍDA DO RELATÓRIO", dialogos.Ultimo);
                     Assert.False(System.IO.File.Exists(arquivo));
 
-                    dialogos.Acoes.Enqueue(f =>
-                    {
-                        Privado.Todos(f).OfType<RadioButton>().Single(r => r.Text == "&Arquivo").Checked = true;
-                        f.Botao("Confirma").PerformClick();
-                    });
+                    dialogos.Acoes.Enqueue(SaidaEmArquivo);
                     form.Campo<Button>("btLMFC").PerformClick();
                     Assert.True(System.IO.File.Exists(arquivo));
                 }
@@ -414,11 +417,7 @@ namespace Tests.Admin
                 using (var dialogos = new Dialogos())
                 {
                     form.Show();
-                    dialogos.Acoes.Enqueue(f =>
-                    {
-                        Privado.Todos(f).OfType<RadioButton>().Single(r => r.Text == "&Arquivo").Checked = true;
-                        f.Botao("Confirma").PerformClick();
-                    });
+                    dialogos.Acoes.Enqueue(SaidaEmArquivo);
                     form.Campo<Button>("btLeiturax").PerformClick();
                     Assert.True(System.IO.File.Exists(leituraX));
 
