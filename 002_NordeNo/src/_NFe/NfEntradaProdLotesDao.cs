@@ -212,7 +212,7 @@ namespace NordeNo._NFe
             }
 
             return InserirMovimentacoesSngpc(lotes, loja, retornoNota)
-                    && InserirProdutosEstoqueSngpc(lotes, loja)
+                    && InserirProdutosEstoqueSngpc(lotes, loja, retornoNota)
                 ;
         }
 
@@ -281,9 +281,10 @@ namespace NordeNo._NFe
             }
             catch 
             {
-                IDbCommand cmdDesfazer = DbHelper.CriarComando(
-                    "DELETE FROM SNGPC..[Movimentacoes] WHERE Loja_Mov = " + loja.ToString() + " AND Tipo_Mov = 1 AND NumDocumento_Mov = " + id.ToString()
-                    + "; DELETE FROM SNGPC..Notas WHERE Loja_Not = " + loja.ToString() + " AND Id_Not = " + id.ToString());
+                IDbCommand cmdDesfazer = DbHelper.CriarComando("DELETE FROM SNGPC..[Movimentacoes] WHERE Loja_Mov = @Loja AND Tipo_Mov = 1 AND NumDocumento_Mov = @Id;"
+                    + " DELETE FROM SNGPC..Notas WHERE Loja_Not = @Loja AND Id_Not = @Id");
+                cmdDesfazer.AddParametro("@Loja", loja);
+                cmdDesfazer.AddParametro("@Id", id);
                 new DbHelper().ExecuteNonQuery(cmdDesfazer, throwException: false);
                 return false;
             }
@@ -292,9 +293,11 @@ namespace NordeNo._NFe
         /// <summary>
         /// Adds each batch quantity to the stock row keyed by store, product and batch, or creates
         /// that row if none exists. Two batches with the same product and number add up in turn,
-        /// because each statement sees the one before it.
+        /// because each statement sees the one before it. The batch runs in one transaction; when it
+        /// fails, the note id and its movements are withdrawn as well, so that the entry can be
+        /// recorded again.
         /// </summary>
-        private static bool InserirProdutosEstoqueSngpc(List<NfEntradaProdLotes> lotes, int loja)
+        private static bool InserirProdutosEstoqueSngpc(List<NfEntradaProdLotes> lotes, int loja, int id)
         {
             try
             {
@@ -327,7 +330,7 @@ namespace NordeNo._NFe
                     cmd.AddParametro("@CodProd" + i, lote.CodProduto);
                     cmd.AddParametro("@Lote" + i, lote.NumLote.ToUpper());
                 }
-                cmd.CommandText = updates.ToString();
+                cmd.CommandText = "SET XACT_ABORT ON; BEGIN TRAN; " + updates.ToString() + " COMMIT TRAN;";
 
                 new DbHelper().ExecuteNonQuery(cmd);
 
@@ -335,6 +338,11 @@ namespace NordeNo._NFe
             }
             catch 
             {
+                IDbCommand cmdDesfazer = DbHelper.CriarComando("DELETE FROM SNGPC..[Movimentacoes] WHERE Loja_Mov = @Loja AND Tipo_Mov = 1 AND NumDocumento_Mov = @Id;"
+                    + " DELETE FROM SNGPC..Notas WHERE Loja_Not = @Loja AND Id_Not = @Id");
+                cmdDesfazer.AddParametro("@Loja", loja);
+                cmdDesfazer.AddParametro("@Id", id);
+                new DbHelper().ExecuteNonQuery(cmdDesfazer, throwException: false);
                 return false;
             }
 
