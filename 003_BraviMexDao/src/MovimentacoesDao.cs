@@ -58,8 +58,6 @@ namespace BraviMex.Dao
             }
             else
             {
-                Mov.Id = Convert.ToInt32(db.ExecuteScalar(DbHelper.CriarComando(
-                    "SELECT  Coalesce(Max(Id_Mov),0)+1 from SNGPC..Movimentacoes ", 120, CommandType.Text)));
                 if (Mov.Tipo != 1)
                 {
                     DateTime dataNota = Convert.ToDateTime(db.ExecuteScalar(DbHelper.CriarComando("SELECT COALESCE(MAX(Data_mov),getdate()) from SNGPC..Movimentacoes WHere Loja_mov =" + Loja.ToString() + "" +
@@ -70,11 +68,13 @@ namespace BraviMex.Dao
                     }
                 }
             }
-            db.ExecuteNonQuery(DbHelper.CriarComando("SET DATEFORMAT DMY;"
-                + "INSERT INTO SNGPC..Movimentacoes(Loja_Mov,Tipo_Mov,Data_Mov,NumDocumento_Mov,CodProd_Mov,Lote_Mov,Quantidade_Mov,Status_Mov,AConfirm_Mov,Id_Mov,UsoProlo_Mov, NumRegistroMs_Mov) "
+            // A new movement (Id 0) takes the register's next Id inside the insert, with the rows read
+            // locked to the statement's end, so two users saving at once never get the same Id.
+            Mov.Id = Convert.ToInt64(db.ExecuteScalar(DbHelper.CriarComando("SET DATEFORMAT DMY;"
+                + "INSERT INTO SNGPC..Movimentacoes(Loja_Mov,Tipo_Mov,Data_Mov,NumDocumento_Mov,CodProd_Mov,Lote_Mov,Quantidade_Mov,Status_Mov,AConfirm_Mov,Id_Mov,UsoProlo_Mov, NumRegistroMs_Mov) OUTPUT inserted.Id_Mov "
                 + "Values(" + Loja.ToString() + ",'" + Mov.Tipo.ToString() + "','" + Mov.Data.ToString("dd/MM/yyyy")
                 + "','" + Mov.NumDocumento?.Replace("'", "''") + "'," + "'" + Mov.CodProduto?.Replace("'", "''") + "','" + Mov.Lote.ToUpper().Replace("'", "''") + "'," + Mov.Quantidade.ToString() + ","
-                + Mov.Status.ToString() + "," + Mov.Aconfirmar.ToString() + "," + Mov.Id.ToString() + ",'" + Mov.UsoProlongado + "','" + Mov.NumRegistroMs?.Replace("'", "''") + "' )", 120, CommandType.Text));
+                + Mov.Status.ToString() + "," + Mov.Aconfirmar.ToString() + "," + (Mov.Id > 0 ? Mov.Id.ToString() : "(SELECT Coalesce(Max(Id_Mov),0)+1 from SNGPC..Movimentacoes WITH (UPDLOCK, HOLDLOCK))") + ",'" + Mov.UsoProlongado + "','" + Mov.NumRegistroMs?.Replace("'", "''") + "' )", 120, CommandType.Text)));
 
             if (AtuAConfirm)
             {
