@@ -1665,14 +1665,17 @@ namespace NordeNo._NFe
             else
             {
                 strSql = new StringBuilder();
+                // Only the product's lot 0 row is looked up and added to, so lot rows left from
+                // lot control do not each get the quantity.
                 strSql.Append("if(Select Isnull(Count(*),0) From DETNEW..ProdEstoque ");
-                strSql.Append(" Where CodEmpresa = @CodEmpresa And CodProduto = @CodProduto) > 0 ");
+                strSql.Append(" Where CodEmpresa = @CodEmpresa And CodProduto = @CodProduto And Lote = '0') > 0 ");
 
                 strSql.Append("Begin ");
                 strSql.Append("  Update DETNEW..ProdEstoque Set  ");
                 strSql.Append("  Quantidade = (Quantidade + @Quantidade )   ");
                 strSql.Append("  Where CodEmpresa = @CodEmpresa ");
                 strSql.Append("  And CodProduto = @CodProduto  ");
+                strSql.Append("  And Lote = '0'  ");
                 strSql.Append("End ");
                 strSql.Append("Else ");
                 strSql.Append("Begin ");
