@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
+using DalnoMex;
 using DalnoMex.Sintegra;
 using NFCe.Classes.Config;
 using Soldaren.Comp.Classes.Geral;
@@ -11,18 +11,18 @@ namespace Tests.Admin
 {
     /// <summary>
     /// The Sintegra file of a period (the main screen's Sintegra menu): the header takes the store and the
-    /// period and codes chosen; the notes and items (records 50 and 54) come from SQL Server and are left out
-    /// without it, and the file is still written and its place told.
+    /// period and codes chosen; the notes and items (records 50 and 54) come from SQL Server, so without it
+    /// the data layer's error is shown and no file is written.
     /// </summary>
     [Collection("Formularios")]
     public class FrmVendasPeriodoTests
     {
         [Fact]
-        public void Gerar_grava_o_arquivo_com_o_cabecalho_do_periodo_e_diz_onde()
+        public void Gerar_sem_as_notas_mostra_o_erro_e_nao_grava_o_arquivo()
         {
             var empresa = Parametros.EmpresaAtual;
             Parametros.EmpresaAtual = new EmpresaNf { Cnpj = "11222333000181", InscEst = "ISENTO", RazaoSocial = "FARMACIA EXEMPLO", NomeCidade = "GOIANIA", UF = "GO" };
-            string arquivo = null;
+            var antes = Directory.GetFiles(Application.StartupPath, "*.txt");
             try
             {
                 using (var form = new FrmVendasPeriodo())
@@ -34,18 +34,15 @@ namespace Tests.Admin
                     form.Campo<ComboBox>("cmbConvenio").SelectedIndex = 1;
                     form.Botao("Gerar").PerformClick();
 
-                    Assert.StartsWith("Arquivo armazenado em: ", dialogos.Ultimo);
-                    arquivo = dialogos.Ultimo.Substring("Arquivo armazenado em: ".Length).Replace('\\', '/');
+                    Assert.Equal("Conexão com o banco de dados não configurada.", dialogos.Ultimo);
                 }
-                var linhas = File.ReadAllLines(arquivo);
-                Assert.Equal(new[] { "10", "11", "90" }, linhas.Select(l => l.Substring(0, 2))); // no notes nor items without the server
-                Assert.StartsWith("1011222333000181", linhas[0]);
-                Assert.EndsWith("2026110120261130" + "231", linhas[0]); // period, agreement 2, nature 3, purpose 1
+                Assert.Equal(antes, Directory.GetFiles(Application.StartupPath, "*.txt"));
+                Assert.Equal("11222333000181", UDataEcf.ACBrSintegra.Registro10.CNPJ);
+                Assert.Equal(new DateTime(2026, 11, 30), UDataEcf.ACBrSintegra.Registro10.DataFinal);
             }
             finally
             {
                 Parametros.EmpresaAtual = empresa;
-                if (arquivo != null) File.Delete(arquivo);
             }
         }
     }

@@ -83,19 +83,19 @@ namespace DalnoMex.Sintegra
         /// </summary>
         public static void GerarRegistro50()
         {
-            // Any exception ends this method at the failing row. Entries already added stay in the
-            // list, and the caller moves on to the next record type.
+            // Any exception ends this method at the failing row and goes on to the caller, which
+            // shows it instead of writing the file.
             try
             {
                 // The grouping includes item CFOP and item ICMS rate. An incoming invoice whose
-                // items carry two rates therefore gives two rows, and each row repeats the
-                // invoice's header totals. The dates go to the server as dd/MM/yyyy text, so the
-                // session must read dates day first.
-                DataTable Tabela50 = DAL.GetDataTable(CommandSql.Select("select c.Numlanc,cpf,ie,dataemissao,SerieNF,uf,c.ValorBCIcms,totalnf,c.ValorIcms,Tipo, c.ChaveNFE,c.NumNF,CFOP,i.AliquotaIcms, c.ValorIcmsSubstTrib, c.ValorOutro from DETNEW..NfEntradaItens i inner join DETNEW..NfEntradaCab c on c.ChaveNFE = i.ChaveNFE inner join detnew..pessoa p on p.codpessoa = c.codpessoa where c.DataEmissao between '" + DataInicial.ToString("dd/MM/yyyy")+"' AND '"+DataFinal.ToString("dd/MM/yyyy")+"' and c.CodEmpresa = " + _Terminal.NumLoja.ToString()+" group by c.Numlanc,cpf,ie,dataemissao,SerieNF,uf,c.ValorBCIcms,totalnf,c.ValorIcms,Tipo, c.ChaveNFE,c.NumNF,CFOP,i.AliquotaIcms, c.ValorIcmsSubstTrib, c.ValorOutro"));
+                // items carry two rates therefore gives two rows, each with the sums of its own
+                // items. The dates go to the server as dd/MM/yyyy text, so the session must read
+                // dates day first.
+                DataTable Tabela50 = DAL.GetDataTable(CommandSql.Select("select c.Numlanc,cpf,ie,dataemissao,SerieNF,uf,sum(i.ValorBCIcms) as ValorBCIcms,sum(i.TotalItem) as totalnf,sum(i.ValorIcms) as ValorIcms,Tipo, c.ChaveNFE,c.NumNF,CFOP,i.AliquotaIcms, sum(i.ValorIcmsSubstTrib) as ValorIcmsSubstTrib, sum(i.ValorOutro) as ValorOutro from DETNEW..NfEntradaItens i inner join DETNEW..NfEntradaCab c on c.ChaveNFE = i.ChaveNFE inner join detnew..pessoa p on p.codpessoa = c.codpessoa where c.DataEmissao between '" + DataInicial.ToString("dd/MM/yyyy")+"' AND '"+DataFinal.ToString("dd/MM/yyyy")+"' and c.CodEmpresa = " + _Terminal.NumLoja.ToString()+" group by c.Numlanc,cpf,ie,dataemissao,SerieNF,uf,Tipo, c.ChaveNFE,c.NumNF,CFOP,i.AliquotaIcms"));
                 foreach (DataRow row in Tabela50.Rows)
                 {
-                    // Series is left-padded to three digits, so "1" becomes "001". The rate comes
-                    // from the item row; the amounts come from the invoice header.
+                    // Series is left-padded to three digits, so "1" becomes "001". The rate and the
+                    // amounts come from the items of the row's CFOP and rate.
                     SintegraRegistro50 Reg50 = new SintegraRegistro50()
                     {
                         CPFCNPJ = row["cpf"].ToString(),
@@ -154,9 +154,8 @@ namespace DalnoMex.Sintegra
                         Outras = Convert.ToDecimal(dr.GetValue(13))
                     };
                     // The rate is derived from the header values. ICMS 18 on a total of 100 gives
-                    // 18. A total of zero throws DivideByZeroException, which ends the outgoing
-                    // loop.
-                    Reg51.Aliquota = Reg51.Icms * 100 / Reg51.ValorContabil;
+                    // 18. A total of zero gives a rate of zero.
+                    Reg51.Aliquota = Reg51.ValorContabil == 0 ? 0 : Reg51.Icms * 100 / Reg51.ValorContabil;
                     Reg51.Situacao = "N";
                     // An empty state registration is written as ISENTO, padded to 14 characters.
                     if (string.IsNullOrEmpty(Reg51.Inscricao))
@@ -167,6 +166,7 @@ namespace DalnoMex.Sintegra
             }
             catch (Exception Ex)
             {
+                throw;
             }
         }
 
@@ -366,6 +366,7 @@ namespace DalnoMex.Sintegra
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
@@ -451,7 +452,7 @@ namespace DalnoMex.Sintegra
                         {
                             Emissao = Convert.ToDateTime(dr.GetValue(0)),
                             NumSerie = Convert.ToString(dr.GetValue(1)),
-                            Codigo = Convert.ToString(dr1.GetValue(1)) == "T" ? Tributacao : Convert.ToString(dr1.GetValue(1)),
+                            Codigo = Convert.ToString(dr1.GetValue(1)) == "T" ? Convert.ToString(dr1.GetValue(0)) : Convert.ToString(dr1.GetValue(1)),
                             Quantidade = (Convert.ToDouble(dr1.GetValue(2))).RoundDouble(2).ToDecimal(),
                             Valor = Convert.ToDouble(dr1.GetValue(3)).RoundDouble(2).ToDecimal()
                         };
@@ -516,7 +517,7 @@ namespace DalnoMex.Sintegra
                     SintegraRegistro60R Reg60R = new SintegraRegistro60R()
                     {
                         MesAno = Convert.ToString(dr.GetValue(0)).PadLeft(2, '0') + Convert.ToString(dr.GetValue(1)),
-                        Codigo = Convert.ToString(dr.GetValue(4)) == "T" ? Tributacao : Convert.ToString(dr.GetValue(3)),
+                        Codigo = Convert.ToString(dr.GetValue(3)) == "T" ? Convert.ToString(dr.GetValue(2)) : Convert.ToString(dr.GetValue(3)),
                         Qtd = Convert.ToDouble(dr.GetValue(4)).RoundDouble(2).ToDecimal(),
                         Valor = Convert.ToDouble(dr.GetValue(5)).RoundDouble(2).ToDecimal()
                     };
@@ -566,10 +567,11 @@ namespace DalnoMex.Sintegra
             {
                 DataBaseHelper helper = new DataBaseHelper();
                 helper.LimparParametros();
-                // Minimo and Maximo cover the whole period and do not filter by store. Every row
-                // repeats the same pair. Products without a ProdTributacao row have a NULL
-                // Tributacao, so their value counts in the base while their ICMS counts as zero.
-                IDataReader dr = helper.GetDataReader("select (select min(numero_NFM) from CAIXA..nfemanual where CAST(datahora_nfm as Date) between '" + DataInicial.ToString("dd/MM/yyyy") + "' and '" + DataFinal.ToString("dd/MM/yyyy") + "') as Minimo, (select max(numero_NFM) from CAIXA..nfemanual where CAST(datahora_nfm as date) between '" + DataInicial.ToString("dd/MM/yyyy") + "' and '" + DataFinal.ToString("dd/MM/yyyy") + "') as Maximo, Numero_NFM,DataHora_NFM,SUM(PrecoTotal_NFM) as Total,SUM(CASE WHEN Tributacao ='I' THEN 0 ELSE PrecoTotal_NFM END) as BaseICMS,SUM(CASE WHEN Tributacao ='T' THEN (PrecoTotal_NFM * AliquotaICMS) ELSE 0 END) as ValorIcms  from caixa..nfemanual  left join DETNEW..ProdTributacao on Prodtributacao.CodProduto = CodProduto_NFM and Prodtributacao.CodEmpresa = CodEmpresa_NFM where CAST(datahora_nfm as Date) between '" + DataInicial.ToString("dd/MM/yyyy") + "' and '" + DataFinal.ToString("dd/MM/yyyy") + "' AND CodEmpresa_NFM =" + _Terminal.NumLoja.ToString() + " group by Numero_NFM,DataHora_NFM ", false, System.Data.CommandType.Text);
+                helper.AddParametros("@Loja", _Terminal.NumLoja);
+                // Minimo and Maximo cover the store's whole period. Every row repeats the same
+                // pair. Products without a ProdTributacao row have a NULL Tributacao, so their
+                // value counts in the base while their ICMS counts as zero.
+                IDataReader dr = helper.GetDataReader("select (select min(numero_NFM) from CAIXA..nfemanual where CAST(datahora_nfm as Date) between '" + DataInicial.ToString("dd/MM/yyyy") + "' and '" + DataFinal.ToString("dd/MM/yyyy") + "' AND CodEmpresa_NFM = @Loja) as Minimo, (select max(numero_NFM) from CAIXA..nfemanual where CAST(datahora_nfm as date) between '" + DataInicial.ToString("dd/MM/yyyy") + "' and '" + DataFinal.ToString("dd/MM/yyyy") + "' AND CodEmpresa_NFM = @Loja) as Maximo, Numero_NFM,DataHora_NFM,SUM(PrecoTotal_NFM) as Total,SUM(CASE WHEN Tributacao ='I' THEN 0 ELSE PrecoTotal_NFM END) as BaseICMS,SUM(CASE WHEN Tributacao ='T' THEN (PrecoTotal_NFM * AliquotaICMS) ELSE 0 END) as ValorIcms  from caixa..nfemanual  left join DETNEW..ProdTributacao on Prodtributacao.CodProduto = CodProduto_NFM and Prodtributacao.CodEmpresa = CodEmpresa_NFM where CAST(datahora_nfm as Date) between '" + DataInicial.ToString("dd/MM/yyyy") + "' and '" + DataFinal.ToString("dd/MM/yyyy") + "' AND CodEmpresa_NFM =" + _Terminal.NumLoja.ToString() + " group by Numero_NFM,DataHora_NFM ", false, System.Data.CommandType.Text);
 
                 while (dr.Read())
                 {
@@ -684,14 +686,14 @@ namespace DalnoMex.Sintegra
                 };
 
                 // The file holds records 10, 11, 50 and 54, plus the record 75 entries that
-                // GerarRegistro54 adds. Each generator catches its own exceptions, so a failure
-                // there still leaves a file with whatever was collected.
+                // GerarRegistro54 adds. A failure reading the notes or items reaches the catch
+                // below, and no file is written.
                 GerarRegistro10();
                 GerarRegistro11();
                 GerarRegistro50();
                 GerarRegistro54();
-                // Errors from writing the file are not caught inside, so they reach the catch
-                // below and are shown as a message.
+                // Errors from writing the file are not caught inside either, so they reach the
+                // catch below and are shown as a message.
                 UDataEcf.ACBrSintegra.GeraArquivo();
                 Mbox.Show("Arquivo armazenado em: " + arquivo);
             }
