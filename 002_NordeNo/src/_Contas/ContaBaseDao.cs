@@ -202,12 +202,11 @@ namespace NordeNo._Contas
             DataF = new DateTime(DataF.Year, DataF.Month, DataF.Day, 23, 59, 59);
 
 
-            // The opening balance and its date are looked up by the globally selected store, not
-            // by the Numloja argument. If the two differ, balances from one store are combined
-            // with movements from another.
-            string Valor = DbExtensao.GetConfiguracaoGeral("C_SALDOINI_L" + GerenciadorStatico.NumeroLoja.ToString());
+            // The opening balance and its date are looked up by the Numloja argument, the same
+            // store as the movements.
+            string Valor = DbExtensao.GetConfiguracaoGeral("C_SALDOINI_L" + Numloja.ToString());
 
-            String DataIni = DbExtensao.GetConfiguracaoGeral("C_DATASALDOINI_L" + GerenciadorStatico.NumeroLoja.ToString());
+            String DataIni = DbExtensao.GetConfiguracaoGeral("C_DATASALDOINI_L" + Numloja.ToString());
 
             // Convert uses the current culture, so the stored value must be written with that
             // culture's decimal separator. An empty setting means an opening balance of zero.
