@@ -204,11 +204,11 @@ namespace NordeNo._NFe
             query.Append("From DetNEW..NfEntradaCab NC ");
             query.Append("Inner Join EmpresaNF EM ");
             query.Append("On NC.CodEmpresa = EM.CodEmpresa ");
-            // numNF, status and Conferida are LIKE patterns, so "%" matches all; rows whose
-            // ConfRecNF is null never match, because the Isnull only affects the selected column.
+            // numNF, status and Conferida are LIKE patterns, so "%" matches all; a null ConfRecNF
+            // is matched as 'N', as it is shown.
             query.Append("Where NC.NumNF Like @numNF ");
             query.Append("And NC.Status LIKE @status ");
-            query.Append("And NC.ConfRecNF LIKE @Conferida ");
+            query.Append("And Isnull(NC.ConfRecNF,'N') LIKE @Conferida ");
             // The company filter is added only for store numbers from 1 to 9998, while the
             // parameter is added for any positive number.
             if (GerenciadorStatico.NumeroLoja > 0 && GerenciadorStatico.NumeroLoja < 9999) query.Append("And NC.CodEmpresa = @codEmpresa ");
@@ -248,7 +248,7 @@ namespace NordeNo._NFe
             query.Append("Where NC.NumNF Like @numNF ");
             query.Append("And PE.Nome Like @nomePessoa ");
             query.Append("And NC.Status LIKE @status ");
-            query.Append("And NC.ConfRecNF LIKE @Conferida ");
+            query.Append("And Isnull(NC.ConfRecNF,'N') LIKE @Conferida ");
             if (GerenciadorStatico.NumeroLoja > 0) query.Append("And NC.CodEmpresa = @codEmpresa ");
             // Status "A" drops the date range entirely, so open notes are listed from any period.
             if (status != "A") query.Append(tipoData == 0 ? "And NC.DataLanc between @dataInicial And @dataFinal " : "And CAST(CONVERT(datetime, NC.DataHoraAceiteNF, 103) as datetime) between @dataInicial And @dataFinal ");
