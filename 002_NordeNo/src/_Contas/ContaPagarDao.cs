@@ -850,7 +850,7 @@ namespace NordeNo._Contas
             {
                 movX.CodConta = codConta;
                 movX.Status = "A";
-                db.ExecuteNonQueryObjeto<ContasVinculadas>(movX, eTipoPersistencia.Inserir, eTipoReplicacao.Deletar, null, true);
+                db.ExecuteNonQueryObjeto<ContasVinculadas>(movX, eTipoPersistencia.Inserir, eTipoReplicacao.Normal, null, true);
             }
         }
 
