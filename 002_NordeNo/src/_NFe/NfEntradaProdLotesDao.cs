@@ -234,20 +234,18 @@ namespace NordeNo._NFe
             }
 
             //Numero de documento  
-            ret = Convert.ToInt32("0" + new DbHelper().ExecuteScalar(DbHelper.CriarComando(
-                "select coalesce(MAX(Id_Not),0) from SNGPC..Notas where Loja_Not =" + loja.ToString())))
-                + 1;
-
-            // The date is passed as a parameter. The operation type is
-            // fixed at 1, the same value the movements use.
+            // The note takes the store's next Id inside its insert, with the rows read locked to
+            // the statement's end, so two entries saved at once never share one. The date is
+            // passed as a parameter. The operation type is fixed at 1, the same value the
+            // movements use.
             IDbCommand cmdInsertNota = DbHelper.CriarComando(
-                    string.Format("INSERT INTO SNGPC..[Notas]([Loja_Not],[Id_Not],[Chave_Not],[Numero_Not],[Fornecedor_Not],[Data_Not],[TipoOper_Not])"
-                    + " VALUES ({0}, {1}, @Chave, @Numero, @Fornecedor, @Data, {3})", loja, ret, lote.DataLanc, 1));
+                    string.Format("INSERT INTO SNGPC..[Notas]([Loja_Not],[Id_Not],[Chave_Not],[Numero_Not],[Fornecedor_Not],[Data_Not],[TipoOper_Not]) OUTPUT inserted.Id_Not"
+                    + " VALUES ({0}, (select coalesce(MAX(Id_Not),0)+1 from SNGPC..Notas WITH (UPDLOCK, HOLDLOCK) where Loja_Not = {0}), @Chave, @Numero, @Fornecedor, @Data, {3})", loja, ret, lote.DataLanc, 1));
             cmdInsertNota.AddParametro("@Data", lote.DataLanc);
             cmdInsertNota.AddParametro("@Chave", lote.ChaveNFE ?? string.Empty);
             cmdInsertNota.AddParametro("@Numero", lote.NumNF);
             cmdInsertNota.AddParametro("@Fornecedor", lote.CodPessoa);
-            new DbHelper().ExecuteNonQuery(cmdInsertNota);
+            ret = Convert.ToInt32(new DbHelper().ExecuteScalar(cmdInsertNota));
 
             return ret;
         }
@@ -262,11 +260,12 @@ namespace NordeNo._NFe
                 {
                     NfEntradaProdLotes lote = lotes[i];
                     // Each ID_Mov is the table-wide maximum plus one, worked out inside the
-                    // statement. Because the statements run in order, every batch after the first
-                    // sees the row just inserted.
+                    // statement with the rows read locked to its end, as MovimentacoesDao does.
+                    // Because the statements run in order, every batch after the first sees the
+                    // row just inserted.
                     updates.AppendFormat(
                         "INSERT INTO sngpc..[Movimentacoes]([Loja_Mov],[Tipo_Mov],[Data_Mov],[NumDocumento_Mov],[CodProd_Mov],[Lote_Mov],[Quantidade_Mov],[Status_Mov],[AConfirm_Mov],[ID_Mov],[Obs_Mov],[UsoProlo_Mov])"
-                        + " VALUES({0},{1},@Data{4},{3},@CodProd{4},@Lote{4},{5},0,0,(select coalesce(MAX(ID_Mov),0)+1 from SNGPC..[Movimentacoes]),'','');"
+                        + " VALUES({0},{1},@Data{4},{3},@CodProd{4},@Lote{4},{5},0,0,(select coalesce(MAX(ID_Mov),0)+1 from SNGPC..[Movimentacoes] WITH (UPDLOCK, HOLDLOCK)),'','');"
                         , loja, 1, DateTime.Now, id, i, lote.QuantLote.ToInt32());
                     cmd.AddParametro("@Data" + i, DateTime.Now.Date);
                     cmd.AddParametro("@CodProd" + i, lote.CodProduto);
