@@ -280,21 +280,28 @@ namespace NordeNo._NFe
             }
             catch 
             {
-                IDbCommand cmdDesfazer = DbHelper.CriarComando("DELETE FROM SNGPC..[Movimentacoes] WHERE Loja_Mov = @Loja AND Tipo_Mov = 1 AND NumDocumento_Mov = @Id;"
-                    + " DELETE FROM SNGPC..Notas WHERE Loja_Not = @Loja AND Id_Not = @Id");
-                cmdDesfazer.AddParametro("@Loja", loja);
-                cmdDesfazer.AddParametro("@Id", id);
-                new DbHelper().ExecuteNonQuery(cmdDesfazer, throwException: false);
+                DesfazerNotaSngpc(loja, id);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Withdraws the note and its entry movements, when its movement or stock step fails, so
+        /// that the entry can be recorded again.
+        /// </summary>
+        private static void DesfazerNotaSngpc(int loja, int id)
+        {
+            IDbCommand cmdDesfazer = DbHelper.CriarComando(
+                "DELETE FROM SNGPC..[Movimentacoes] WHERE Loja_Mov = " + loja.ToString() + " AND Tipo_Mov = 1 AND NumDocumento_Mov = " + id.ToString()
+                + "; DELETE FROM SNGPC..Notas WHERE Loja_Not = " + loja.ToString() + " AND Id_Not = " + id.ToString());
+            new DbHelper().ExecuteNonQuery(cmdDesfazer, throwException: false);
         }
 
         /// <summary>
         /// Adds each batch quantity to the stock row keyed by store, product and batch, or creates
         /// that row if none exists. Two batches with the same product and number add up in turn,
         /// because each statement sees the one before it. The batch runs in one transaction; when it
-        /// fails, the note id and its movements are withdrawn as well, so that the entry can be
-        /// recorded again.
+        /// fails, the note and its movements are withdrawn as well.
         /// </summary>
         private static bool InserirProdutosEstoqueSngpc(List<NfEntradaProdLotes> lotes, int loja, int id)
         {
@@ -337,11 +344,7 @@ namespace NordeNo._NFe
             }
             catch 
             {
-                IDbCommand cmdDesfazer = DbHelper.CriarComando("DELETE FROM SNGPC..[Movimentacoes] WHERE Loja_Mov = @Loja AND Tipo_Mov = 1 AND NumDocumento_Mov = @Id;"
-                    + " DELETE FROM SNGPC..Notas WHERE Loja_Not = @Loja AND Id_Not = @Id");
-                cmdDesfazer.AddParametro("@Loja", loja);
-                cmdDesfazer.AddParametro("@Id", id);
-                new DbHelper().ExecuteNonQuery(cmdDesfazer, throwException: false);
+                DesfazerNotaSngpc(loja, id);
                 return false;
             }
 
